@@ -1,0 +1,9 @@
+namespace GameDWDLL
+{
+		/// <summary>
+		/// The result code of an HTTP JSON call.
+		/// </summary>
+		public class HttpJSONResponse {
+				public sbyte result;
+		}
+}

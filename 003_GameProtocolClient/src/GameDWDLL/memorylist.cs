@@ -1,0 +1,9 @@
+namespace GameDWDLL
+{
+		/// <summary>
+		/// A list of memory ids.
+		/// </summary>
+		public class MemoryList {
+				public int[] memoryList;
+		}
+}

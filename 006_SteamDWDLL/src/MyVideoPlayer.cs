@@ -1,0 +1,429 @@
+using UnityEngine;
+using UnityEngine.Video;
+
+/// <summary>
+/// Same as MyRawImgVideoPlayer but renders through a VideoPlayer and AudioSource already on this
+/// object, without a RawImage.
+/// </summary>
+public class MyVideoPlayer : MonoBehaviour
+{
+    /// <summary>
+    /// 准备播放视频时调用的函数
+    /// </summary>
+    public MyVideoPlayerFunction prepareFun = null;
+
+    /// <summary>
+    /// 暂停播放时调用的函数
+    /// </summary>
+    public MyVideoPlayerFunction pauseFun = null;
+
+    /// <summary>
+    /// 已经播放结束时调用的函数
+    /// </summary>
+    public MyVideoPlayerFunction endFun = null;
+
+    /// <summary>
+    /// 视频播放组件
+    /// </summary>
+    private VideoPlayer videoPlayer = null;
+
+    /// <summary>
+    /// 音频播放组件
+    /// </summary>
+    private AudioSource audioSource = null;
+
+    /// <summary>
+    /// 视频开始的帧数
+    /// </summary>
+    private long startFrame = 0;
+
+    /// <summary>
+    /// 视频结束的帧数
+    /// </summary>
+    private long endFrame = 0;
+
+    /// <summary>
+    /// 视频开始的时间
+    /// </summary>
+    private double startTime = 0;
+
+    /// <summary>
+    /// 是否快进播放
+    /// </summary>
+    private bool isFast = false;
+
+    /// <summary>
+    /// 是否手动检测视频的结束
+    /// </summary>
+    private bool isUpdateCheckEnd = false;
+
+    /// <summary>
+    /// 误差的值
+    /// </summary>
+    private const float OFFSET_OVER_TIME = 0.1f;
+
+    /// <summary>
+    /// 初始化
+    /// </summary>
+    /// <param name="_videoSource"></param>
+    public void Init(VideoSource _videoSource)
+    {
+        //获取或添加组件
+        videoPlayer = this.GetComponent<VideoPlayer>();
+        // GetComponent does not add anything; both components must already be on the object, or
+        // Init will throw on the next line.
+        audioSource = this.GetComponent<AudioSource>();
+
+        //设置资源模式
+        audioSource.volume = MyGirl.dataMgr.sound.GetMusicVol();
+        videoPlayer.source = _videoSource;
+
+        //事件与回调
+        videoPlayer.errorReceived += Error;
+        videoPlayer.prepareCompleted += PrepareComplete;
+        videoPlayer.frameReady += FrameReady;
+        videoPlayer.loopPointReached += LoopPointReached;
+
+        //参数设置
+        videoPlayer.sendFrameReadyEvents = true;
+        videoPlayer.playOnAwake = false;
+        videoPlayer.audioOutputMode = VideoAudioOutputMode.AudioSource;
+        videoPlayer.EnableAudioTrack(0, true);
+        audioSource.playOnAwake = false;
+    }
+    private void Update()
+    {
+        //检测结束
+        if (videoPlayer != null && videoPlayer.isPlaying && isUpdateCheckEnd)
+        {
+            // Clip length in seconds, for example 300 frames at 30 fps gives 10 s. The end counts
+            // as reached within 0.1 s of that.
+            double times = (double)videoPlayer.frameCount / (double)videoPlayer.frameRate;
+            if ((times - videoPlayer.time) <= OFFSET_OVER_TIME)
+            {
+                isFast = false;
+                if (!videoPlayer.isLooping)
+                { Stop(); }
+                if (endFun != null)
+                { endFun(0); }
+            }
+        }
+    }
+
+    /// <summary>
+    /// 错误
+    /// </summary>
+    /// <param name="_player"></param>
+    /// <param name="_error"></param>
+    private void Error(VideoPlayer _player, string _error)
+    {
+        if (videoPlayer != null)
+        {
+            Debug.Log("Video Error : " + videoPlayer.url);
+            Debug.Log("Video Error : " + _error);
+        }
+    }
+
+    /// <summary>
+    /// 视频准备完毕
+    /// </summary>
+    /// <param name="_player"></param>
+    private void PrepareComplete(VideoPlayer _player)
+    {
+        // A start time wins over a start frame; zero or negative means start at the beginning.
+        if(startTime > 0)
+        { 
+            videoPlayer.time = startTime;
+        }
+        else if (startFrame > 0)
+        { 
+            videoPlayer.frame = startFrame;
+        }
+
+        if(prepareFun != null)
+        { prepareFun(videoPlayer.frame); }
+    }
+
+    /// <summary>
+    /// 视频画面准备完毕
+    /// </summary>
+    /// <param name="_player"></param>
+    /// <param name="_frame"></param>
+    private void FrameReady(VideoPlayer _player, long _frame)
+    {
+        // One-shot skip to 3 frames before endFrame or the clip end, so the end handling still
+        // runs.
+        if (isFast)
+        {
+            isFast = false;
+            if(endFrame > 0)
+            {
+                videoPlayer.frame = endFrame - 3;
+            }
+            else
+            {
+                videoPlayer.frame = (long)videoPlayer.frameCount - 3;
+            }
+        }
+        // Exact match only here, so if endFrame is dropped the pause is left to LoopPointReached.
+        if ((endFrame > 0) && (endFrame == _frame))
+        {
+            isFast = false;
+            Pause();
+            if(pauseFun != null)
+            {
+                pauseFun(_frame);
+            }
+        }
+    }
+
+    /// <summary>
+    /// 循环点达到的时候
+    /// </summary>
+    /// <param name="_player"></param>
+    private void LoopPointReached(VideoPlayer _player)
+    {
+        // With an endFrame set, reaching the clip end pauses it and leaves the last image on
+        // screen.
+        long frame = videoPlayer.frame;
+        if(endFrame > 0)
+        {
+            if ((ulong)frame >= videoPlayer.frameCount)
+            {
+                isFast = false;
+                Pause();
+                if(pauseFun != null)
+                {
+                    pauseFun(videoPlayer.frame);
+                }
+            }
+            else if(frame >= endFrame)
+            {
+                isFast = false;
+                Pause();
+                if (pauseFun != null)
+                {
+                    pauseFun(videoPlayer.frame);
+                }
+            }
+        }
+        else
+        {
+            // With no endFrame, the clip ends: endFun runs with 0, and the player stops unless it
+            // loops.
+            if ((ulong)frame >= videoPlayer.frameCount)
+            {
+                isFast = false;
+                if (!videoPlayer.isLooping)
+                { Stop(); }
+                if (endFun != null)
+                { endFun(0); }
+            }
+        }
+    }
+
+    /// <summary>
+    /// 留出可见
+    /// </summary>
+    public void Show() { this.gameObject.SetActive(true); }
+
+    /// <summary>
+    /// 设置不可见
+    /// </summary>
+    public void Hide() { this.gameObject.SetActive(false); }
+
+    /// <summary>
+    /// 设置播放的视频
+    /// </summary>
+    /// <param name="_clip"></param>
+    public void SetVideoClip(VideoClip _clip, bool _isLoop, long _startFrame = -1, long _endFrame = -1)
+    {
+        if ((videoPlayer != null) && (videoPlayer.source == VideoSource.VideoClip) && (_clip != null))
+        {
+            videoPlayer.isLooping = _isLoop;
+            videoPlayer.clip = _clip;
+            videoPlayer.SetTargetAudioSource(0, audioSource);
+
+            startFrame = _startFrame;
+            endFrame = _endFrame;
+            videoPlayer.Prepare();
+        }
+    }
+
+    /// <summary>
+    /// 设置播放视频的路径
+    /// </summary>
+    /// <param name="_url"></param>
+    public void SetUrlFrame(string _url, bool _isLoop, long _startFrame = -1, long _endFrame = -1)
+    {
+        // Only works when Init used VideoSource.Url; a positive startTime from earlier still
+        // overrides _startFrame.
+        if ((videoPlayer != null) && (videoPlayer.source == VideoSource.Url) && !string.IsNullOrEmpty(_url))
+        {
+            startFrame = _startFrame;
+            endFrame = _endFrame;
+            videoPlayer.isLooping = _isLoop;
+            videoPlayer.url = _url;
+            videoPlayer.SetTargetAudioSource(0, audioSource);
+            videoPlayer.controlledAudioTrackCount = 1;
+            videoPlayer.Prepare();
+        }
+    }
+
+    /// <summary>
+    /// 设置播放视频的路径
+    /// </summary>
+    /// <param name="_url"></param>
+    public void SetUrlTime(string _url, bool _isLoop, double _startTime = -1, long _endFrame = -1)
+    {
+        if ((videoPlayer != null) && (videoPlayer.source == VideoSource.Url) && !string.IsNullOrEmpty(_url))
+        {
+            startTime = _startTime;
+            endFrame = _endFrame;
+            videoPlayer.isLooping = _isLoop;
+            videoPlayer.url = _url;
+            videoPlayer.SetTargetAudioSource(0, audioSource);
+            videoPlayer.controlledAudioTrackCount = 1;
+            videoPlayer.Prepare();
+        }
+    }
+
+    /// <summary>
+    /// 设置视频开始的帧数
+    /// </summary>
+    /// <param name="_startFrame"></param>
+    public void SetFrame(long _startFrame = -1, long _endFrame = -1)
+    {
+        startFrame = _startFrame;
+        endFrame = _endFrame;
+        // If the video is not prepared, the frame is applied in PrepareComplete instead.
+        if ((videoPlayer != null) && (startFrame > 0) && (videoPlayer.isPrepared))
+        {
+            videoPlayer.frame = _startFrame;
+        }
+    }
+
+    /// <summary>
+    /// 设置视频开始的时间
+    /// </summary>
+    /// <param name="_startTime"></param>
+    public void SetTime(double _startTime, long _endFrame = -1)
+    {
+        endFrame = _endFrame;
+        startTime = _startTime;
+        // Seeks now only if the player allows it; otherwise the time waits for the next prepare.
+        if ((videoPlayer != null) && videoPlayer.canSetTime && (startTime > 0))
+        {
+            videoPlayer.time = _startTime;
+        }
+    }
+
+    /// <summary>
+    /// 播放视频
+    /// </summary>
+    public void Play()
+    {
+        if (videoPlayer != null)
+        {
+            audioSource.volume = MyGirl.dataMgr.sound.GetMusicVol();
+            videoPlayer.Play();
+        }
+    }
+
+    /// <summary>
+    /// 暂停播放视频
+    /// </summary>
+    public void Pause()
+    {
+        if (videoPlayer != null)
+        {
+            videoPlayer.Pause();
+        }
+    }
+
+    /// <summary>
+    /// 停止播放视频
+    /// </summary>
+    public void Stop()
+    {
+        if (videoPlayer != null)
+        {
+            videoPlayer.Stop();
+        }
+    }
+
+    /// <summary>
+    /// 清除
+    /// </summary>
+    public void Clear()
+    {
+        prepareFun = null;
+        pauseFun = null;
+        endFun = null;
+        isFast = false;
+
+        // Callbacks are cleared first, so Stop reports nothing to the old owner.
+        Stop();
+    }
+
+    /// <summary>
+    /// 快进
+    /// </summary>
+    public void Fast()
+    {
+        isFast = true;
+    }
+
+    /// <summary>
+    /// 检测是否视频的名字
+    /// </summary>
+    /// <param name="_name"></param>
+    /// <returns></returns>
+    public bool IsSameVideoClip(string _name)
+    {
+        if (videoPlayer != null && (videoPlayer.source == VideoSource.VideoClip) && (videoPlayer.clip != null) && (videoPlayer.clip.name == _name))
+        {
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// 检查是否相同视频的路径
+    /// </summary>
+    /// <param name="_url"></param>
+    /// <returns></returns>
+    public bool IsSameUrl(string _url)
+    {
+        if (videoPlayer != null && (videoPlayer.source == VideoSource.Url) && !string.IsNullOrEmpty(videoPlayer.url) && (videoPlayer.url == _url))
+        {
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// 设置是否手动检测视频的结束
+    /// </summary>
+    /// <param name="_isCheck"></param>
+    public void SetIsUpdateCheckEnd(bool _isCheck)
+    {
+        // Changes only on a real switch, so the loop-point handler is never added or removed
+        // twice.
+        if (!isUpdateCheckEnd && _isCheck)
+        {
+            isUpdateCheckEnd = _isCheck;
+            videoPlayer.loopPointReached -= LoopPointReached;
+        }
+        else if (isUpdateCheckEnd && !_isCheck)
+        {
+            isUpdateCheckEnd = _isCheck;
+            videoPlayer.loopPointReached += LoopPointReached;
+        }
+    }
+    /// <summary>
+    /// 视频播放函数
+    /// </summary>
+    /// <param name="_frame"></param>
+    public delegate void MyVideoPlayerFunction(long _frame);
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Carries no fields.
+/// </summary>
+public class YJDataEquipItem
+{
+}

@@ -1,0 +1,428 @@
+using my;
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows one activity: image, goal text, prize items and either a jump button (state 0) or a claim
+/// button (state 1).
+/// </summary>
+public class YJUiActivityInfoPage : MonoBehaviour
+{
+	public Text prizeTitleText;
+
+	public Text infoText;
+
+	public RawImage girlImg;
+
+	public Button goPageBtn;
+
+	public Button prizeBtn;
+
+	public List<YJUiEquipItem> equipItemList;
+
+	public List<Text> equipTextList;
+
+	private int activityID;
+
+	private int activityTargetPage;
+
+	private int activityState;
+
+	/// <summary>
+	/// Counts failed image loads for this activity; retries stop at three failures.
+	/// </summary>
+	private int urlLoadingFailCount;
+
+	public YJUiActivityInfoPage()
+	{
+	}
+
+	public void Clear()
+	{
+		this.activityID = 0;
+		this.activityTargetPage = 0;
+		this.activityState = 0;
+		this.urlLoadingFailCount = 0;
+		this.prizeTitleText.gameObject.SetActive(false);
+		this.infoText.text = string.Empty;
+		this.girlImg.gameObject.SetActive(false);
+		this.goPageBtn.gameObject.SetActive(false);
+		this.prizeBtn.gameObject.SetActive(false);
+		if (this.equipItemList != null)
+		{
+			for (int i = 0; i < this.equipItemList.Count; i++)
+			{
+				this.equipItemList[i].gameObject.SetActive(false);
+			}
+		}
+		if (this.equipTextList != null)
+		{
+			for (int j = 0; j < this.equipTextList.Count; j++)
+			{
+				this.equipTextList[j].text = string.Empty;
+			}
+		}
+	}
+
+	public void Close()
+	{
+		this.Clear();
+		base.gameObject.SetActive(false);
+	}
+
+	/// <summary>
+	/// Uses a cached texture when present, otherwise starts a download whose callbacks come back to
+	/// this page.
+	/// </summary>
+	private void CheckImgUrl(string _imgUrl)
+	{
+		if (string.IsNullOrEmpty(_imgUrl))
+		{
+			this.girlImg.gameObject.SetActive(false);
+		}
+		else
+		{
+			Texture imgTexture = MyGirl.sceneMgr.yj.data.activity.GetImgTexture(_imgUrl);
+			if (imgTexture != null)
+			{
+				this.girlImg.texture = imgTexture;
+				this.girlImg.gameObject.SetActive(true);
+			}
+			else
+			{
+				MyGirl.loadingMgr.loadingUrl.loadingComplete = new LoadingUrl.LoadingFunction(this.UrlLoadingComplete);
+				MyGirl.loadingMgr.loadingUrl.loadingFail = new LoadingUrl.LoadingFunction(this.UrlLoadingFail);
+				MyGirl.loadingMgr.loadingUrl.StartLoadingTexture(_imgUrl);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Target page values map to screens: 1 diamond shop, 2 item shop, 4 bag, 5 gallery, 7 story
+	/// line, 9 chapters; 6 only closes the activity screen. Other values do nothing.
+	/// </summary>
+	private void GoPageBtnClick()
+	{
+		if (this.activityTargetPage == 4)
+		{
+			MyGirl.sceneMgr.yj.ui.OpenUi(YJUi.UI_PAGE.BAG);
+			MyGirl.sceneMgr.yj.ui.CloseUi(YJUi.UI_PAGE.INDEX);
+		}
+		else if (this.activityTargetPage == 5)
+		{
+			MyGirl.sceneMgr.yj.ui.OpenUi(YJUi.UI_PAGE.GALLERY);
+			MyGirl.sceneMgr.yj.ui.CloseUi(YJUi.UI_PAGE.INDEX);
+		}
+		else if (this.activityTargetPage == 2)
+		{
+			MyGirl.sceneMgr.yj.ui.OpenUi(YJUi.UI_PAGE.SHOP_EQUIP);
+			MyGirl.sceneMgr.yj.ui.CloseUi(YJUi.UI_PAGE.INDEX);
+		}
+		else if (this.activityTargetPage == 1)
+		{
+			MyGirl.sceneMgr.yj.ui.OpenUi(YJUi.UI_PAGE.SHOP_RMB);
+			MyGirl.sceneMgr.yj.ui.CloseUi(YJUi.UI_PAGE.INDEX);
+		}
+		else if (this.activityTargetPage == 7)
+		{
+			MyGirl.sceneMgr.yj.ui.OpenUi(YJUi.UI_PAGE.STROY_LINE);
+			MyGirl.sceneMgr.yj.ui.CloseUi(YJUi.UI_PAGE.INDEX);
+		}
+		else if (this.activityTargetPage == 6)
+		{
+			MyGirl.sceneMgr.yj.ui.index.activity.Close();
+		}
+		else if (this.activityTargetPage == 9)
+		{
+			MyGirl.sceneMgr.yj.ui.OpenUi(YJUi.UI_PAGE.CHAPTER);
+			MyGirl.sceneMgr.yj.ui.CloseUi(YJUi.UI_PAGE.INDEX);
+		}
+	}
+
+	public void Init()
+	{
+		this.prizeTitleText.text = "即可获得：";
+		this.prizeTitleText.gameObject.SetActive(false);
+		this.infoText.text = string.Empty;
+		this.girlImg.gameObject.SetActive(false);
+		this.goPageBtn.onClick.AddListener(new UnityEngine.Events.UnityAction(this.GoPageBtnClick));
+		this.goPageBtn.gameObject.SetActive(false);
+		this.prizeBtn.onClick.AddListener(new UnityEngine.Events.UnityAction(this.PrizeBtnClick));
+		this.prizeBtn.gameObject.SetActive(false);
+		if (this.equipItemList != null)
+		{
+			for (int i = 0; i < this.equipItemList.Count; i++)
+			{
+				this.equipItemList[i].Init();
+				this.equipItemList[i].gameObject.SetActive(false);
+			}
+		}
+		this.Close();
+	}
+
+	public void Open()
+	{
+		this.Clear();
+		base.gameObject.SetActive(true);
+	}
+
+	private void PrizeBtnClick()
+	{
+		// The prize is only requested while the activity is claimable.
+		if (this.activityState == 1)
+		{
+			MyGirl.commandMgr.yj.ActivityPrize(this.activityID);
+		}
+	}
+
+	public void UpdateUi(YJDataActivityItem _data)
+	{
+		this.Clear();
+		if (_data != null)
+		{
+			this.activityID = _data.ID;
+			this.activityTargetPage = _data.targetPage;
+			this.activityState = _data.state;
+			this.CheckImgUrl(_data.imgUrl);
+			// Prize format is "equipID,count" entries separated by ';', e.g. "101,2;205,1"; entry
+			// i fills slot i, and entries beyond the slot lists are dropped.
+			if (!string.IsNullOrEmpty(_data.prize) && this.equipItemList != null && this.equipTextList != null)
+			{
+				this.prizeTitleText.gameObject.SetActive(true);
+				List<string> strs = MyGirl.utilString.CutString(_data.prize, ';');
+				if (strs != null && strs.Count > 0)
+				{
+					for (int i = 0; i < strs.Count; i++)
+					{
+						List<int> nums = MyGirl.utilString.CutStringToInt(strs[i], ',');
+						if (nums != null && nums.Count >= 2)
+						{
+							ConfigDefYJ.YJEquip equip = MyGirl.configMgr.yj.GetEquip(nums[0]);
+							if (equip != null)
+							{
+								if (i < this.equipItemList.Count)
+								{
+									this.equipItemList[i].SetData(equip);
+									this.equipItemList[i].gameObject.SetActive(true);
+								}
+								if (i < this.equipTextList.Count)
+								{
+									this.equipTextList[i].text = string.Concat(new string[] { equip.name, " x", nums[1].ToString() });
+								}
+							}
+						}
+					}
+				}
+			}
+			else
+			{
+				this.prizeTitleText.gameObject.SetActive(false);
+			}
+			// State 0 shows the jump button, 1 the claim button, 2 neither.
+			if (_data.state == 0)
+			{
+				this.goPageBtn.gameObject.SetActive(true);
+				this.prizeBtn.gameObject.SetActive(false);
+			}
+			else if (_data.state == 1)
+			{
+				this.goPageBtn.gameObject.SetActive(false);
+				this.prizeBtn.gameObject.SetActive(true);
+			}
+			else if (_data.state == 2)
+			{
+				this.goPageBtn.gameObject.SetActive(false);
+				this.prizeBtn.gameObject.SetActive(false);
+			}
+			if (_data.type == 1)
+			{
+				this.infoText.text = string.Concat(new string[] { "充值", _data.targetVal, "鉆石 (", _data.currentVal, "/", _data.targetVal, ")" });
+			}
+			else if (_data.type == 2)
+			{
+				// Type 2 pairs target and current lists entry by entry as "equipID,count"; current
+				// must have at least as many entries as target.
+				List<string> strs1 = MyGirl.utilString.CutString(_data.targetVal, ';');
+				List<string> strs2 = MyGirl.utilString.CutString(_data.currentVal, ';');
+				if (strs1 == null)
+				{
+					this.infoText.text = string.Empty;
+				}
+				else
+				{
+					for (int j = 0; j < strs1.Count; j++)
+					{
+						List<int> nums1 = MyGirl.utilString.CutStringToInt(strs1[j], ',');
+						List<int> nums2 = MyGirl.utilString.CutStringToInt(strs2[j], ',');
+						if (nums1 != null && nums1.Count >= 2)
+						{
+							ConfigDefYJ.YJEquip equip1 = MyGirl.configMgr.yj.GetEquip(nums1[0]);
+							if (equip1 != null)
+							{
+								this.infoText.text += string.Concat(new string[] { "購買", nums1[1].ToString(), "个", equip1.name, " (", nums2[1].ToString(), "/", nums1[1].ToString(), ")" });
+								if (j < strs1.Count - 1)
+								{
+									Text text = this.infoText;
+									text.text = string.Concat(text.text, "\n");
+								}
+							}
+						}
+					}
+				}
+			}
+			else if (_data.type == 3)
+			{
+				this.infoText.text = string.Concat(new string[] { "購買任意道具", _data.targetVal, "个 (", _data.currentVal, "/", _data.targetVal, ")" });
+			}
+			else if (_data.type == 4)
+			{
+				this.infoText.text = string.Concat(new string[] { "消耗", _data.targetVal, "鉆石 (", _data.currentVal, "/", _data.targetVal, ")" });
+			}
+			else if (_data.type == 5)
+			{
+				this.infoText.text = string.Concat(new string[] { "消耗", _data.targetVal, "金幣 (", _data.currentVal, "/", _data.targetVal, ")" });
+			}
+			else if (_data.type == 6)
+			{
+				this.infoText.text = string.Concat(new string[] { "消耗", _data.targetVal, "體力 (", _data.currentVal, "/", _data.targetVal, ")" });
+			}
+			else if (_data.type == 7)
+			{
+				this.infoText.text = string.Concat(new string[] { "購買", _data.targetVal, "次體力 (", _data.currentVal, "/", _data.targetVal, ")" });
+			}
+			else if (_data.type == 8)
+			{
+				this.infoText.text = string.Concat(new string[] { "累计登录", _data.targetVal, "天 (", _data.currentVal, "/", _data.targetVal, ")" });
+			}
+			else if (_data.type == 9)
+			{
+				List<int> nums3 = MyGirl.utilString.CutStringToInt(_data.targetVal, ',');
+				List<int> nums4 = MyGirl.utilString.CutStringToInt(_data.currentVal, ',');
+				// Types 9 and 16 need at least eight comma-separated values; index 0 is gold, and
+				// flag index 1 controls a line that shows the value at index 7.
+				if (nums3 == null || nums4 == null || nums3.Count < 8 || nums4.Count < 8)
+				{
+					this.infoText.text = string.Empty;
+				}
+				else
+				{
+					if (nums3[0] > 0)
+					{
+						Text text1 = this.infoText;
+						text1.text = string.Concat(new string[] { text1.text, "金幣到达", nums3[0].ToString(), " (", nums4[0].ToString(), "/", nums3[0].ToString(), ")\n" });
+					}
+					if (nums3[1] > 0)
+					{
+						Text text2 = this.infoText;
+						text2.text = string.Concat(new string[] { text2.text, "好感度到达", nums3[7].ToString(), " (", nums4[7].ToString(), "/", nums3[7].ToString(), ")\n" });
+					}
+				}
+			}
+			else if (_data.type == 16)
+			{
+				List<int> nums5 = MyGirl.utilString.CutStringToInt(_data.targetVal, ',');
+				List<int> nums6 = MyGirl.utilString.CutStringToInt(_data.currentVal, ',');
+				if (nums5 == null || nums6 == null || nums5.Count < 8 || nums6.Count < 8)
+				{
+					this.infoText.text = string.Empty;
+				}
+				else
+				{
+					if (nums5[0] > 0)
+					{
+						Text text3 = this.infoText;
+						text3.text = string.Concat(new string[] { text3.text, "金幣增加", nums5[0].ToString(), " (", nums6[0].ToString(), "/", nums5[0].ToString(), ")\n" });
+					}
+					if (nums5[1] > 0)
+					{
+						Text text4 = this.infoText;
+						text4.text = string.Concat(new string[] { text4.text, "好感度增加", nums5[7].ToString(), " (", nums6[7].ToString(), "/", nums5[7].ToString(), ")\n" });
+					}
+				}
+			}
+			else if (_data.type == 10)
+			{
+				this.infoText.text = string.Concat(new string[] { "点击直播链接", _data.targetVal, "次 (", _data.currentVal, "/", _data.targetVal, ")" });
+			}
+			else if (_data.type == 11)
+			{
+				List<int> nums7 = MyGirl.utilString.CutStringToInt(_data.targetVal, ',');
+				if (nums7 == null || nums7.Count < 2)
+				{
+					this.infoText.text = string.Empty;
+				}
+				else
+				{
+					// Type 11 target is "start,length" in hours, e.g. "20,2" shows 20 to 22.
+					this.infoText.text = string.Concat(nums7[0].ToString(), "点到", (nums7[0] + nums7[1]).ToString(), "点在线");
+				}
+			}
+			else if (_data.type == 12)
+			{
+				this.infoText.text = string.Concat(new string[] { "累计解鎖", _data.targetVal, "个视频 (", _data.currentVal, "/", _data.targetVal, ")" });
+			}
+			else if (_data.type == 13)
+			{
+				this.infoText.text = string.Concat(new string[] { "解鎖", _data.targetVal, "个主线视频 (", _data.currentVal, "/", _data.targetVal, ")" });
+			}
+			else if (_data.type == 14)
+			{
+				this.infoText.text = string.Concat(new string[] { "解鎖", _data.targetVal, "个主界面视频 (", _data.currentVal, "/", _data.targetVal, ")" });
+			}
+			else if (_data.type == 15)
+			{
+				this.infoText.text = string.Concat(new string[] { "解鎖", _data.targetVal, "个珍藏视频 (", _data.currentVal, "/", _data.targetVal, ")" });
+			}
+			else if (_data.type == 17)
+			{
+				string empty = string.Empty;
+				if (!string.IsNullOrEmpty(_data.targetVal))
+				{
+					// Type 17 target is a chapter config ID shown as "chapter-order"; an empty
+					// target leaves the number blank.
+					ConfigDefYJ.YJChapter chapter = MyGirl.configMgr.yj.GetChapter(int.Parse(_data.targetVal));
+					if (chapter != null)
+					{
+						empty = string.Concat(chapter.chapter.ToString(), "-", chapter.order.ToString());
+					}
+				}
+				this.infoText.text = string.Concat("通过第 ", empty, " 關卡");
+			}
+		}
+	}
+
+	/// <summary>
+	/// Callbacks are cleared before caching so a later load does not reach this page; the image is
+	/// only redrawn if the page is still open.
+	/// </summary>
+	private void UrlLoadingComplete(Texture _texture, string _url)
+	{
+		if (_texture != null && !string.IsNullOrEmpty(_url))
+		{
+			MyGirl.loadingMgr.loadingUrl.loadingComplete = null;
+			MyGirl.loadingMgr.loadingUrl.loadingFail = null;
+			MyGirl.sceneMgr.yj.data.activity.SaveImgTexture(_url, _texture);
+			if (base.gameObject.activeSelf)
+			{
+				this.CheckImgUrl(_url);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Clears the callbacks and retries while the page is open, up to three attempts in total per
+	/// activity.
+	/// </summary>
+	private void UrlLoadingFail(Texture _texture, string _url)
+	{
+		this.urlLoadingFailCount++;
+		MyGirl.loadingMgr.loadingUrl.loadingComplete = null;
+		MyGirl.loadingMgr.loadingUrl.loadingFail = null;
+		if (base.gameObject.activeSelf && this.urlLoadingFailCount < 3)
+		{
+			this.CheckImgUrl(_url);
+		}
+	}
+}
