@@ -1,5 +1,6 @@
 using System.Reflection;
 using SteamDWDLL;
+using Message = RenveVik.Message;
 using NetService;
 
 public class CommandBase

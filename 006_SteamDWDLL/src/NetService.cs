@@ -3,7 +3,7 @@ using System.Net.Sockets;
 using SteamDWDLL;
 using UnityEngine;
 
-using Message = SteamDWDLL.Message;
+using Message = RenveVik.Message;
 
 public class NetService
 {
