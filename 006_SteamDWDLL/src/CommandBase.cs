@@ -1,7 +1,7 @@
 using System.Reflection;
 using SteamDWDLL;
 using Message = RenveVik.Message;
-using NetService;
+using static NetService;
 
 public class CommandBase
 {

@@ -1,8 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ConfigDefYJ;
+using static ConfigDefYJ;
 using DG.Tweening;
-using SceneDef;
+using static SceneDef;
 
 /// <summary>
 /// Sends each client request and handles the matching server reply or push. Most handlers act only

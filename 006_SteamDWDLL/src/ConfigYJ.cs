@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using ConfigDef;
+using static ConfigDef;
 
 /// <summary>
 /// YJ相关的配置文件处理

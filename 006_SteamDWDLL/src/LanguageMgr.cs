@@ -86,7 +86,7 @@ public class LanguageMgr
         return string.Empty;
     }
 
-    public string General(int _index, List<string> _stringList)
+    public string General(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = null;
         if (MyGirl.dataMgr.stroy.IsYKQ())
@@ -106,7 +106,7 @@ public class LanguageMgr
         return string.Empty;
     }
 
-    public string SDK(int _index, List<string> _stringList)
+    public string SDK(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = null;
         if (MyGirl.dataMgr.stroy.IsYKQ())

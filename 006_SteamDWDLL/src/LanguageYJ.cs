@@ -20,7 +20,7 @@ public class LanguageYJ
     /// Page 1 of scene 4; placeholders are filled through the shared GetString, so the rules on
     /// counts apply here too.
     /// </summary>
-    public string Bag(int _index, List<string> _stringList)
+    public string Bag(int _index, List<string> _stringList = null)
     {
         // The scene and page pairs here must match those in LanguageYKQ for the two stories to
         // share one screen layout.
@@ -38,7 +38,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 2.
     /// </summary>
-    public string Equip(int _index, List<string> _stringList)
+    public string Equip(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 2, _index);
         if (info != null)
@@ -54,7 +54,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 3.
     /// </summary>
-    public string Error(int _index, List<string> _stringList)
+    public string Error(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 3, _index);
         if (info != null)
@@ -70,7 +70,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 4.
     /// </summary>
-    public string Gallery(int _index, List<string> _stringList)
+    public string Gallery(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 4, _index);
         if (info != null)
@@ -86,7 +86,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 5.
     /// </summary>
-    public string GameSet(int _index, List<string> _stringList)
+    public string GameSet(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 5, _index);
         if (info != null)
@@ -102,7 +102,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 6.
     /// </summary>
-    public string Index(int _index, List<string> _stringList)
+    public string Index(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 6, _index);
         if (info != null)
@@ -118,7 +118,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 7 of scene 4, which is not the same table as LanguageMgr.Loading, scene 3.
     /// </summary>
-    public string Loading(int _index, List<string> _stringList)
+    public string Loading(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 7, _index);
         if (info != null)
@@ -134,7 +134,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 8.
     /// </summary>
-    public string Memorandum(int _index, List<string> _stringList)
+    public string Memorandum(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 8, _index);
         if (info != null)
@@ -150,7 +150,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 9.
     /// </summary>
-    public string PhoneWeiXinRecord(int _index, List<string> _stringList)
+    public string PhoneWeiXinRecord(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 9, _index);
         if (info != null)
@@ -166,7 +166,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 10.
     /// </summary>
-    public string Settlement(int _index, List<string> _stringList)
+    public string Settlement(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 10, _index);
         if (info != null)
@@ -182,7 +182,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 11.
     /// </summary>
-    public string Calendar(int _index, List<string> _stringList)
+    public string Calendar(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 11, _index);
         if (info != null)
@@ -198,7 +198,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 12.
     /// </summary>
-    public string StroyLine(int _index, List<string> _stringList)
+    public string StroyLine(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 12, _index);
         if (info != null)
@@ -214,7 +214,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 13.
     /// </summary>
-    public string BuyPower(int _index, List<string> _stringList)
+    public string BuyPower(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 13, _index);
         if (info != null)
@@ -230,7 +230,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 14.
     /// </summary>
-    public string Event(int _index, List<string> _stringList)
+    public string Event(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 14, _index);
         if (info != null)
@@ -246,7 +246,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 15.
     /// </summary>
-    public string Activity(int _index, List<string> _stringList)
+    public string Activity(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 15, _index);
         if (info != null)
@@ -262,7 +262,7 @@ public class LanguageYJ
     /// <summary>
     /// Page 16.
     /// </summary>
-    public string Shop(int _index, List<string> _stringList)
+    public string Shop(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 16, _index);
         if (info != null)
@@ -279,7 +279,7 @@ public class LanguageYJ
     /// Page 17, the last page these files use; a new screen needs the next free page added here and
     /// in LanguageYKQ.
     /// </summary>
-    public string Wardrobe(int _index, List<string> _stringList)
+    public string Wardrobe(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 17, _index);
         if (info != null)

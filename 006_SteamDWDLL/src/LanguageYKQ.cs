@@ -19,7 +19,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 1; returns an empty string when the table has no entry for the index.
     /// </summary>
-    public string Bag(int _index, List<string> _stringList)
+    public string Bag(int _index, List<string> _stringList = null)
     {
         // Pages here must stay aligned with LanguageYJ or one story will show another screen's
         // text.
@@ -37,7 +37,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 2.
     /// </summary>
-    public string Equip(int _index, List<string> _stringList)
+    public string Equip(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 2, _index);
         if (info != null)
@@ -53,7 +53,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 3.
     /// </summary>
-    public string Error(int _index, List<string> _stringList)
+    public string Error(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 3, _index);
         if (info != null)
@@ -69,7 +69,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 4.
     /// </summary>
-    public string Gallery(int _index, List<string> _stringList)
+    public string Gallery(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 4, _index);
         if (info != null)
@@ -85,7 +85,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 5.
     /// </summary>
-    public string GameSet(int _index, List<string> _stringList)
+    public string GameSet(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 5, _index);
         if (info != null)
@@ -101,7 +101,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 6.
     /// </summary>
-    public string Index(int _index, List<string> _stringList)
+    public string Index(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 6, _index);
         if (info != null)
@@ -117,7 +117,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 7 of scene 4, which is not the same table as LanguageMgr.Loading, scene 3.
     /// </summary>
-    public string Loading(int _index, List<string> _stringList)
+    public string Loading(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 7, _index);
         if (info != null)
@@ -133,7 +133,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 8.
     /// </summary>
-    public string Memorandum(int _index, List<string> _stringList)
+    public string Memorandum(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 8, _index);
         if (info != null)
@@ -149,7 +149,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 9.
     /// </summary>
-    public string PhoneWeiXinRecord(int _index, List<string> _stringList)
+    public string PhoneWeiXinRecord(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 9, _index);
         if (info != null)
@@ -165,7 +165,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 10.
     /// </summary>
-    public string Settlement(int _index, List<string> _stringList)
+    public string Settlement(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 10, _index);
         if (info != null)
@@ -181,7 +181,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 11.
     /// </summary>
-    public string Calendar(int _index, List<string> _stringList)
+    public string Calendar(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 11, _index);
         if (info != null)
@@ -197,7 +197,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 12.
     /// </summary>
-    public string StroyLine(int _index, List<string> _stringList)
+    public string StroyLine(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 12, _index);
         if (info != null)
@@ -213,7 +213,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 13.
     /// </summary>
-    public string BuyPower(int _index, List<string> _stringList)
+    public string BuyPower(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 13, _index);
         if (info != null)
@@ -229,7 +229,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 14.
     /// </summary>
-    public string Event(int _index, List<string> _stringList)
+    public string Event(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 14, _index);
         if (info != null)
@@ -245,7 +245,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 15.
     /// </summary>
-    public string Activity(int _index, List<string> _stringList)
+    public string Activity(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 15, _index);
         if (info != null)
@@ -261,7 +261,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 16.
     /// </summary>
-    public string Shop(int _index, List<string> _stringList)
+    public string Shop(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 16, _index);
         if (info != null)
@@ -277,7 +277,7 @@ public class LanguageYKQ
     /// <summary>
     /// Page 17, the last page these files use.
     /// </summary>
-    public string Wardrobe(int _index, List<string> _stringList)
+    public string Wardrobe(int _index, List<string> _stringList = null)
     {
         ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 17, _index);
         if (info != null)

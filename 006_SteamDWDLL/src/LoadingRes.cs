@@ -18,7 +18,7 @@ public class LoadingRes
 	}
 
 	//检测是否需要加载资源
-	public bool IsLoadingRes (List<string> _videoList, List<string> _audioList, List<string> _pictureList)
+	public bool IsLoadingRes (List<string> _videoList, List<string> _audioList = null, List<string> _pictureList = null)
 	{
 		needDownloadResSize = 0;
 		resDic = new Dictionary<string, float>();

@@ -283,7 +283,7 @@ public class MyRawImgVideoPlayer : MonoBehaviour
     /// 设置播放视频的路径
     /// </summary>
     /// <param name="_url"></param>
-    public void SetUrlFrame(string _url, bool _isLoop, long _startFrame = -1, long _endFrame = -1)
+    public void SetUrlFrame(string _url, bool _isLoop = true, long _startFrame = -1, long _endFrame = -1)
     {
         // Only works when Init used VideoSource.Url; an empty URL is ignored.
         if ((videoPlayer != null) && (videoPlayer.source == VideoSource.Url) && !string.IsNullOrEmpty(_url))
@@ -305,7 +305,7 @@ public class MyRawImgVideoPlayer : MonoBehaviour
     /// 设置播放视频的路径
     /// </summary>
     /// <param name="_url"></param>
-    public void SetUrlTime(string _url, bool _isLoop, double _startTime = -1, long _endFrame = -1)
+    public void SetUrlTime(string _url, bool _isLoop = true, double _startTime = -1, long _endFrame = -1)
     {
         if ((videoPlayer != null) && (videoPlayer.source == VideoSource.Url) && !string.IsNullOrEmpty(_url))
         {

@@ -136,7 +136,7 @@ public class SceneWaitMask : MonoBehaviour
         }
     }
 
-    public void SetData(Transform _root, float _posZ)
+    public void SetData(Transform _root, float _posZ = 0)
     {
         root = _root;
         posZ = _posZ;

@@ -5,6 +5,14 @@ using System.Collections.Generic;
 /// </summary>
 public class YJDataMail
 {
+    // 邮件状态，值同 YJDataMailDef.STATE_* (MailHead.status)
+    public enum MailState
+    {
+        NEW = 0,
+        READ = 1,
+        PICK = 2,
+    }
+
     private short newMailNum;
 
     private List<YJDataMailItem> itemList = new List<YJDataMailItem>();

@@ -1,4 +1,3 @@
-using my;
 using System;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using my;
 
 public class YJTimer
 {

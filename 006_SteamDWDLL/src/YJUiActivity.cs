@@ -1,4 +1,3 @@
-using my;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

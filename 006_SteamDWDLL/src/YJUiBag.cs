@@ -1,4 +1,3 @@
-using my;
 using UnityEngine;
 using UnityEngine.UI;
 

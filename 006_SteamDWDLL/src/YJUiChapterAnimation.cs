@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using TalsaTo;
 using DG.Tweening;
-using MyGirl;
+using static MyGirl;
 
 /// <summary>
 /// Result sequence driven by Run each frame: cards 0..2 play in turn (aniSkip 0..2), step 3 slides

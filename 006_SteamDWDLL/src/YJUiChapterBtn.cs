@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using MyGirl;
+using static MyGirl;
 
 public class YJUiChapterBtn : MonoBehaviour 
 {

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using TalsaTo;
-using ConfigDefYJ;
-using LitJson;
-using GameDW;
+using static ConfigDefYJ;
 
 /// <summary>
 /// Results panel shown after a chapter node ends: hearts earned, a score line built from sprites,

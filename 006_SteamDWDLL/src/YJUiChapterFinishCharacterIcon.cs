@@ -1,5 +1,5 @@
 using UnityEngine;
-using ConfigDefYJ;
+using static ConfigDefYJ;
 using UnityEngine.UI;
 
 /// <summary>

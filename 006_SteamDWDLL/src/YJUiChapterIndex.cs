@@ -1,8 +1,7 @@
-using HighlightingSystem;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using ConfigDefYJ;
+using static ConfigDefYJ;
 
 /// <summary>
 /// Chapter screen: a scrolling list of chapter buttons down one side and the node map of the

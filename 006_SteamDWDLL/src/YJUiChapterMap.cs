@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ConfigDefYJ;
+using static ConfigDefYJ;
 
 /// <summary>
 /// Chapter map: holds paired number-style and image-style node slots, filled from one chapter's

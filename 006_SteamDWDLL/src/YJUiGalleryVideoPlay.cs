@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using LightJson;
-using MyGirl.Utility;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,6 +1,4 @@
 using DG.Tweening;
-using LightJson;
-using MyGirl.Utility;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

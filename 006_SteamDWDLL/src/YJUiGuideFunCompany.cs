@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using DG.Tweening;
-using MyGirl;
+using static MyGirl;
 /// <summary>
 /// Turns one tutorial step on the company page into highlighted copies of its controls; each public
 /// method taking a List&lt;string&gt; is a step reachable by name from Fun.

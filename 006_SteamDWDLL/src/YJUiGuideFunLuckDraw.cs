@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using DG.Tweening;
-using MyGirl;
+using static MyGirl;
 /// <summary>
 /// Tutorial steps for the draw page.
 /// </summary>

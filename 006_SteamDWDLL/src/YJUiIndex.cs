@@ -4,6 +4,16 @@ using DG.Tweening;
 
 public class YJUiIndex : MonoBehaviour {
 
+    // 引导场景类型，值同 YJDataGuideDef.SCENE_TYPE_* (YJGuide.scene)
+    public enum TYPE {
+        INDEX = 1,
+        STORY_LINE = 2,
+        STORY_SETTLEMENT = 3,
+        LUCK_DRAW = 4,
+        COMPANY = 5,
+        CHAPTER = 6,
+    }
+
     public MyRawImgVideoPlayer videoPlayer;
 
     public YJUiGirlInfo girlInfo;

@@ -1,4 +1,4 @@
-using ConfigDefYJ;
+using static ConfigDefYJ;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

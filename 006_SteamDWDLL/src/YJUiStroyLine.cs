@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using ConfigDefYJ;
+using static ConfigDefYJ;
 
 /// <summary>
 /// Story mode timeline screen: builds one column of event items per config index, draws connecting

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using ConfigDefYJ;
+using static ConfigDefYJ;
 
 /// <summary>
 /// One event node on the timeline, or the merged ending node when isLastItem is set.

@@ -1,5 +1,5 @@
 using System;
-using ConfigDefYJ;
+using static ConfigDefYJ;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using ConfigDefYJ;
+using static ConfigDefYJ;
 using TalsaTo;
 
 // 剧情结算部分

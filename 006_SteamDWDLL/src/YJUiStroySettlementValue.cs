@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ConfigDefYJ;
+using static ConfigDefYJ;
 
 /// <summary>
 /// One row of the story result screen showing a currency or affection amount with its matching

@@ -35,3 +35,17 @@ public class YKQDataEvenDef
     public const int DAILY_TYPE_NORMAL = 0;//正常日常
     public const int DAILY_TYPE_FAST = 1;//快速日常
 }
+
+// 日历事件状态 (CalendarEvent.state，与 int 直接比较，故为常量类)
+public class YKQEventState
+{
+    public const int YKQ_EVENT_STATE_DOING = YKQDataEvenDef.STATE_RUNING;//进行中
+    public const int YKQ_EVENT_STATE_UNOPENED = 3;//未开启，不与 0/1/2 相同
+}
+
+// YKQBase.dailyRunType，值同 DAILY_TYPE_*
+public enum YKQGameConfigDailyRun
+{
+    RUN = YKQDataEvenDef.DAILY_TYPE_NORMAL,
+    FAST_RUN = YKQDataEvenDef.DAILY_TYPE_FAST,
+}

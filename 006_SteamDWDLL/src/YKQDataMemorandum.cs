@@ -3,6 +3,22 @@ using System.Collections.Generic;
 
 public class YKQDataMemorandum
 {
+    // 备忘录状态，值同 YKQDataMemorandumDef.STATE_* (WorkPlanInfo.state)
+    public enum MemoranState
+    {
+        RUNNING = 0,
+        CAN_GET = 1,
+        HAVE_GET = 2,
+        TIME_OUT = 3,
+    }
+
+    // 备忘录分页，值为 YKQWeekTask.type
+    public enum MemoranErum
+    {
+        WORK = 1,
+        LOVE = 2,
+    }
+
     private List<YKQDataMemorandumItem> memorandumList = new List<YKQDataMemorandumItem>();//事件列表
 
     public YKQDataMemorandum()

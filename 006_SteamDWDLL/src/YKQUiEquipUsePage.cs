@@ -1,5 +1,3 @@
-using Google.Protobuf;
-using OBJECT;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -35,7 +35,7 @@ public class YKQUiGuideFunctionBag : MonoBehaviour
                 // A new list is made for each call, and the invoked method fills it with the
                 // objects it cloned.
                 guideGameObjList        = new List<GameObject>();
-                List<string> parList    = MyGirl.utilString.CutString(_par);
+                List<string> parList    = MyGirl.utilString.CutString(_par, ',');
                 object[] objs           =  {parList};
                 method.Invoke(this, objs);
                 return guideGameObjList;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Reflection;
-using ZC;
 using DG.Tweening;
 
 using UnityEngine;

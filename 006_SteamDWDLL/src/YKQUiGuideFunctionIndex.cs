@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
-using YKQGame;
 
 /// <summary>
 /// 方法提供者 首页

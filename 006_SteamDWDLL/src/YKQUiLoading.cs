@@ -56,7 +56,7 @@ public class YKQUiLoading : MonoBehaviour
         }
     }
 
-    public void StartLoading(List<string> _videoList, List<string> _audioList, List<string> _pictureList)
+    public void StartLoading(List<string> _videoList, List<string> _audioList, List<string> _pictureList = null)
     {
         //创建加载页面
         if (loadingPage == null && MyGirl.sceneMgr.ykq.resources.loadingPage != null && MyGirl.resourcesMgr.lab.canvasRoot != null)

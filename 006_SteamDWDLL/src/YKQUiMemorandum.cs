@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
 
-using ConfigDefYKQ;
+using static ConfigDefYKQ;
 
 /// <summary>
 /// Weekly memorandum panel. Shows one task at a time for the selected tab (work or love) and lets

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 using System.Collections.Generic;
 
-using ConfigDefYKQ;
+using static ConfigDefYKQ;
 
 /// <summary>
 /// Phone chat screen. Plays story dialogue, downloads missing media first, and reports the chosen

@@ -1,8 +1,8 @@
-using ConfigDefYKQ;
+using static ConfigDefYKQ;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using ZL_StringCodeDef;
+using static ZL_StringCodeDef;
 
 /// <summary>
 /// Drives one phone chat: lays out chat bubbles top to bottom, plays the girl's voice line, then

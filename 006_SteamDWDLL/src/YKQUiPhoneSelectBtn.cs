@@ -1,4 +1,4 @@
-using ConfigDefYKQ;
+using static ConfigDefYKQ;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,4 @@
-using ConfigDefYKQ;
+using static ConfigDefYKQ;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -48,7 +48,7 @@ public class YKQUiPrizeTip : MonoBehaviour
     /// Must be called before any reward method; without a root CreateTip returns null and the
     /// reward method then fails on it.
     /// </summary>
-    public void SetData(Transform _root, float _tipZ)
+    public void SetData(Transform _root, float _tipZ = 0)
     {
         root = _root;
         tipZ = _tipZ;

@@ -1,4 +1,4 @@
-using ConfigDefYKQ;
+using static ConfigDefYKQ;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

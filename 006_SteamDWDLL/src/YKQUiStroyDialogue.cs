@@ -487,13 +487,13 @@ public class YKQUiStroyDialogue : MonoBehaviour
 			// the story. Otherwise the video runs to its end and VideoEnd continues.
 			if (stroyData.endframe > 0)
 			{
-				MyGirl.sceneMgr.ykq.ui.stroy.myVideoPlayer.SetIsUpdateCheckEnd(_isCheckEnd: false);
+				MyGirl.sceneMgr.ykq.ui.stroy.myVideoPlayer.SetIsUpdateCheckEnd(_isCheck: false);
 				MyGirl.sceneMgr.ykq.ui.stroy.myVideoPlayer.pauseFun = VideoPause;
 				MyGirl.sceneMgr.ykq.ui.stroy.myVideoPlayer.endFun = null;
 			}
 			else
 			{
-				MyGirl.sceneMgr.ykq.ui.stroy.myVideoPlayer.SetIsUpdateCheckEnd(_isCheckEnd: true);
+				MyGirl.sceneMgr.ykq.ui.stroy.myVideoPlayer.SetIsUpdateCheckEnd(_isCheck: true);
 				MyGirl.sceneMgr.ykq.ui.stroy.myVideoPlayer.pauseFun = null;
 				MyGirl.sceneMgr.ykq.ui.stroy.myVideoPlayer.endFun = VideoEnd;
 			}
@@ -524,11 +524,11 @@ public class YKQUiStroyDialogue : MonoBehaviour
 				MyGirl.sceneMgr.ykq.ui.stroy.myVideoPlayer.prepareFun = VideoPrepare;
 				if (stroyData.startTime > 0.0)
 				{
-					MyGirl.sceneMgr.ykq.ui.stroy.myVideoPlayer.SetUrlTime(video, _isUpdateCheckEnd: false, stroyData.startTime, stroyData.endframe);
+					MyGirl.sceneMgr.ykq.ui.stroy.myVideoPlayer.SetUrlTime(video, _isLoop: false, stroyData.startTime, stroyData.endframe);
 				}
 				else
 				{
-					MyGirl.sceneMgr.ykq.ui.stroy.myVideoPlayer.SetUrlFrame(video, _isUpdateCheckEnd: false, stroyData.startframe, stroyData.endframe);
+					MyGirl.sceneMgr.ykq.ui.stroy.myVideoPlayer.SetUrlFrame(video, _isLoop: false, stroyData.startframe, stroyData.endframe);
 				}
 			}
 		}

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ConfigDefYKQ;
+using static ConfigDefYKQ;
 
 public class YKQUiStroyDialogueBtn : MonoBehaviour {
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using ConfigDefYKQ;
+using static ConfigDefYKQ;
 
 /// <summary>
 /// Story timeline screen: builds one column per config index, links each event to its predecessors

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using ConfigDefYKQ;
+using static ConfigDefYKQ;
 
 /// <summary>
 /// One timeline node: a single event, or the merged last column when isLast is set. It owns the

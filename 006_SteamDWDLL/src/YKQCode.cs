@@ -4,21 +4,21 @@ using UnityEngine.UI;
 /// <summary>
 /// Holds the three script helpers; Init creates fresh instances and replaces any earlier ones.
 /// </summary>
-public class ALTEVIOCode
+public class YKQCode
 {
-    public ALTEVIOCodeIf ifFun;
-    public ALTEVIOCodeExpression expression;
-    public ALTEVIOCodeVariable variable;
+    public YKQCodeIf ifFun;
+    public YKQCodeExpression expression;
+    public YKQCodeVariable variable;
 
     public void Init()
     {
-        ifFun = new ALTEVIOCodeIf();
+        ifFun = new YKQCodeIf();
         ifFun.Init();
 
-        expression = new ALTEVIOCodeExpression();
+        expression = new YKQCodeExpression();
         expression.Init();
 
-        variable = new ALTEVIOCodeVariable();
+        variable = new YKQCodeVariable();
         variable.Init();
     }
 }

@@ -1,0 +1,188 @@
+// Stand-in for the Unity engine: MonoBehaviour with coroutines, stepped once a frame by the host.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool m_awoken;
+        internal bool m_started;
+        internal List<Coroutine> m_coroutines = new List<Coroutine>();
+
+        internal void ResetRuntimeState()
+        {
+            m_awoken = false;
+            m_started = false;
+            m_coroutines = new List<Coroutine>();
+        }
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            Coroutine c = new Coroutine(this, routine);
+            m_coroutines.Add(c);
+            c.Step();
+            return c;
+        }
+
+        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
+
+        public Coroutine StartCoroutine(string methodName, object value)
+        {
+            MethodInfo m = null;
+            for (Type t = GetType(); t != null && m == null; t = t.BaseType)
+                foreach (MethodInfo candidate in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (candidate.Name == methodName && candidate.GetParameters().Length == (value == null ? 0 : 1)) { m = candidate; break; }
+            if (m == null)
+            {
+                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+                return null;
+            }
+            IEnumerator routine = (IEnumerator)m.Invoke(this, value == null ? null : new object[] { value });
+            Coroutine c = StartCoroutine(routine);
+            c.methodName = methodName;
+            return c;
+        }
+
+        public void StopCoroutine(string methodName)
+        {
+            foreach (Coroutine c in m_coroutines.ToArray())
+                if (c.methodName == methodName) c.Stop();
+        }
+
+        public void StopCoroutine(IEnumerator routine)
+        {
+            foreach (Coroutine c in m_coroutines.ToArray())
+                if (c.routine == routine) c.Stop();
+        }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            if (routine != null) routine.Stop();
+        }
+
+        public void StopAllCoroutines()
+        {
+            foreach (Coroutine c in m_coroutines.ToArray()) c.Stop();
+        }
+
+        public void Invoke(string methodName, float time)
+        {
+            StartCoroutine(InvokeLater(methodName, time));
+        }
+
+        IEnumerator InvokeLater(string methodName, float time)
+        {
+            yield return new WaitForSeconds(time);
+            Messages.Send(this, methodName);
+        }
+
+        public static void print(object message) { Debug.Log(message); }
+    }
+
+    public class YieldInstruction { }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    public sealed class WaitForEndOfFrame : YieldInstruction { }
+
+    public abstract class CustomYieldInstruction : IEnumerator
+    {
+        public abstract bool keepWaiting { get; }
+        public object Current { get { return null; } }
+        public bool MoveNext() { return keepWaiting; }
+        public void Reset() { }
+    }
+
+    // A running coroutine: nested enumerators run inside it; it waits on what it yields.
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal readonly MonoBehaviour owner;
+        internal readonly IEnumerator routine;
+        internal string methodName;
+        private readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        private object waitingOn;
+        private float waitUntil;
+        internal bool done;
+
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
+        {
+            this.owner = owner;
+            this.routine = routine;
+            stack.Push(routine);
+        }
+
+        internal void Stop()
+        {
+            done = true;
+            owner.m_coroutines.Remove(this);
+        }
+
+        bool Waiting()
+        {
+            switch (waitingOn)
+            {
+                case WaitForSeconds _: return Time.time < waitUntil;
+                case WWW w: return !w.isDone;
+                case Coroutine c: return !c.done;
+                case AsyncOperation op: return !op.isDone;
+                default: return false;
+            }
+        }
+
+        // Runs the coroutine up to its next yield, unless what it waits on is not ready.
+        internal void Step()
+        {
+            if (done || Waiting()) return;
+            waitingOn = null;
+            while (stack.Count > 0)
+            {
+                IEnumerator top = stack.Peek();
+                bool more;
+                try
+                {
+                    more = top.MoveNext();
+                }
+                catch (Exception e)
+                {
+                    Debug.LogException(e);
+                    Stop();
+                    return;
+                }
+                if (done) return;
+                if (!more)
+                {
+                    stack.Pop();
+                    continue;
+                }
+                object current = top.Current;
+                if (current is IEnumerator nested && !(current is CustomYieldInstruction))
+                {
+                    stack.Push(nested);
+                    continue;
+                }
+                if (current is CustomYieldInstruction custom)
+                {
+                    if (custom.keepWaiting) { stack.Push(custom); return; }
+                    continue;
+                }
+                waitingOn = current;
+                if (current is WaitForSeconds s) waitUntil = Time.time + s.seconds;
+                return;
+            }
+            Stop();
+        }
+    }
+
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; }
+        public float progress { get { return isDone ? 1f : 0f; } }
+    }
+}
