@@ -3,8 +3,12 @@ using System.Collections;
 
 public class LogTools : MonoBehaviour
 {
+	//日志服务器地址
+	public string logUrl = "http://203.0.113.12:100/init/mygirl_log.php";
+
 	public void Init ()
 	{
+		Application.logMessageReceived += HandleLog;
 	}
 
 	/// <summary>
@@ -28,9 +32,8 @@ public class LogTools : MonoBehaviour
 		//渠道
 		form.AddField ("sp", MyGirl.dataMgr.login.GetPackageName ());
 
-		string url = "http://203.0.113.12:100/init/mygirl_log.php";
 		//Post the URL to the site and create a download object to get the result.  
-		WWW www = new WWW (url, form);  
+		WWW www = new WWW (logUrl, form);  
 		yield return www;  
 		if (www.isDone || !string.IsNullOrEmpty (www.error))  
 		{  

@@ -660,6 +660,11 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerGuideStep(object session, SC_PlayerGuideStep message)
     {
+        int _cmd = 4;
+        string _subCmd = "RtSaveGuide";
+        ArrayList al = new ArrayList();
+        al.Add(message);
+        MethodViewResponse(_cmd, _subCmd, al);
     }
 
     public override void onSC_PlayerFastProcessScheme(object session, SC_PlayerFastProcessScheme message)
@@ -697,12 +702,15 @@ public class NetCallbackYJ : MessageHandler
     }
 
     /// <summary>
-    /// Payment notifications and order ids are dropped here too. Queueing them would need a
-    /// sub-command name that commandMgr handles.
+    /// Payment notifications are queued for CommandYJ.RtPaymentDone; order ids are dropped here.
     /// </summary>
     public override void onSC_NotifyPaymentDone(object session, SC_NotifyPaymentDone message)
     {
-
+        int _cmd = 4;
+        string _subCmd = "RtPaymentDone";
+        ArrayList al = new ArrayList();
+        al.Add(message);
+        MethodViewResponse(_cmd, _subCmd, al);
     }
 
     public override void onSC_PaymentOrderId(object session, SC_PaymentOrderId message)

@@ -66,6 +66,7 @@ namespace UnityEngine
                 if (g.transform.parent == null) Object.DestroyImmediate(g);
             GameObject.s_all.Clear();
             PlayerPrefs.DeleteAll();
+            Application.ClearLogHandlers();
             Time.time = 0;
             Time.frameCount = 0;
         }
@@ -111,6 +112,8 @@ namespace UnityEngine
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         public static event LogCallback logMessageReceived;
+
+        internal static void ClearLogHandlers() { logMessageReceived = null; }
 
         internal static void Raise(string condition, string stackTrace, LogType type)
         {

@@ -21,6 +21,11 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
+            if (m_destroyed || !gameObject.activeInHierarchy)
+            {
+                Debug.LogWarning("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+                return null;
+            }
             Coroutine c = new Coroutine(this, routine);
             m_coroutines.Add(c);
             c.Step();
@@ -42,7 +47,7 @@ namespace UnityEngine
             }
             IEnumerator routine = (IEnumerator)m.Invoke(this, value == null ? null : new object[] { value });
             Coroutine c = StartCoroutine(routine);
-            c.methodName = methodName;
+            if (c != null) c.methodName = methodName;
             return c;
         }
 

@@ -93,16 +93,6 @@ namespace UnityEngine
         }
 
         public static void DontDestroyOnLoad(Object target) { }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            foreach (GameObject g in GameObject.s_all.ToArray())
-            {
-                T c = g.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return null;
-        }
     }
 
     public class Component : Object
