@@ -55,13 +55,16 @@ namespace UnityEngine
     {
         private readonly Dictionary<string, byte[]> entries = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
 
-        public AssetBundle() { }
+        // A bundle made with new has no bundle behind it, so it compares equal to null, as in the engine.
+        public AssetBundle() { m_destroyed = true; }
+
+        private AssetBundle(bool loaded) { }
 
         internal static AssetBundle FromBytes(byte[] data)
         {
             try
             {
-                AssetBundle bundle = new AssetBundle();
+                AssetBundle bundle = new AssetBundle(true);
                 using (ZipArchive zip = new ZipArchive(new MemoryStream(data), ZipArchiveMode.Read))
                 {
                     foreach (ZipArchiveEntry entry in zip.Entries)

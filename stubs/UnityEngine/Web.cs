@@ -92,6 +92,7 @@ namespace UnityEngine
 
         public static object FromJson(string json, Type type)
         {
+            if (string.IsNullOrWhiteSpace(json)) return null;
             object value = JsonSerializer.Deserialize(json, type, options);
             FillDefaults(value, 0);
             return value;
