@@ -15,6 +15,7 @@ static class Client
     public static ResourcesLab Start()
     {
         EngineHost.Reset();
+        NetService.SocketError = string.Empty;
         GameObject root = new GameObject("MyGirl");
         ResourcesLab lab = root.AddComponent<ResourcesLab>();
         root.AddComponent<MyGirl>();
