@@ -90,7 +90,7 @@ namespace UnityEngine
     {
         static void Write(LogType type, string message, string stackTrace)
         {
-            Console.WriteLine((type == LogType.Log ? "" : type + ": ") + message);
+            Console.WriteLine((type == LogType.Log ? "" : type + ": ") + message + (type == LogType.Exception ? "\n" + stackTrace : ""));
             Application.Raise(message, stackTrace, type);
         }
 
