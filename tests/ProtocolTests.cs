@@ -50,8 +50,11 @@ public class ProtocolTests
     }
 
     [Fact]
-    public void YKQResourceReplyReachesOnSC_GameResource()
+    public void YKQHeartbeatRequestAndResourceReply()
     {
+        byte[] request = new Message(new GameProtocolClient.CS_SESSION_HB { time = 5 }).ToBytes();
+        Assert.Equal(new byte[] { 0, 12, 0, 230, 0, 0, 0, 0, 0, 0, 0, 5 }, request);
+
         byte[] data = Frame(262, s => { s.WriteInt(1); s.WriteBool(true); s.WriteShort((short)1); s.WriteInt(3); s.WriteString("config"); s.WriteInt(1); s.WriteInt(9); });
         var handler = new Mock<GameProtocolClient.MessageHandler> { CallBase = true };
         GameProtocolClient.SC_GameResource got = null;

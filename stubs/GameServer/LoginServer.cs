@@ -34,15 +34,8 @@ namespace GameServer
             switch (protocol)
             {
                 case Ids.CS_SESSION_OPEN:
-                {
-                    sbyte openType = r.ReadSByte();
-                    string sessionId = r.ReadString();
-                    // openType 1 reconnects with the old session id; 0 opens a new session.
-                    c.SessionId = openType == 1 && sessionId.Length > 0 ? sessionId : StandInServers.NewId();
-                    Write(c, "session open " + c.SessionId);
-                    c.Send(Ids.SC_SESSION_OPEN, w => { w.WriteSByte(openType); w.WriteString(c.SessionId); WriteKey(w); });
+                    OpenSession(c, r);
                     break;
-                }
                 case Ids.CS_SESSION_CLOSE:
                     Write(c, "session close");
                     c.Account = null;
@@ -217,15 +210,6 @@ namespace GameServer
                     w.WriteString(game == StandInServers.YKQ ? "YKQ" : game == StandInServers.YJ ? "YJ" : "game " + game);
                 }
             });
-        }
-
-        /// <summary>The session key (the client keeps it unused): eight random bytes.</summary>
-        internal static void WriteKey(InStream w)
-        {
-            byte[] key = new byte[8];
-            Random.Shared.NextBytes(key);
-            w.WriteShort((short)key.Length);
-            foreach (byte b in key) w.WriteSByte((sbyte)b);
         }
     }
 }

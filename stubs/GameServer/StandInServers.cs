@@ -170,6 +170,25 @@ namespace GameServer
         /// <summary>Answers one request (body is positioned after the protocol id); false for an unknown id.</summary>
         protected abstract bool Handle(Conn c, short protocol, OutStream body);
 
+        // openType 1 reconnects with the old session id; 0 opens a new session. The session key
+        // (the client keeps it unused) is eight random bytes.
+        protected void OpenSession(Conn c, OutStream r)
+        {
+            sbyte openType = r.ReadSByte();
+            string sessionId = r.ReadString();
+            c.SessionId = openType == 1 && sessionId.Length > 0 ? sessionId : StandInServers.NewId();
+            Write(c, "session open " + c.SessionId);
+            byte[] key = new byte[8];
+            Random.Shared.NextBytes(key);
+            c.Send(LoginDWDLL.Protocol.SC_SESSION_OPEN, w =>
+            {
+                w.WriteSByte(openType);
+                w.WriteString(c.SessionId);
+                w.WriteShort((short)key.Length);
+                foreach (byte b in key) w.WriteSByte((sbyte)b);
+            });
+        }
+
         protected void Write(Conn c, string text)
         {
             StandInServers.Write("[" + c.Name + "] " + text);

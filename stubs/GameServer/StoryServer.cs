@@ -42,14 +42,8 @@ namespace GameServer
             switch (protocol)
             {
                 case Ids.CS_SESSION_OPEN:
-                {
-                    sbyte openType = r.ReadSByte();
-                    string sessionId = r.ReadString();
-                    c.SessionId = openType == 1 && sessionId.Length > 0 ? sessionId : StandInServers.NewId();
-                    Write(c, "session open " + c.SessionId);
-                    c.Send(Ids.SC_SESSION_OPEN, w => { w.WriteSByte(openType); w.WriteString(c.SessionId); LoginServer.WriteKey(w); });
+                    OpenSession(c, r);
                     break;
-                }
                 case Ids.CS_SESSION_CLOSE:
                     Write(c, "session close");
                     c.Send(Ids.SC_SESSION_CLOSE, w => w.WriteSByte(0));     // 0: closed on request
