@@ -67,4 +67,19 @@ public class NetTests
         MyGirl.netMgr.Run(0);
         Assert.Null(Client.TipText());
     }
+
+    [Fact]
+    public void ARefusedConnectionIsReported()
+    {
+        Client.Start();
+        System.Net.Sockets.TcpListener closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        closed.Start();
+        MyGirl.dataMgr.net.loginIP = "127.0.0.1";
+        MyGirl.dataMgr.net.loginPort = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
+        closed.Stop();
+
+        MyGirl.netMgr.ConnectLogin();
+        MyGirl.netMgr.Run(0);
+        Assert.Contains("Connection refused", Client.TipText());
+    }
 }

@@ -180,7 +180,8 @@ namespace SteamDWDLL
             catch (Exception er)
             {
                 IsConnectionSuccessful = false;
-                NetService.SocketError = er.Message;
+                // NetMgr.Run matches the plain socket error text, without the address this runtime adds to it.
+                NetService.SocketError = er is SocketException se ? new SocketException((int)se.SocketErrorCode).Message : er.Message;
                 NetService.tools.DebugLog("与服务器连接失败，原因:"+er.Message);
             }
           
