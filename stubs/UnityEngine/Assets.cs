@@ -10,41 +10,16 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         private readonly byte[] m_bytes;
-        public TextAsset() : this("") { }
-        public TextAsset(string text) { m_bytes = System.Text.Encoding.UTF8.GetBytes(text); }
         internal TextAsset(byte[] bytes) { m_bytes = bytes; }
         public string text { get { return System.Text.Encoding.UTF8.GetString(m_bytes); } }
-        public byte[] bytes { get { return m_bytes; } }
     }
 
-    public class Texture : Object
-    {
-        public virtual int width { get; set; } = 1;
-        public virtual int height { get; set; } = 1;
-    }
-
-    public class Texture2D : Texture
-    {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D() { }
-        public bool LoadImage(byte[] data) { return data != null; }
-    }
-
-    public class RenderTexture : Texture
-    {
-        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
-    }
+    public class Texture : Object { }
 
     public class Sprite : Object
     {
-        public Texture2D texture = new Texture2D();
-        public Rect rect { get { return new Rect(0, 0, texture.width, texture.height); } }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture }; }
+        public Rect rect = new Rect(0, 0, 1, 1);
     }
-
-    public class Material : Object { }
-    public class Font : Object { }
-    public class Shader : Object { }
 
     public class AudioClip : Object
     {
@@ -114,20 +89,14 @@ namespace UnityEngine
             return null;
         }
 
-        public bool Contains(string name) { return Find(name) != null; }
-
-        public string[] GetAllAssetNames() { return new List<string>(entries.Keys).ToArray(); }
-
         public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
-
-        public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
 
         public Object LoadAsset(string name, Type type)
         {
             byte[] data = Find(name);
             if (data == null) return null;
             Object asset;
-            if (type == typeof(TextAsset) || type == typeof(Object)) asset = new TextAsset(data);
+            if (type == typeof(TextAsset)) asset = new TextAsset(data);
             else if (type == typeof(GameObject)) asset = new GameObject(name);
             else asset = (Object)Activator.CreateInstance(type, true);
             asset.name = name;
@@ -140,10 +109,7 @@ namespace UnityEngine
     public static class Resources
     {
         // The player's built-in resources are engine assets that are not here.
-        public static Object Load(string path) { return null; }
         public static Object Load(string path, Type systemTypeInstance) { return null; }
-        public static T Load<T>(string path) where T : Object { return null; }
-        public static void UnloadUnusedAssets() { }
     }
 
     public static class PlayerPrefs
@@ -166,30 +132,20 @@ namespace UnityEngine
     {
         public static int width = 1920;
         public static int height = 1080;
-        public static bool fullScreen;
-        public static int sleepTimeout;
     }
 
-    public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, Mouse0 = 323 }
+    public enum KeyCode { None = 0, Escape = 27 }
 
     public static class Input
     {
         public static Vector3 mousePosition { get { return Vector3.zero; } }
         public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetMouseButtonUp(int button) { return false; }
-        public static bool GetMouseButton(int button) { return false; }
         public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKeyUp(KeyCode key) { return false; }
-        public static bool GetKey(KeyCode key) { return false; }
-        public static int touchCount { get { return 0; } }
     }
 
     public static class SystemInfo
     {
         public static string deviceUniqueIdentifier { get { return Environment.MachineName.ToLowerInvariant() + "-device"; } }
-        public static string deviceModel { get { return "Desktop"; } }
-        public static string deviceName { get { return Environment.MachineName; } }
-        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
     }
 
     // The ping of a host: no network is reached from here, so it never completes.
@@ -199,7 +155,6 @@ namespace UnityEngine
         public string ip { get; private set; }
         public bool isDone { get { return false; } }
         public int time { get { return -1; } }
-        public void DestroyPing() { }
     }
 
     // The Android bridge of a device that is not here: calls are logged and return defaults.
@@ -208,13 +163,7 @@ namespace UnityEngine
         protected readonly string className;
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
         public void Call(string methodName, params object[] args) { Debug.Log("Android call " + className + "." + methodName); }
-        public T Call<T>(string methodName, params object[] args) { Call(methodName, args); return default(T); }
-        public void CallStatic(string methodName, params object[] args) { Call(methodName, args); }
-        public T CallStatic<T>(string methodName, params object[] args) { Call(methodName, args); return default(T); }
-        public T Get<T>(string fieldName) { return default(T); }
         public T GetStatic<T>(string fieldName) { return default(T); }
-        public void Set<T>(string fieldName, T value) { }
-        public void SetStatic<T>(string fieldName, T value) { }
         public void Dispose() { }
     }
 
@@ -223,18 +172,7 @@ namespace UnityEngine
         public AndroidJavaClass(string className) : base(className) { }
     }
 
-    [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class SpaceAttribute : Attribute { public SpaceAttribute(float height = 8) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int min, int max) { } }
-    [AttributeUsage(AttributeTargets.Class)] public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
-    [AttributeUsage(AttributeTargets.Class)] public class DisallowMultipleComponent : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
 
     public enum TextAnchor { UpperLeft = 0, UpperCenter = 1, UpperRight = 2, MiddleLeft = 3, MiddleCenter = 4, MiddleRight = 5, LowerLeft = 6, LowerCenter = 7, LowerRight = 8 }
-    public enum FontStyle { Normal = 0, Bold = 1, Italic = 2, BoldAndItalic = 3 }
-    public enum HideFlags { None = 0 }
 }

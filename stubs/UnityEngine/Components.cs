@@ -4,26 +4,11 @@ using System;
 
 namespace UnityEngine
 {
-    public class Camera : Behaviour
-    {
-        public static Camera main;
-        public float orthographicSize = 5f;
-        public Vector3 WorldToScreenPoint(Vector3 p) { return RectTransformUtility.WorldToScreenPoint(this, p); }
-    }
-
-    public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
+    public class Camera : Behaviour { }
 
     public class Canvas : Behaviour
     {
         public Camera worldCamera;
-        public RenderMode renderMode;
-        public int sortingOrder;
-        public bool overrideSorting;
-    }
-
-    public class AudioListener : Behaviour
-    {
-        public static float volume = 1f;
     }
 
     public class AudioSource : Behaviour
@@ -31,9 +16,8 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool loop;
-        public bool mute;
         public bool playOnAwake = true;
-        public float time;
+        private float time;
         private bool m_playing;
         private float m_delay;
 
@@ -49,11 +33,8 @@ namespace UnityEngine
             time = 0;
         }
 
-        public void PlayOneShot(AudioClip oneShot) { }
-        public void PlayOneShot(AudioClip oneShot, float volumeScale) { }
         public void Stop() { m_playing = false; time = 0; }
         public void Pause() { m_playing = false; }
-        public void UnPause() { m_playing = clip != null; }
 
         internal override void EngineUpdate(float deltaTime)
         {
@@ -82,12 +63,6 @@ namespace UnityEngine
             Vector3 world = new Vector3(screenPoint.x - Screen.width / 2f, screenPoint.y - Screen.height / 2f, 0);
             localPoint = rect.InverseTransformPoint(world);
             return true;
-        }
-
-        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam)
-        {
-            ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out Vector2 local);
-            return rect.rect.Contains(local);
         }
     }
 }

@@ -15,9 +15,7 @@ namespace UnityEngine
         // Runs one frame of deltaTime seconds.
         public static void Frame(float deltaTime = 1f / 60f)
         {
-            Time.deltaTime = deltaTime;
             Time.time += deltaTime;
-            Time.frameCount++;
             List<MonoBehaviour> live = new List<MonoBehaviour>();
             foreach (GameObject g in GameObject.s_all.ToArray())
             {
@@ -68,20 +66,12 @@ namespace UnityEngine
             PlayerPrefs.DeleteAll();
             Application.ClearLogHandlers();
             Time.time = 0;
-            Time.frameCount = 0;
         }
     }
 
     public static class Time
     {
-        static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
         public static float time { get; internal set; }
-        public static float deltaTime { get; internal set; } = 1f / 60f;
-        public static int frameCount { get; internal set; }
-        public static float timeScale = 1f;
-        public static float unscaledTime { get { return time; } }
-        public static float unscaledDeltaTime { get { return deltaTime; } }
-        public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
     }
 
     public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
@@ -95,16 +85,12 @@ namespace UnityEngine
         }
 
         public static void Log(object message) { Write(LogType.Log, message?.ToString() ?? "Null", ""); }
-        public static void Log(object message, Object context) { Log(message); }
         public static void LogWarning(object message) { Write(LogType.Warning, message?.ToString() ?? "Null", ""); }
         public static void LogError(object message) { Write(LogType.Error, message?.ToString() ?? "Null", Environment.StackTrace); }
-        public static void LogError(object message, Object context) { LogError(message); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? ""); }
-        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
-        public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
+    public enum RuntimePlatform { IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
     public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
 
@@ -121,8 +107,6 @@ namespace UnityEngine
         }
 
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return false; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
         // The player's data folders; a host may point them elsewhere through the environment.
@@ -141,14 +125,6 @@ namespace UnityEngine
             }
         }
 
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
-        public static string identifier = "com.standin.player";
-        public static string version = "1.0";
-        public static string productName = "player";
-        public static int targetFrameRate = -1;
-        public static bool runInBackground;
-
         public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
-        public static void Quit() { Debug.Log("Application.Quit"); }
     }
 }

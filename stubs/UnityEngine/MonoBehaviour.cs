@@ -45,46 +45,13 @@ namespace UnityEngine
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
-            IEnumerator routine = (IEnumerator)m.Invoke(this, value == null ? null : new object[] { value });
-            Coroutine c = StartCoroutine(routine);
-            if (c != null) c.methodName = methodName;
-            return c;
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            foreach (Coroutine c in m_coroutines.ToArray())
-                if (c.methodName == methodName) c.Stop();
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in m_coroutines.ToArray())
-                if (c.routine == routine) c.Stop();
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null) routine.Stop();
+            return StartCoroutine((IEnumerator)m.Invoke(this, value == null ? null : new object[] { value }));
         }
 
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in m_coroutines.ToArray()) c.Stop();
         }
-
-        public void Invoke(string methodName, float time)
-        {
-            StartCoroutine(InvokeLater(methodName, time));
-        }
-
-        IEnumerator InvokeLater(string methodName, float time)
-        {
-            yield return new WaitForSeconds(time);
-            Messages.Send(this, methodName);
-        }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class YieldInstruction { }
@@ -95,22 +62,10 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
-
     // A running coroutine: nested enumerators run inside it; it waits on what it yields.
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator routine;
-        internal string methodName;
         private readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         private object waitingOn;
         private float waitUntil;
@@ -119,7 +74,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            this.routine = routine;
             stack.Push(routine);
         }
 
@@ -136,7 +90,6 @@ namespace UnityEngine
                 case WaitForSeconds _: return Time.time < waitUntil;
                 case WWW w: return !w.isDone;
                 case Coroutine c: return !c.done;
-                case AsyncOperation op: return !op.isDone;
                 default: return false;
             }
         }
@@ -167,14 +120,9 @@ namespace UnityEngine
                     continue;
                 }
                 object current = top.Current;
-                if (current is IEnumerator nested && !(current is CustomYieldInstruction))
+                if (current is IEnumerator nested)
                 {
                     stack.Push(nested);
-                    continue;
-                }
-                if (current is CustomYieldInstruction custom)
-                {
-                    if (custom.keepWaiting) { stack.Push(custom); return; }
                     continue;
                 }
                 waitingOn = current;
@@ -183,11 +131,5 @@ namespace UnityEngine
             }
             Stop();
         }
-    }
-
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone { get; internal set; }
-        public float progress { get { return isDone ? 1f : 0f; } }
     }
 }

@@ -7,7 +7,6 @@ namespace UnityEngine.Video
 {
     public enum VideoSource { VideoClip = 0, Url = 1 }
     public enum VideoAudioOutputMode { None = 0, AudioSource = 1, Direct = 2 }
-    public enum VideoRenderMode { CameraFarPlane = 0, CameraNearPlane = 1, RenderTexture = 2, MaterialOverride = 3, APIOnly = 4 }
 
     public class VideoClip : Object
     {
@@ -34,13 +33,10 @@ namespace UnityEngine.Video
         public bool isLooping;
         public bool playOnAwake = true;
         public bool sendFrameReadyEvents;
-        public bool waitForFirstFrame = true;
         public VideoAudioOutputMode audioOutputMode;
-        public VideoRenderMode renderMode;
-        public RenderTexture targetTexture;
         public ushort controlledAudioTrackCount { get; set; } = 1;
         public bool canSetTime { get { return true; } }
-        public Texture texture { get { return isPrepared ? (Texture)(targetTexture ?? new RenderTexture(1920, 1080, 0)) : null; } }
+        public Texture texture { get { return isPrepared ? new Texture() : null; } }
 
         private bool m_prepared;
         private bool m_preparing;
@@ -50,7 +46,6 @@ namespace UnityEngine.Video
 
         public bool isPrepared { get { return m_prepared && m_preparedFor == Current(); } }
         public bool isPlaying { get { return m_playing; } }
-        public bool isPaused { get { return !m_playing && m_prepared; } }
 
         public double frameRate { get { return clip != null && source == VideoSource.VideoClip ? clip.frameRate : 30; } }
         public ulong frameCount { get { return clip != null && source == VideoSource.VideoClip ? clip.frameCount : (Current() == null ? 0UL : 60UL); } }

@@ -66,7 +66,7 @@ namespace UnityEngine
         public byte[] bytes { get { return m_bytes; } }
         public int bytesDownloaded { get { return m_bytes.Length; } }
         public string text { get { return System.Text.Encoding.UTF8.GetString(m_bytes); } }
-        public Texture2D texture { get { return new Texture2D(); } }
+        public Texture texture { get { return new Texture(); } }
 
         public AssetBundle assetBundle
         {
