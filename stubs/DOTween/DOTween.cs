@@ -19,7 +19,6 @@ namespace DG.Tweening
         internal float duration;
         internal float elapsed;
         internal TweenCallback onComplete;
-        public bool isComplete { get; private set; }
 
         internal Tween Start()
         {
@@ -50,15 +49,8 @@ namespace DG.Tweening
             if (k >= 1f)
             {
                 running.Remove(this);
-                isComplete = true;
                 onComplete?.Invoke();
             }
-        }
-
-        public void Kill(bool complete = false)
-        {
-            running.Remove(this);
-            if (complete) { apply(1f); onComplete?.Invoke(); }
         }
     }
 
