@@ -33,20 +33,6 @@ namespace GameServer
         {
             switch (protocol)
             {
-                case Ids.CS_SESSION_OPEN:
-                    OpenSession(c, r);
-                    break;
-                case Ids.CS_SESSION_CLOSE:
-                    Write(c, "session close");
-                    c.Account = null;
-                    c.Send(Ids.SC_SESSION_CLOSE, w => w.WriteSByte(0));
-                    break;
-                case Ids.SESSION_HB:
-                {
-                    long timestamp = r.ReadLong();
-                    c.Send(Ids.SESSION_HB, w => w.WriteLong(timestamp));
-                    break;
-                }
                 case Ids.CS_CHECKPROTOCOL:
                 {
                     long version = r.ReadLong();

@@ -170,23 +170,43 @@ namespace GameServer
         /// <summary>Answers one request (body is positioned after the protocol id); false for an unknown id.</summary>
         protected abstract bool Handle(Conn c, short protocol, OutStream body);
 
-        // openType 1 reconnects with the old session id; 0 opens a new session. The session key
-        // (the client keeps it unused) is eight random bytes.
-        protected void OpenSession(Conn c, OutStream r)
+        // The session messages have the same ids and layouts in the three protocols. openType 1
+        // reconnects with the old session id; 0 opens a new session. The session key (the client
+        // keeps it unused) is eight random bytes. Closing (0: on request) also logs the account out.
+        bool HandleSession(Conn c, short protocol, OutStream r)
         {
-            sbyte openType = r.ReadSByte();
-            string sessionId = r.ReadString();
-            c.SessionId = openType == 1 && sessionId.Length > 0 ? sessionId : StandInServers.NewId();
-            Write(c, "session open " + c.SessionId);
-            byte[] key = new byte[8];
-            Random.Shared.NextBytes(key);
-            c.Send(LoginDWDLL.Protocol.SC_SESSION_OPEN, w =>
+            switch (protocol)
             {
-                w.WriteSByte(openType);
-                w.WriteString(c.SessionId);
-                w.WriteShort((short)key.Length);
-                foreach (byte b in key) w.WriteSByte((sbyte)b);
-            });
+                case LoginDWDLL.Protocol.CS_SESSION_OPEN:
+                {
+                    sbyte openType = r.ReadSByte();
+                    string sessionId = r.ReadString();
+                    c.SessionId = openType == 1 && sessionId.Length > 0 ? sessionId : StandInServers.NewId();
+                    Write(c, "session open " + c.SessionId);
+                    byte[] key = new byte[8];
+                    Random.Shared.NextBytes(key);
+                    c.Send(LoginDWDLL.Protocol.SC_SESSION_OPEN, w =>
+                    {
+                        w.WriteSByte(openType);
+                        w.WriteString(c.SessionId);
+                        w.WriteShort((short)key.Length);
+                        foreach (byte b in key) w.WriteSByte((sbyte)b);
+                    });
+                    return true;
+                }
+                case LoginDWDLL.Protocol.CS_SESSION_CLOSE:
+                    Write(c, "session close");
+                    c.Account = null;
+                    c.Send(LoginDWDLL.Protocol.SC_SESSION_CLOSE, w => w.WriteSByte(0));
+                    return true;
+                case LoginDWDLL.Protocol.SESSION_HB:
+                {
+                    long timestamp = r.ReadLong();
+                    c.Send(LoginDWDLL.Protocol.SESSION_HB, w => w.WriteLong(timestamp));
+                    return true;
+                }
+            }
+            return false;
         }
 
         protected void Write(Conn c, string text)
@@ -252,7 +272,7 @@ namespace GameServer
             short protocol = body.ReadShort();
             try
             {
-                if (!Handle(c, protocol, body))
+                if (!HandleSession(c, protocol, body) && !Handle(c, protocol, body))
                     Write(c, "unknown protocol " + protocol + " (" + body.getRemain() + " bytes), ignored");
                 else if (body.getRemain() > 0)
                     Write(c, "protocol " + protocol + ": " + body.getRemain() + " bytes left unread");
