@@ -30,6 +30,16 @@ static class Client
         Assert.True(EngineHost.RunUntil(condition, seconds), "timed out");
     }
 
+    // The build's channel logs in through the partner SDK, whose answers come back through SDKMgr;
+    // a login with one game opens its start scene, with more the story list.
+    public static void SDKLogin()
+    {
+        Until(() => MyGirl.dataMgr.net.IsConnect());
+        MyGirl.sdkMgr.SDKInitCallBack("");
+        MyGirl.sdkMgr.LoginCallBack("jq-user,jq-token");
+        Until(() => MyGirl.sceneMgr.stroyList != null || MyGirl.sceneMgr.startAndLoading != null);
+    }
+
     public static string TipText()
     {
         SceneTipPage page = MyGirl.resourcesMgr.lab.canvasRoot.GetComponentInChildren<SceneTipPage>();

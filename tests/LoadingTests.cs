@@ -56,10 +56,7 @@ public class LoadingTests : IDisposable
         MyGirl.dataMgr.net.loginPort = servers.LoginPort;
         lab.sceneLoginObj = Client.Blank<SceneLogin>();
         lab.sceneStartAndLoadingObj = Client.Blank<SceneStartAndLoading>();
-        Client.Until(() => MyGirl.dataMgr.net.IsConnect());
-        MyGirl.sdkMgr.SDKInitCallBack("");
-        MyGirl.sdkMgr.LoginCallBack("jq-user,jq-token");
-        Client.Until(() => MyGirl.sceneMgr.startAndLoading != null);
+        Client.SDKLogin();
         SceneStartAndLoading start = MyGirl.sceneMgr.startAndLoading;
         start.startBtn.onClick.Invoke();
 

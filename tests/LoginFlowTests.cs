@@ -35,19 +35,10 @@ public class LoginFlowTests : IDisposable
         Directory.Delete(servers.Folder, true);
     }
 
-    // The build's channel logs in through the partner SDK, whose answers come back through SDKMgr.
-    static void SDKLogin()
-    {
-        Client.Until(() => MyGirl.dataMgr.net.IsConnect());
-        MyGirl.sdkMgr.SDKInitCallBack("");
-        MyGirl.sdkMgr.LoginCallBack("jq-user,jq-token");
-        Client.Until(() => MyGirl.sceneMgr.stroyList != null);
-    }
-
     [Fact]
     public void SDKLoginSavesTheSessionAndTheGameList()
     {
-        SDKLogin();
+        Client.SDKLogin();
         Assert.NotEmpty(MyGirl.dataMgr.login.GetLoginSessionID());
         Assert.Equal(new[] { 1, 2 }, MyGirl.dataMgr.gameList.GetGameInfoList().Select(g => g.gameid));
         Assert.Equal("jq-user", MyGirl.dataMgr.account.GetJQUserID());
@@ -90,7 +81,7 @@ public class LoginFlowTests : IDisposable
 
     void StartStory(int gameID)
     {
-        SDKLogin();
+        Client.SDKLogin();
         MyGirl.sceneMgr.stroyList.listRoot.GetChild(gameID - 1).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         SceneStartAndLoading start = MyGirl.sceneMgr.startAndLoading;
         start.startBtn.onClick.Invoke();
