@@ -38,6 +38,16 @@ public class LoginFlowTests : IDisposable
     [Fact]
     public void SDKLoginSavesTheSessionAndTheGameList()
     {
+        // Without a device the partner SDK's calls go to a logged bridge.
+        Client.Until(() => MyGirl.dataMgr.net.IsConnect());
+        MyGirl.sdkMgr.SDKInitCallBack("");
+        string called = null;
+        Application.LogCallback log = (text, stack, type) => { if (text.EndsWith(".sdk_login")) called = text; };
+        Application.logMessageReceived += log;
+        MyGirl.sceneMgr.login.ui.bgBtn.onClick.Invoke();
+        Application.logMessageReceived -= log;
+        Assert.Equal("Android call com.unity3d.player.UnityPlayer.currentActivity.sdk_login", called);
+
         Client.SDKLogin();
         Assert.NotEmpty(MyGirl.dataMgr.login.GetLoginSessionID());
         Assert.Equal(new[] { 1, 2 }, MyGirl.dataMgr.gameList.GetGameInfoList().Select(g => g.gameid));

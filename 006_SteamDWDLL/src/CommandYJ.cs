@@ -82,6 +82,7 @@ public class CommandYJ : CommandBase
         {
             if (MyGirl.sceneMgr.yj != null)
             {
+                MyGirl.sceneMgr.yj.ExitToLogin();
             }
         }
 

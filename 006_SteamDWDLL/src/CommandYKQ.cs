@@ -538,6 +538,7 @@ public class CommandYKQ : CommandBase {
                 // A new week is always saved with a restart value of 0. The drawn events are still
                 // cleared in full, then the week picker is opened.
                 MyGirl.sceneMgr.ykq.data.calendar.SaveCalendar(_buff.schedulelist.indexweek, _buff.schedulelist.ScheduleList, 0);
+                MyGirl.sceneMgr.ykq.data.role.week = _buff.schedulelist.indexweek;
                 MyGirl.sceneMgr.ykq.data.calendar.SaveCurrentEvent(_buff.scheduleproceed.week, _buff.scheduleproceed.day, _buff.scheduleproceed.time);
 
                 MyGirl.sceneMgr.ykq.ui.calendar.week.DelAllEvent();
@@ -867,6 +868,7 @@ public class CommandYKQ : CommandBase {
         {
             if (MyGirl.dataMgr.stroy.IsYKQ() && MyGirl.sceneMgr.ykq != null)
             {
+                MyGirl.sceneMgr.ykq.data.role.indexBgID = _buff.sceneid;
                 MyGirl.sceneMgr.ykq.ui.index.ChangeBgVideo();
                 MyGirl.sceneMgr.ykq.ui.gallery.UpdateUi();
                 MyGirl.sceneMgr.ykq.ui.wardrobe.UpdateUi();

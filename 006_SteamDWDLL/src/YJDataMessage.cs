@@ -115,11 +115,12 @@ public class YJDataMessage
             }
         }
 
-        // A girl seen for the first time gets an empty record: the conversation built above is not
-        // added to it, and the UI is told to show her.
+        // A girl seen for the first time gets a new record holding this conversation, and the UI
+        // is told to show her.
         YJDataMessageInfo info2 = new YJDataMessageInfo();
         info2.girlID = _girlID;
         info2.weiXin = new List<YJDataMessageWeiXin>();
+        info2.weiXin.Add(info);
 
         weiXinList.Add(info2);
 

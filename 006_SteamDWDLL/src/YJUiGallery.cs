@@ -41,6 +41,8 @@ public class YJUiGallery : MonoBehaviour
     {
 		MyGirl.sound.PlayBtnSound();
 
+		MyGirl.sceneMgr.yj.data.video.ClearAddList();
+
 		// Index opens before the gallery closes so there is never a frame with neither page
 		// active.
 		MyGirl.sceneMgr.yj.ui.OpenUi(YJUi.UI_PAGE.INDEX);

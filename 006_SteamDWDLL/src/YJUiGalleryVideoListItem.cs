@@ -219,8 +219,7 @@ public class YJUiGalleryVideoListItem : MonoBehaviour
 
             bool isNew = MyGirl.sceneMgr.yj.data.video.IsNew(data.id);
 
-            // The item count uses bag slot 0 for every video, whatever itemid the video needs.
-            int itemCount = MyGirl.sceneMgr.yj.data.bag.GetItemCount(0);
+            int itemCount = MyGirl.sceneMgr.yj.data.bag.GetItemCount(data.itemid);
 
             //初始化New
             if (isNew)

@@ -39,7 +39,7 @@ public class YJUiStroyLine : MonoBehaviour {
 		// Stretches the viewport to the full canvas width while keeping the content height, so the
 		// centring in MoveCurrentEvent uses the real visible width.
 		itemScroll.GetComponent<RectTransform>().sizeDelta = new Vector2(MyGirl.resourcesMgr.lab.canvasRoot.GetComponent<RectTransform>().rect.width,itemScroll.content.rect.height);
-		itemScrollPos = itemScroll.transform.position;
+		itemScrollPos = itemScroll.content.localPosition;
 		itemScrollWidth = itemScroll.content.rect.width;
 		itemScrollHeight = itemScroll.content.rect.height;
 

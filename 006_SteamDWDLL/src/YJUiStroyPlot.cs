@@ -212,6 +212,7 @@ public class YJUiStroyPlot : MonoBehaviour
             ContentText();
             Name();
             Face();
+            Male();
             SelectBtnList();
             Audio();
             Video();
@@ -399,7 +400,7 @@ public class YJUiStroyPlot : MonoBehaviour
     private void Face()
     {
         if (stroyConfig != null && stroyConfig.face != null && stroyConfig.face.Count > 0 &&
-                faceBg != null && MyGirl.sceneMgr.ykq.resources.rawImgObj != null)
+                faceBg != null && MyGirl.sceneMgr.yj.resources.rawImg != null)
         {
             Debug.Log("Face");
             faceBg.gameObject.SetActive(true);
@@ -408,8 +409,6 @@ public class YJUiStroyPlot : MonoBehaviour
                 AssetBundle ab = MyGirl.resourcesMgr.load.GetResources(stroyConfig.face[i].name);
                 if (ab != null)
                 {
-                    // The instance is cloned from yj.resources.rawImg, while the condition above
-                    // checks ykq.resources.rawImgObj.
                     GameObject obj = Instantiate(MyGirl.sceneMgr.yj.resources.rawImg.gameObject, faceBg.transform);
                     obj.transform.localScale = Vector3.one;
                     RawImage img = obj.GetComponent<RawImage>();

@@ -29,6 +29,7 @@ public class YKQ : MonoBehaviour
 
         timeController = new YKQTimeController();
         timeController.Init();
+        timeController.Start();
 
         code = new YKQCode();
         code.Init();

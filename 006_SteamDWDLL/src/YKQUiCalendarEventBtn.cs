@@ -75,9 +75,9 @@ public class YKQUiCalendarEventBtn : MonoBehaviour {
 			if (info.type == 1 || info.type == 4) {
 				typeImg.sprite = loveEventTypeSprite;
 			}else if (info.type == 2) {
-				typeImg.sprite = lifeEventTypeSprite;
-			}else if (info.type == 3) {
 				typeImg.sprite = jobEventTypeSprite;
+			}else if (info.type == 3) {
+				typeImg.sprite = lifeEventTypeSprite;
 			}else {
 				typeImg.gameObject.SetActive (false);
 			}

@@ -65,9 +65,7 @@ public class YKQUiGameSetPhoneRegister : MonoBehaviour
 
         closeBtn.onClick.AddListener(CloseBtnClick);
         linkBtn.onClick.AddListener(LinkBtnClick);
-        // The verification code button is wired to CloseBtnClick, so pressing it hides the panel;
-        // VerificationCodeBtnClick is not attached here.
-        verificationCodeBtn.onClick.AddListener(CloseBtnClick);
+        verificationCodeBtn.onClick.AddListener(VerificationCodeBtnClick);
 
         Hide();
     }

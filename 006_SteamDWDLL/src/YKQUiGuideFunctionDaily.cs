@@ -190,10 +190,10 @@ public class YKQUiGuideFunctionDaily : MonoBehaviour
 			{
 				string tagrtGudieEffect = null;
 				string tagrtSelectEffect = null;
-				if( _parList != null && _parList.Count >= 2 )
+				if( _parList != null && _parList.Count >= 3 )
 				{
-					tagrtGudieEffect = _parList[0];
-					tagrtSelectEffect = _parList[1];
+					tagrtGudieEffect = _parList[1];
+					tagrtSelectEffect = _parList[2];
 				}
 
 				GameObject tempObj = GameObject.Instantiate( selectBtn.gameObject, guidePage.transform );

@@ -57,6 +57,7 @@ public class YKQUiGuidePage : MonoBehaviour {
 				tempC.a = 0.01f;
 				bgImg.color = tempC;
 			}
+			CreateEffect (_config);
 			CreateTip (_config);
 			CreateRole (_config);
 			CreateTarget (_config);

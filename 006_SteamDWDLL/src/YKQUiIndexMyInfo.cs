@@ -94,7 +94,7 @@ public class YKQUiIndexMyInfo : MonoBehaviour
     {
         if (_result == -3 || _result == -6)
         {
-            string tipStr = MyGirl.sceneMgr.ykq.ui.errorTip.ShopBuyFail(_result);
+            string tipStr = MyGirl.sceneMgr.ykq.ui.errorTip.ShopBuyFail(_result, false);
             tipStr += "，" + MyGirl.language.General(33);
             MyGirl.sceneMgr.tip.OpenTip1(tipStr, true);
             // Set after OpenTip1, so the callback belongs to this tip.

@@ -291,7 +291,6 @@ public class YKQUiStroy : MonoBehaviour
     {
         Debug.Log ("NextStroy 2 dialogueID : " + _dialogueID + "  " + _nextID);
         MyGirl.sceneMgr.ykq.data.roleCopy.EndData();
-        this.dialogueIDList.Add( _dialogueID);
         if (stroyDataList != null && stroyDataList.Length > 0) 
         {
             for(int i = 0 ; i < stroyDataList.Length ; i++)

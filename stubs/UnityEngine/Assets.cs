@@ -163,7 +163,8 @@ namespace UnityEngine
         protected readonly string className;
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
         public void Call(string methodName, params object[] args) { Debug.Log("Android call " + className + "." + methodName); }
-        public T GetStatic<T>(string fieldName) { return default(T); }
+        // A static object field answers with a bridge named after the class and field, whose calls are logged.
+        public T GetStatic<T>(string fieldName) { return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className + "." + fieldName) : default(T); }
         public void Dispose() { }
     }
 
