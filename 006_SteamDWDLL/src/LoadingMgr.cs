@@ -365,6 +365,15 @@ public class LoadingMgr : MonoBehaviour
 					yield return wwwObj;
 					if (wwwObj.isDone)
 					{
+						if (wwwObj.error != null)
+						{
+							Debug.Log ("error : " + wwwObj.error);
+							Debug.Log ("error 1 : " + url + suffix);
+							Fail ();
+							wwwObj.Dispose ();
+							wwwObj = null;
+							yield break;
+						}
 						byte[] fileInfo = wwwObj.bytes;
 						int len = fileInfo.Length;
 
@@ -806,7 +815,7 @@ public class LoadingMgr : MonoBehaviour
 					DataLoadingInfo temp = new DataLoadingInfo ();
 					temp.address = item;
 					temp.type = 5;
-					temp.version = video.version;
+					temp.version = video != null ? video.version : PlayerPrefs.GetInt (item, 0);
 					loadingInfoList.Add (temp);
 					resDic.Add (item, temp);
 				}
@@ -820,7 +829,7 @@ public class LoadingMgr : MonoBehaviour
 					DataLoadingInfo temp = new DataLoadingInfo ();
 					temp.address = item;
 					temp.type = 5;
-					temp.version = video.version;
+					temp.version = video != null ? video.version : PlayerPrefs.GetInt (item, 0);
 					loadingInfoList.Add (temp);
 					resDic.Add (item, temp);
 				}
