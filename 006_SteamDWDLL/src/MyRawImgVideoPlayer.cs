@@ -273,6 +273,7 @@ public class MyRawImgVideoPlayer : MonoBehaviour
             videoPlayer.SetTargetAudioSource(0, audioSource);
 
             // Frames are stored before Prepare so that PrepareComplete reads the new values.
+            startTime = -1;
             startFrame = _startFrame;
             endFrame = _endFrame;
             videoPlayer.Prepare();
@@ -288,8 +289,9 @@ public class MyRawImgVideoPlayer : MonoBehaviour
         // Only works when Init used VideoSource.Url; an empty URL is ignored.
         if ((videoPlayer != null) && (videoPlayer.source == VideoSource.Url) && !string.IsNullOrEmpty(_url))
         {
-            // startTime is not reset here, so a positive time left from an earlier SetUrlTime
-            // still takes priority over _startFrame.
+            // startTime is reset here, so a time left from an earlier SetUrlTime does not
+            // take priority over _startFrame.
+            startTime = -1;
             startFrame = _startFrame;
             endFrame = _endFrame;
             videoPlayer.isLooping = _isLoop;

@@ -244,6 +244,7 @@ public class MyVideoPlayer : MonoBehaviour
             videoPlayer.clip = _clip;
             videoPlayer.SetTargetAudioSource(0, audioSource);
 
+            startTime = -1;
             startFrame = _startFrame;
             endFrame = _endFrame;
             videoPlayer.Prepare();
@@ -256,10 +257,11 @@ public class MyVideoPlayer : MonoBehaviour
     /// <param name="_url"></param>
     public void SetUrlFrame(string _url, bool _isLoop, long _startFrame = -1, long _endFrame = -1)
     {
-        // Only works when Init used VideoSource.Url; a positive startTime from earlier still
-        // overrides _startFrame.
+        // Only works when Init used VideoSource.Url; a startTime from earlier is reset, so it
+        // does not override _startFrame.
         if ((videoPlayer != null) && (videoPlayer.source == VideoSource.Url) && !string.IsNullOrEmpty(_url))
         {
+            startTime = -1;
             startFrame = _startFrame;
             endFrame = _endFrame;
             videoPlayer.isLooping = _isLoop;
