@@ -65,6 +65,11 @@ public class MyRawImgVideoPlayer : MonoBehaviour
     private bool isUpdateCheckEnd = false;
 
     /// <summary>
+    /// 本次结束是否已经回调过
+    /// </summary>
+    private bool isEndReported = false;
+
+    /// <summary>
     /// 误差的值
     /// </summary>
     private const float OFFSET_OVER_TIME = 0.1f;
@@ -124,13 +129,21 @@ public class MyRawImgVideoPlayer : MonoBehaviour
             double times = (double)videoPlayer.frameCount / (double)videoPlayer.frameRate;
             if ((times - videoPlayer.time) <= OFFSET_OVER_TIME)
             {
-                isFast = false;
-                // A looping clip keeps playing, but endFun still runs each time the end window is
-                // hit. That can happen on several frames in a row while inside the 0.1 s window.
-                if (!videoPlayer.isLooping) 
-                { Stop(); }
-                if (endFun != null)
-                { endFun(0); }
+                // A looping clip keeps playing, and endFun runs once each time the end window is
+                // reached.
+                if (!isEndReported)
+                {
+                    isEndReported = true;
+                    isFast = false;
+                    if (!videoPlayer.isLooping) 
+                    { Stop(); }
+                    if (endFun != null)
+                    { endFun(0); }
+                }
+            }
+            else
+            {
+                isEndReported = false;
             }
         }
     }

@@ -58,6 +58,11 @@ public class MyVideoPlayer : MonoBehaviour
     private bool isUpdateCheckEnd = false;
 
     /// <summary>
+    /// 本次结束是否已经回调过
+    /// </summary>
+    private bool isEndReported = false;
+
+    /// <summary>
     /// 误差的值
     /// </summary>
     private const float OFFSET_OVER_TIME = 0.1f;
@@ -101,11 +106,19 @@ public class MyVideoPlayer : MonoBehaviour
             double times = (double)videoPlayer.frameCount / (double)videoPlayer.frameRate;
             if ((times - videoPlayer.time) <= OFFSET_OVER_TIME)
             {
-                isFast = false;
-                if (!videoPlayer.isLooping)
-                { Stop(); }
-                if (endFun != null)
-                { endFun(0); }
+                if (!isEndReported)
+                {
+                    isEndReported = true;
+                    isFast = false;
+                    if (!videoPlayer.isLooping)
+                    { Stop(); }
+                    if (endFun != null)
+                    { endFun(0); }
+                }
+            }
+            else
+            {
+                isEndReported = false;
             }
         }
     }
