@@ -40,6 +40,8 @@ public class NetCallbackLogin : MessageHandler
                     // The copy keeps the RemoveAt calls from changing the queued list.
                     ArrayList list = new ArrayList(g);
 
+                    try
+                    {
                     if (list[0] != null)
                     {
                         int cmd = (int)list[0]; 
@@ -56,7 +58,11 @@ public class NetCallbackLogin : MessageHandler
                             MyGirl.commandMgr.Analytical(cmd, mommond, param);
                         }
                     }
-                    _paramQueue.Dequeue();
+                    }
+                    finally
+                    {
+                        _paramQueue.Dequeue();
+                    }
                 }
             }
         }

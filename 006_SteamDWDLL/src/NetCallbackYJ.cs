@@ -64,6 +64,8 @@ public class NetCallbackYJ : MessageHandler
                     ArrayList list = new ArrayList(objList);
                     // An entry with a null command is skipped but still dequeued below, so it
                     // cannot block later entries.
+                    try
+                    {
                     if (list[0] != null)
                     {
                         // The cast only unboxes an int, so callers must enqueue the command as an
@@ -84,11 +86,14 @@ public class NetCallbackYJ : MessageHandler
                             MyGirl.commandMgr.Analytical(cmd, subCmd, paramList);
                         }
                     }
-                    // Dequeue removes the head, which is the snapshot element just handled,
-                    // because snapshot order matches queue order. If Analytical throws, this line
-                    // is not reached: the entry stays at the head and is dispatched again on the
-                    // next poll.
-                    _paramQueue.Dequeue();
+                    }
+                    finally
+                    {
+                        // Dequeue removes the head, which is the snapshot element just handled,
+                        // because snapshot order matches queue order. It runs even if Analytical
+                        // throws, so the entry is not dispatched again on the next poll.
+                        _paramQueue.Dequeue();
+                    }
                 }
             }
         }

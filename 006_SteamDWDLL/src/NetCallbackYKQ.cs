@@ -57,6 +57,7 @@ public class NetCallbackYKQ : MessageHandler
 					// the queue.
 					ArrayList a = new ArrayList (t);
 					// An entry with a null first slot is skipped but still dequeued.
+					try {
 					if (a [0] != null) {
 						int cmd = (int)a [0];
 						a.RemoveAt (0);
@@ -71,9 +72,11 @@ public class NetCallbackYKQ : MessageHandler
 							MyGirl.commandMgr.Analytical (cmd, subcmd, param);
 						}
 					} 
-					// Removes the head, which is the entry just handled because order is kept and
-					// enqueues are blocked by the lock.
-					_paramQueue.Dequeue ();
+					} finally {
+						// Removes the head, which is the entry just handled because order is kept and
+						// enqueues are blocked by the lock.
+						_paramQueue.Dequeue ();
+					}
 				}
 			}
 		}
