@@ -208,6 +208,7 @@ public class WeiXinPrepayInfo
 	public WeiXinPrepay prepay;
 }
 
+[System.Serializable]
 public class WeiXinPrepay
 {
 	public bool success; 
