@@ -312,6 +312,14 @@ namespace SteamDWDLL
                     {
                         this.receiveBufferPool.Write(bytes, length);
                     }
+                    else
+                    {
+                        // The server closed the connection: reported as the dropped link NetMgr.Run handles.
+                        if (isListening)
+                            NetService.SocketError = "Read failure";
+                        Stop = true;
+                        break;
+                    }
                 }
                 while (stream.DataAvailable);
             }
