@@ -241,8 +241,8 @@ public class YJUiActivityInfoPage : MonoBehaviour
 			}
 			else if (_data.type == 2)
 			{
-				// Type 2 pairs target and current lists entry by entry as "equipID,count"; current
-				// must have at least as many entries as target.
+				// Type 2 pairs target and current lists entry by entry as "equipID,count"; a missing
+				// current entry shows as 0.
 				List<string> strs1 = MyGirl.utilString.CutString(_data.targetVal, ';');
 				List<string> strs2 = MyGirl.utilString.CutString(_data.currentVal, ';');
 				if (strs1 == null)
@@ -254,13 +254,13 @@ public class YJUiActivityInfoPage : MonoBehaviour
 					for (int j = 0; j < strs1.Count; j++)
 					{
 						List<int> nums1 = MyGirl.utilString.CutStringToInt(strs1[j], ',');
-						List<int> nums2 = MyGirl.utilString.CutStringToInt(strs2[j], ',');
+						List<int> nums2 = (strs2 != null && j < strs2.Count) ? MyGirl.utilString.CutStringToInt(strs2[j], ',') : null;
 						if (nums1 != null && nums1.Count >= 2)
 						{
 							ConfigDefYJ.YJEquip equip1 = MyGirl.configMgr.yj.GetEquip(nums1[0]);
 							if (equip1 != null)
 							{
-								this.infoText.text += string.Concat(new string[] { "購買", nums1[1].ToString(), "个", equip1.name, " (", nums2[1].ToString(), "/", nums1[1].ToString(), ")" });
+								this.infoText.text += string.Concat(new string[] { "購買", nums1[1].ToString(), "个", equip1.name, " (", (nums2 != null && nums2.Count >= 2 ? nums2[1] : 0).ToString(), "/", nums1[1].ToString(), ")" });
 								if (j < strs1.Count - 1)
 								{
 									Text text = this.infoText;
