@@ -333,6 +333,7 @@ public class YJUiCard : MonoBehaviour
             {
                 for (int i = 0; i < labelIconList.Count; i++)
                 {
+                    labelIconList[i].sprite = null;
                     labelIconList[i].gameObject.SetActive(false);
                 }
             }
@@ -373,6 +374,7 @@ public class YJUiCard : MonoBehaviour
             {
                 // The arrow shows only when progress is above 1, strictly more than the experience
                 // for the next level; exactly full does not count.
+                levelUpArrowImg.gameObject.SetActive(false);
                 ConfigDefYJ.YJLevel nextLevel = MyGirl.configMgr.yj.GetLevel(data.level);
                 if (nextLevel != null)
                 {
