@@ -486,8 +486,9 @@ public class YJUiChapterAnimation : MonoBehaviour
 				for (int i = 0; i < finishData.playerCharacterResult.Length; i++) {
 					if (charIndex < cardList.Count && cardList[charIndex] != null) {
 						cardList [charIndex].SetData (finishData.playerCharacterResult [i].persionid, false, true, false, false, true, false);
-						// chapter may be null here even though it was checked above.
-						cardList [charIndex].CheckSameLabelTypeAndSet (chapter.labelTypeList);
+						if (chapter != null) {
+							cardList [charIndex].CheckSameLabelTypeAndSet (chapter.labelTypeList);
+						}
 					}
 					if (charIndex < scoreTextList.Count && scoreTextList[charIndex] != null) {
 						scoreTextList [charIndex].text = "+" + finishData.playerCharacterResult [i].value.ToString ();
