@@ -127,6 +127,7 @@ public class YJUiChapterNodeImg : MonoBehaviour
         if(_chapter != null && !string.IsNullOrEmpty(_chapter.mapicon) && _chapter.mapicon != "0")
         {
             this.gameObject.SetActive(true);
+            icon.texture = MyGirl.resourcesMgr.load.GetIconResources(_chapter.mapicon);
         }
         else
         {

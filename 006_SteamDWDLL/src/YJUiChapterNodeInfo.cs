@@ -116,10 +116,11 @@ public class YJUiChapterNodeInfo : MonoBehaviour
         if (_chapter != null)
         {
             // When the chapter icon is set, the icon is shown in place of the "chapter - order"
-            // text, for example "3 - 5". The icon texture is not assigned here.
+            // text, for example "3 - 5". The icon texture is loaded from the chapter icon.
             if(!string.IsNullOrEmpty(_chapter.chaptericon) && _chapter.chaptericon != "0")
             {
                 icon.gameObject.SetActive(true);
+                icon.texture = MyGirl.resourcesMgr.load.GetIconResources(_chapter.chaptericon);
                 chapterText.text = string.Empty;
             }
             else
