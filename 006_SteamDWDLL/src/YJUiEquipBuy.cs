@@ -111,6 +111,10 @@ public class YJUiEquipBuy : MonoBehaviour
             buyCount = 1;
             buyInput.text = buyCount.ToString();
         }
+        if (equipID != 0)
+        {
+            priceText.text = MyGirl.sceneMgr.yj.data.shop.GetBuyPrice(itemData, buyCount).ToString();
+        }
     }
 
     /// <summary>
