@@ -102,22 +102,23 @@ public class YJUiGameSet : MonoBehaviour
     }
     
     /// <summary>
-    /// The wait mask stays open here, with nothing in this class closing it. Channel 1 quits
+    /// The wait mask opens only when a logout starts, and nothing in this class closes it. Channel 1 quits
     /// through a game command; other channels log out through the jq SDK only if it exists and is
     /// initialised.
     /// </summary>
     void LogoutBtnClick()
     {
         MyGirl.sound.PlayBtnSound();
-        MyGirl.sceneMgr.waitMask.Open("登出中");
         if (MyGirl.dataMgr.login.GetChannel() == 1)
         {
+            MyGirl.sceneMgr.waitMask.Open("登出中");
             MyGirl.commandMgr.yj.QuitGame();
         }
         else
         {
             if (MyGirl.sdkMgr.jq != null && MyGirl.sdkMgr.jq.IsInit())
             {
+                MyGirl.sceneMgr.waitMask.Open("登出中");
                 MyGirl.sdkMgr.jq.Logout();
             }
         }
