@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using DG.Tweening;
 
 /// <summary>
@@ -143,10 +144,10 @@ public class YJUiGuidePage : MonoBehaviour {
             List<string> roleList = MyGirl.utilString.CutString(MyGirl.utilString.DelEmptyEnter(_role), ',');
             if (roleList != null && roleList.Count >= 4) {
                 string name = roleList[0];
-                float scaleX = float.Parse(roleList[1]);
+                float scaleX = float.Parse(roleList[1], CultureInfo.InvariantCulture);
                 // Both scales read index 1, so the format is name,scale,x,y with one uniform
                 // scale.
-                float scaleY = float.Parse(roleList[1]);
+                float scaleY = float.Parse(roleList[1], CultureInfo.InvariantCulture);
                 int x = int.Parse(roleList[2]);
                 int y = int.Parse(roleList[3]);
 
