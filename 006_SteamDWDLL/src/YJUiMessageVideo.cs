@@ -112,6 +112,7 @@ public class YJUiMessageVideo : MonoBehaviour
 		MyGirl.sceneMgr.yj.ui.loadingRes.loadingFailFun = null;
 
 		MyGirl.sceneMgr.yj.ui.tip.Open1 ("下载视屏失败", true, true);
+		EndPlayVideo ();
 	}
 
 	//********************************
