@@ -255,8 +255,6 @@ public class YJUiStroy : MonoBehaviour
         //数据结算
         MyGirl.sceneMgr.yj.data.plotCopy.Settlement();
 
-        // The id is added here and again on a match, so a matched id appears twice in the list.
-        dialogueIDList.Add(_dialogueID);
         if (stroyData != null && stroyData.Length > 0)
         {
             for (int i = 0; i < stroyData.Length; i++)
