@@ -141,7 +141,7 @@ public class YKQDataEquip
 				}
 				else if (_data[i].itemcount < 0)
 				{
-					this.CheckDel(_data[i]);
+					this.CheckAdd(_data[i]);
 				}
 			}
 			for (int j = this.equipList.Count - 1; j >= 0; j--)
