@@ -141,8 +141,9 @@ public class YKQUiActivity : MonoBehaviour
         }
         else
         {
-            MyGirl.loadingMgr.loadingUrl.loadingComplete = null;
-            MyGirl.loadingMgr.loadingUrl.loadingFail = null;
+            bool waiting = selectBtn.GetActivityData().imgTexture == null;
+            MyGirl.loadingMgr.loadingUrl.loadingComplete = waiting ? new LoadingUrl.LoadingFunction(UrlLoadingComplete) : null;
+            MyGirl.loadingMgr.loadingUrl.loadingFail = waiting ? new LoadingUrl.LoadingFunction(UrlLoadingFail) : null;
             urlImg.texture = selectBtn.GetActivityData().imgTexture;
         }
     }
