@@ -174,8 +174,7 @@ public class YKQUiActivityPage : MonoBehaviour
             {
                 // Type 2: targetValue and currentValue are parallel ';'-separated "id,count"
                 // lists, and line i reads the count at index 1 from both, e.g. target "101,5" and
-                // current "101,2" give "... (2/5)". currentValue must have at least as many
-                // entries as targetValue.
+                // current "101,2" give "... (2/5)". A missing current entry counts as 0.
                 List<string> targetList = MyGirl.utilString.CutString(activityData.targetValue, ';');
                 List<string> currentList = MyGirl.utilString.CutString(activityData.currentValue, ';');
                 if (targetList != null)
@@ -183,7 +182,7 @@ public class YKQUiActivityPage : MonoBehaviour
                     for (int i = 0; i < targetList.Count; i++)
                     {
                         List<int> targetInfoList = MyGirl.utilString.CutStringToInt(targetList[i], ',');
-                        List<int> currentInfoList = MyGirl.utilString.CutStringToInt(currentList[i], ',');
+                        List<int> currentInfoList = (currentList != null && i < currentList.Count) ? MyGirl.utilString.CutStringToInt(currentList[i], ',') : null;
                         if (targetInfoList != null && targetInfoList.Count >= 2)
                         {
                             ConfigDefYKQ.YKQEquip equipConfig = MyGirl.configMgr.ykq.GetEquip(targetInfoList[0]);
@@ -192,7 +191,7 @@ public class YKQUiActivityPage : MonoBehaviour
                                 List<string> strList = new List<string>();
                                 strList.Add(targetInfoList[1].ToString());
                                 strList.Add(equipConfig.name);
-                                descText.text += MyGirl.language.ykq.Activity(15, strList) + " (" + currentInfoList[1].ToString() + "/" + targetInfoList[1].ToString() + ")";
+                                descText.text += MyGirl.language.ykq.Activity(15, strList) + " (" + ((currentInfoList != null && currentInfoList.Count >= 2) ? currentInfoList[1] : 0).ToString() + "/" + targetInfoList[1].ToString() + ")";
                                 // The newline only goes between lines, so the text has no trailing
                                 // newline; a skipped last entry can still leave one.
                                 if (i < targetList.Count - 1)
