@@ -286,6 +286,8 @@ public class YJUiGalleryVideoListItem : MonoBehaviour
                     nameText.gameObject.SetActive(true);
                     lockImg.gameObject.SetActive(false);
                     priceIcon.gameObject.SetActive(false);
+                    equipBtn.gameObject.SetActive(false);
+                    equipText.gameObject.SetActive(false);
                 }
                 else
                 {

@@ -301,7 +301,9 @@ public class YKQUiGalleryItem: MonoBehaviour {
                 {
                     nameText.gameObject.SetActive (true);
                     lockMask.gameObject.SetActive (false);
+                    equipBtn.gameObject.SetActive (false);
                     equipImg.gameObject.SetActive (false);
+                    equipText.gameObject.SetActive (false);
                 }
                 else
                 {
