@@ -288,7 +288,7 @@ public class YKQUiPhoneChat : MonoBehaviour
     /// </summary>
     public void AudioSpeed()
     {
-        if(myAudio != null)
+        if(myAudio != null && isPlayAudio == true)
         {
             AudioOver();
         }

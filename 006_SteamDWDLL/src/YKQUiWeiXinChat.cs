@@ -281,7 +281,7 @@ public class YKQUiWeiXinChat : MonoBehaviour
     //音频加速
     public void AudioSpeed()
     {
-        if (myAudio != null)
+        if (myAudio != null && isPlayAudio == true)
         {
             AudioOver();
         }
