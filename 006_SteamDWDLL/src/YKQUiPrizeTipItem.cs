@@ -117,10 +117,12 @@ public class YKQUiPrizeTipItem : MonoBehaviour
         data.count = _count;
         data.ID = _ID;
         equipItem.SetData(data);
+        moveWidth += equipItem.GetWidth() + START_OFFSET;
         // Digits start just right of the item, half its width plus the 10 offset from its centre.
         float startX = equipItem.transform.localPosition.x + START_OFFSET + equipItem.GetWidth() / 2;
         CheckNumber(_count, startX, START_OFFSET);
         MoveX();
+        equipItem.transform.localPosition -= new Vector3(moveWidth / 2, 0, 0);
     }
 
     private void InitImg(string _imgName, int _number)
