@@ -316,6 +316,12 @@ public class YKQUiStroyDialogue : MonoBehaviour
 					componentsInChildren[i].color = color;
 				}
 			}
+			for (int j = 0; j < faceImgList.Count; j++)
+			{
+				Color faceColor = faceImgList[j].color;
+				faceColor.a = 1f;
+				faceImgList[j].color = faceColor;
+			}
 		}
 		if (nameImg.gameObject.activeSelf)
 		{
