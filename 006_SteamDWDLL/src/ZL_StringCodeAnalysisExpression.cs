@@ -141,7 +141,7 @@ public class ZL_StringCodeAnalysisExpression
                         // A one-character operand at the end is resolved right away.
                         if(i == _str.Length - 1)
                         {
-                            str += Result(_str.Substring(startIndex, _str.Length - startIndex)).ToString();
+                            str += MyGirl.utilString.FormatNumber(Result(_str.Substring(startIndex, _str.Length - startIndex)));
                             break;
                         }
                     }
@@ -156,7 +156,7 @@ public class ZL_StringCodeAnalysisExpression
                     {
                         isRead = false;
                         isCutHard = false;
-                        str += Result(_str.Substring(startIndex, i - startIndex)).ToString();
+                        str += MyGirl.utilString.FormatNumber(Result(_str.Substring(startIndex, i - startIndex)));
                         str += ch;
                     }
                     else if(ch == "(")
@@ -171,7 +171,7 @@ public class ZL_StringCodeAnalysisExpression
                         {
                             isRead = false;
                             isCutHard = false;
-                            str += Result(_str.Substring(startIndex, i - startIndex)).ToString();
+                            str += MyGirl.utilString.FormatNumber(Result(_str.Substring(startIndex, i - startIndex)));
                             str += ch;
                         }
                     }
@@ -185,14 +185,14 @@ public class ZL_StringCodeAnalysisExpression
                             if (i == _str.Length - 1)
                             {
                                 isRead = false;
-                                str += Result(_str.Substring(startIndex, _str.Length - startIndex)).ToString();
+                                str += MyGirl.utilString.FormatNumber(Result(_str.Substring(startIndex, _str.Length - startIndex)));
                             }
                         }
                         else
                         {
                             isRead = false;
                             isCutHard = false;
-                            str += Result(_str.Substring(startIndex, i - startIndex)).ToString();
+                            str += MyGirl.utilString.FormatNumber(Result(_str.Substring(startIndex, i - startIndex)));
                             str += ch;
                         }
                     }
@@ -201,7 +201,7 @@ public class ZL_StringCodeAnalysisExpression
                         isRead = false;
                         isCutHard = false;
 
-                        str += Result(_str.Substring(startIndex, _str.Length - startIndex)).ToString();
+                        str += MyGirl.utilString.FormatNumber(Result(_str.Substring(startIndex, _str.Length - startIndex)));
                         break;
                     }
                 }
@@ -375,7 +375,7 @@ public class ZL_StringCodeAnalysisExpression
                         if (tempList[i].operation == "*")
                         {
                             tempItem = tempList[i - 1];
-                            tempItem.number = (num1 * num2).ToString();
+                            tempItem.number = MyGirl.utilString.FormatNumber(num1 * num2);
                             tempList[i - 1] = tempItem;
                         }
                         else if (tempList[i].operation == "/")
@@ -388,14 +388,14 @@ public class ZL_StringCodeAnalysisExpression
                             }
                             else
                             {
-                                tempItem.number = (num1 / num2).ToString();
+                                tempItem.number = MyGirl.utilString.FormatNumber(num1 / num2);
                             }
                             tempList[i - 1] = tempItem;
                         }
                         else if (tempList[i].operation == "%")
                         {
                             tempItem = tempList[i - 1];
-                            tempItem.number = (num1 % num2).ToString();
+                            tempItem.number = MyGirl.utilString.FormatNumber(num1 % num2);
                             tempList[i - 1] = tempItem;
                         }
 
@@ -426,13 +426,13 @@ public class ZL_StringCodeAnalysisExpression
                         if(tempList[i].operation == "+")
                         {
                             tempItem = tempList[i - 1];
-                            tempItem.number = (num1 + num2).ToString();
+                            tempItem.number = MyGirl.utilString.FormatNumber(num1 + num2);
                             tempList[i - 1] = tempItem;
                         }
                         else if(tempList[i].operation == "-")
                         {
                             tempItem = tempList[i - 1];
-                            tempItem.number = (num1 - num2).ToString();
+                            tempItem.number = MyGirl.utilString.FormatNumber(num1 - num2);
                             tempList[i - 1] = tempItem;
                         }
 
@@ -521,11 +521,11 @@ public class ZL_StringCodeAnalysisExpression
             {
                 if(MyGirl.stringCode.variable.IsVariable(itemList[i]))
                 {
-                    itemList[i] = MyGirl.stringCode.variable.GetVariable(itemList[i]).ToString();
+                    itemList[i] = MyGirl.utilString.FormatNumber(MyGirl.stringCode.variable.GetVariable(itemList[i]));
                 }
                 else if(MyGirl.stringCode.temp.IsTemp(itemList[i]))
                 {
-                    itemList[i] = MyGirl.stringCode.temp.GetTemp(itemList[i]).ToString();
+                    itemList[i] = MyGirl.utilString.FormatNumber(MyGirl.stringCode.temp.GetTemp(itemList[i]));
                 }
                 else
                 {

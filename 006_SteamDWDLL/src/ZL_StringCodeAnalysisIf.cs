@@ -468,12 +468,12 @@ public class ZL_StringCodeAnalysisIf
                 if (MyGirl.stringCode.variable.IsVariable(strList[i]))
                 {
                     //变量
-                    strList[i] = MyGirl.stringCode.variable.GetVariable(strList[i]).ToString();
+                    strList[i] = MyGirl.utilString.FormatNumber(MyGirl.stringCode.variable.GetVariable(strList[i]));
                 }
                 else if (MyGirl.stringCode.temp.IsTemp(strList[i]))
                 {
                     //临时变量
-                    strList[i] = MyGirl.stringCode.temp.GetTemp(strList[i]).ToString();
+                    strList[i] = MyGirl.utilString.FormatNumber(MyGirl.stringCode.temp.GetTemp(strList[i]));
                 }
                 else
                 {

@@ -111,6 +111,13 @@ public class ZL_UtilString
         return result;
     }
     /// <summary>
+    /// Formats a number in plain decimal form, never in exponent notation.
+    /// </summary>
+    public string FormatNumber( float _value )
+    {
+        return _value.ToString("0.#############################");
+    }
+    /// <summary>
     /// Removes spaces, newlines and tabs from the whole string, not just its ends.
     /// </summary>
     public string DelEmptyEnter( string _str )
