@@ -155,6 +155,11 @@ public class ZL_StringCodeAnalysisIf
                     if (isFun)
                     {
                         isFun = false;
+                        if (i == _str.Length - 1)
+                        {
+                            IfStruct ifStruct = CreateIfStruct(_str.Substring(beginIndex, _str.Length - beginIndex));
+                            result += Result(ifStruct).ToString();
+                        }
                     }
                     else
                     {
@@ -404,6 +409,10 @@ public class ZL_StringCodeAnalysisIf
     {
         IfResultStruct ifResultStruct = new IfResultStruct();
         ifResultStruct.type = ResultType.NULL;
+        if (_str == null)
+        {
+            return ifResultStruct;
+        }
         if (_str.IndexOf('(') != -1 && _str.IndexOf(')') != -1)
         {
             //=>方法
