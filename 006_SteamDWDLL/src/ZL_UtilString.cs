@@ -128,6 +128,10 @@ public class ZL_UtilString
     public Color StringToColor( string _color )
     {
         int val = System.Convert.ToInt32(_color, 16);
+        if (_color.Length == 8)
+        {
+            return new Color(( ( val >> 24 ) & 0xff ) / 255f, ( ( val >> 16 ) & 0xff ) / 255f, ( ( val >> 8 ) & 0xff ) / 255f, ( val & 0xff ) / 255f);
+        }
         float r = ( val & 0xff0000 ) >> 16;
         float g = ( val & 0x00ff00 ) >> 8;
         float b = val & 0x0000ff;
@@ -145,10 +149,10 @@ public class ZL_UtilString
         if (beginStrIndex != -1 && endStrIndex != -1)
         {
             //含有颜色富文本风格
-            int beginTempStrIndex = _string.IndexOf('>');
+            int beginTempStrIndex = _string.IndexOf('>', beginStrIndex);
             if (beginTempStrIndex != -1)
             {
-                string colorStr = _string.Substring(beginStrIndex + beginStr.Length, beginTempStrIndex - beginStr.Length);
+                string colorStr = _string.Substring(beginStrIndex + beginStr.Length, beginTempStrIndex - beginStrIndex - beginStr.Length);
                 return colorStr;
             }
         }
@@ -174,10 +178,10 @@ public class ZL_UtilString
         if (beginStrIndex != -1 && endStrIndex != -1)
         {
             //含有颜色富文本风格
-            int beginTempStrIndex = _string.IndexOf('>');
+            int beginTempStrIndex = _string.IndexOf('>', beginStrIndex);
             if (beginTempStrIndex != -1)
             {
-                _string = _string.Substring(beginTempStrIndex + 1, endStrIndex + 1 - endStr.Length - beginStr.Length);
+                _string = _string.Substring(beginTempStrIndex + 1, endStrIndex - beginTempStrIndex - 1);
                 return _string;
             }
         }
