@@ -82,4 +82,20 @@ public class NetTests
         MyGirl.netMgr.Run(0);
         Assert.Contains("Connection refused", Client.TipText());
     }
+
+    [Fact]
+    public void AConnectionTheServerClosesIsReported()
+    {
+        Client.Start();
+        TcpListener server = new TcpListener(System.Net.IPAddress.Loopback, 0);
+        server.Start();
+        MyGirl.dataMgr.net.loginIP = "127.0.0.1";
+        MyGirl.dataMgr.net.loginPort = ((System.Net.IPEndPoint)server.LocalEndpoint).Port;
+
+        MyGirl.netMgr.ConnectLogin();
+        server.AcceptTcpClient().Close();
+        server.Stop();
+        Client.Until(() => Client.TipText() != null);
+        Assert.Contains("Read failure", Client.TipText());
+    }
 }
