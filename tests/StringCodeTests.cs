@@ -66,5 +66,9 @@ public class StringCodeTests : IDisposable
         Assert.Equal(5, data.roleCopy.myHealth);
         Assert.Equal(20, data.roleCopy.girlCharm);
         Assert.Equal(-4, data.roleCopy.girlHot);
+
+        MyGirl.stringCode.Analysis("{power=(1/100000)*100000}");
+        Assert.Equal(1, data.roleCopy.myPower);
+        Assert.Empty(errors);
     }
 }
