@@ -80,11 +80,13 @@ public class LoadingTests : IDisposable
         MyGirl.loadingMgr.loadingComplete = () => complete = true;
         MyGirl.dataMgr.loading.SaveResourcesAddress(servers.ResourceAddress(StandInServers.YKQ));
         MyGirl.dataMgr.loading.SaveLoadingInfo(1, "languageInfo", 1);
+        MyGirl.dataMgr.loading.SaveLoadingInfo(5, "lostvideo", 1);
         MyGirl.dataMgr.loading.SaveLoadingInfo(1, "missing", 1);
 
         MyGirl.loadingMgr.StartLoading();
         Client.Until(() => failed || complete);
         Assert.True(failed);
         Assert.NotNull(MyGirl.resourcesMgr.load.GetConfig("languageInfo"));
+        Assert.Equal(0, PlayerPrefs.GetInt("lostvideo", 0));
     }
 }
