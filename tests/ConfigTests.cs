@@ -5,7 +5,7 @@ using System.IO.Compression;
 using UnityEngine;
 using Xunit;
 
-// J6: config tables parsed from the saved config text, then looked up; language rows filled.
+// Config tables parsed from the saved config text, then looked up; language rows filled.
 [Collection("client")]
 public class ConfigTests : IDisposable
 {

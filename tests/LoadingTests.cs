@@ -6,7 +6,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// J5: the story server's resource list for a served folder is downloaded, then loading finishes.
+// The story server's resource list for a served folder is downloaded, then loading finishes.
 [Collection("client")]
 public class LoadingTests : IDisposable
 {

@@ -4,7 +4,7 @@ using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
-// J13: errors are posted to the log server, a listener on this machine here.
+// Errors are posted to the log server, a listener on this machine here.
 [Collection("client")]
 public class LogTests
 {

@@ -6,7 +6,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// J1–J4: the client as MyGirl starts it, against the stand-in servers on this machine.
+// The client as MyGirl starts it, against the stand-in servers on this machine.
 [Collection("client")]
 public class LoginFlowTests : IDisposable
 {

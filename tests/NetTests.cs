@@ -4,7 +4,7 @@ using SteamDWDLL;
 using UnityEngine;
 using Xunit;
 
-// J2: the socket's packet cutting and the network error rules.
+// The socket's packet cutting and the network error rules.
 [Collection("client")]
 public class NetTests
 {

@@ -4,7 +4,7 @@ using SteamDWDLL;
 using Xunit;
 using Message = RenveVik.Message;
 
-// J8: each protocol part's request bytes and reply dispatch.
+// Each protocol part's request bytes and reply dispatch.
 public class ProtocolTests
 {
     static byte[] Frame(short protocol, Action<InStream> body)

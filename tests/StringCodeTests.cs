@@ -4,7 +4,7 @@ using GameDWDLL;
 using UnityEngine;
 using Xunit;
 
-// J7: story scripts evaluated by MyGirl.stringCode with the functions and variables YKQCode registers.
+// Story scripts evaluated by MyGirl.stringCode with the functions and variables YKQCode registers.
 [Collection("client")]
 public class StringCodeTests : IDisposable
 {
