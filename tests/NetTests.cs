@@ -18,7 +18,7 @@ public class NetTests
     {
         ClientSocket socket = new ClientSocket("127.0.0.1", 1, AddressFamily.InterNetwork);
         Collector collector = new Collector();
-        socket.IANA = collector;
+        socket.AnalysisHandler = collector;
         return (socket, collector);
     }
 
@@ -26,7 +26,7 @@ public class NetTests
     public void TwoPacketsInOneReadAndOneSplitOverTwo()
     {
         var (socket, got) = Socket();
-        __Buffer buffer = new __Buffer();
+        ReceiveBuffer buffer = new ReceiveBuffer();
         buffer.Write(new byte[] { 0, 4, 1, 2, 0, 3, 9, 0, 5 }, 9);
         socket.GetBytePackage(buffer);
         Assert.Equal(2, got.packets.Count);
@@ -43,7 +43,7 @@ public class NetTests
     public void LengthUnderTwoDropsWhatIsBuffered()
     {
         var (socket, got) = Socket();
-        __Buffer buffer = new __Buffer();
+        ReceiveBuffer buffer = new ReceiveBuffer();
         buffer.Write(new byte[] { 0, 1, 0, 4, 1, 2 }, 6);
         socket.GetBytePackage(buffer);
         Assert.Empty(got.packets);

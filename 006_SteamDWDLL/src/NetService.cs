@@ -41,7 +41,7 @@ public class NetService
 		public void StartService ()
 		{
 			LoginSocket.Stop = true;
-			LoginSocket.IANA = this;
+			LoginSocket.AnalysisHandler = this;
 			LoginSocket.ConnectToServer ();
 		}
 		

@@ -12,7 +12,7 @@ namespace SteamDWDLL
     /// Growable byte queue: the bytes from readIndex to writeIndex are the unread data, and both
     /// indexes reset to zero once everything is read.
     /// </summary>
-    public class __Buffer
+    public class ReceiveBuffer
     {
         private Byte[] buffer = new Byte[1024];
         private int readIndex;
@@ -84,7 +84,7 @@ namespace SteamDWDLL
     }
     /// <summary>
     /// TCP client that reads on a background thread and passes each complete length-prefixed packet
-    /// to the IANA handler.
+    /// to the AnalysisHandler.
     /// </summary>
     public class ClientSocket
     {
@@ -100,10 +100,10 @@ namespace SteamDWDLL
         public AddressFamily connecttype;
     
         public delegate void AnalysisData(byte[] data);
-        private AnalysisData ana;
+        private AnalysisData analysis;
        
-        private IAnalysisData _iana;
-        private __Buffer receiveBufferPool = new __Buffer();
+        private IAnalysisData analysisHandler;
+        private ReceiveBuffer receiveBufferPool = new ReceiveBuffer();
      
         public INetWorkSocketException NetWorkException;
      
@@ -140,21 +140,21 @@ namespace SteamDWDLL
             }
         }
 
-        public IAnalysisData IANA
+        public IAnalysisData AnalysisHandler
         {
 
             get
             {
-                return this._iana;
+                return this.analysisHandler;
             }
             set
             {
-                this._iana = value;
+                this.analysisHandler = value;
                 // Only the first assigned handler's method is bound. Later assignments update
-                // _iana but not the delegate.
-                if (ana == null)
+                // analysisHandler but not the delegate.
+                if (analysis == null)
                 {
-                    ana = new AnalysisData(value.AnalySisData);
+                    analysis = new AnalysisData(value.AnalySisData);
                 }
             }
         }
@@ -263,7 +263,7 @@ namespace SteamDWDLL
         /// 按照包长度截取buffer
         /// </summary>
         /// <param name="bufferPool"></param>
-        public  void GetBytePackage(__Buffer bufferPool)
+        public  void GetBytePackage(ReceiveBuffer bufferPool)
         {
             // Each packet starts with a 2-byte length that counts the prefix itself. For example,
             // a length of 10 means a 2-byte header and 8 bytes of payload.
@@ -289,7 +289,7 @@ namespace SteamDWDLL
                 Byte[] bytes = new Byte[length];
                 bufferPool.RemoveBytes(bytes, length);
                 // The handler receives the whole packet with its length prefix still included.
-                ana(bytes);
+                analysis(bytes);
             }
         }
  
