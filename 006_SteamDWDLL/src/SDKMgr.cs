@@ -14,12 +14,12 @@ public class SDKMgr : MonoBehaviour
         unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         
-        if(MyGirl.dataMgr.login.GetChannel() ==  1)
+        if(MyGirl.dataMgr.login.GetChannel() ==  DataLoginDef.PLATFORM_TYPE_NORMAL)
 		{
             weiXin =  gameObject.AddComponent<SDKWeiXin>();
             weiXin.Init(currentActivity);
         }
-        else if(MyGirl.dataMgr.login.GetChannel() ==  2)
+        else if(MyGirl.dataMgr.login.GetChannel() ==  DataLoginDef.PLATFORM_TYPE_JQ_GANG_AO_TAI)
 		{
             jq =  gameObject.AddComponent<SDKJQ>();
             jq.Init(currentActivity);

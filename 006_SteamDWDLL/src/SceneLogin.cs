@@ -95,7 +95,7 @@ public class SceneLogin : MonoBehaviour
 	/// </summary>
 	public void SessionOpen()
 	{
-		if(MyGirl.dataMgr.login.GetChannel() == 1)
+		if(MyGirl.dataMgr.login.GetChannel() == DataLoginDef.PLATFORM_TYPE_NORMAL)
 		{
 			// If loginType is still NULL, channel 1 does nothing here.
 			if(loginType == LoginType.PASSWORD)
@@ -141,7 +141,7 @@ public class SceneLogin : MonoBehaviour
 	public void LoginComplete()
 	{
 		MyGirl.sceneMgr.waitMask.Clear();
-		if(MyGirl.dataMgr.login.GetChannel() == 1)
+		if(MyGirl.dataMgr.login.GetChannel() == DataLoginDef.PLATFORM_TYPE_NORMAL)
 		{
 			if(loginType == LoginType.PASSWORD)
 			{

@@ -69,7 +69,7 @@ public class SceneLoginUi : MonoBehaviour
 		}
 
 		// Non-1 channels swap the quick panel for the SDK panel.
-		if(MyGirl.dataMgr.login.GetChannel() != 1)
+		if(MyGirl.dataMgr.login.GetChannel() != DataLoginDef.PLATFORM_TYPE_NORMAL)
 		{
 			quickLogin.Hide();
 			sdkLogin.Show();
@@ -94,7 +94,7 @@ public class SceneLoginUi : MonoBehaviour
 	/// </summary>
 	private void CheckLogin()
 	{
-		if(MyGirl.dataMgr.login.GetChannel() == 1)
+		if(MyGirl.dataMgr.login.GetChannel() == DataLoginDef.PLATFORM_TYPE_NORMAL)
 		{
 			LoginNormal();
 		}

@@ -26,7 +26,7 @@ public class SceneLoginUiSDK : MonoBehaviour
 
 	public void SDKLogin()
 	{
-		if (MyGirl.dataMgr.login.GetChannel() != 1)
+		if (MyGirl.dataMgr.login.GetChannel() != DataLoginDef.PLATFORM_TYPE_NORMAL)
 		{
 			if (MyGirl.sdkMgr.jq != null && MyGirl.sdkMgr.jq.IsInit())
 			{
@@ -37,7 +37,7 @@ public class SceneLoginUiSDK : MonoBehaviour
 
 	public void SDKLoginComplete(string _data)
 	{
-		if (MyGirl.dataMgr.login.GetChannel() != 1)
+		if (MyGirl.dataMgr.login.GetChannel() != DataLoginDef.PLATFORM_TYPE_NORMAL)
 		{
 			if (MyGirl.sdkMgr.jq != null && MyGirl.sdkMgr.jq.IsInit())
 			{
@@ -80,7 +80,7 @@ public class SceneLoginUiSDK : MonoBehaviour
         var deviceID = MyGirl.dataMgr.login.GetDeviceID();
         var version = MyGirl.dataMgr.login.GetVersion();
         var channel = MyGirl.dataMgr.login.GetChannel();
-        if (MyGirl.dataMgr.login.GetChannel() != 1)
+        if (MyGirl.dataMgr.login.GetChannel() != DataLoginDef.PLATFORM_TYPE_NORMAL)
         {
             MyGirl.commandMgr.login.SDKLogin(packageName, version, deviceID, channel, MyGirl.dataMgr.account.GetJQUserID(), MyGirl.dataMgr.account.GetJQToken());
         }

@@ -109,7 +109,7 @@ public class YJUiGameSet : MonoBehaviour
     void LogoutBtnClick()
     {
         MyGirl.sound.PlayBtnSound();
-        if (MyGirl.dataMgr.login.GetChannel() == 1)
+        if (MyGirl.dataMgr.login.GetChannel() == DataLoginDef.PLATFORM_TYPE_NORMAL)
         {
             MyGirl.sceneMgr.waitMask.Open("登出中");
             MyGirl.commandMgr.yj.QuitGame();

@@ -147,11 +147,11 @@ public class YKQUiGameSet : MonoBehaviour {
         MyGirl.sound.PlayBtnSound ();
         // Channel 1 quits through the game server. Other channels log out through the SDK first,
         // and SDKLogoutComplete then runs the same quit.
-        if (MyGirl.dataMgr.login.GetChannel () == 1)
+        if (MyGirl.dataMgr.login.GetChannel () == DataLoginDef.PLATFORM_TYPE_NORMAL)
         {
             MyGirl.sceneMgr.waitMask.Open (MyGirl.language.ykq.GameSet (3, null));
             MyGirl.commandMgr.ykq.QuitGame ();
-        } else if (MyGirl.dataMgr.login.GetChannel () != 1 && MyGirl.sdkMgr.jq != null && MyGirl.sdkMgr.jq.IsInit ())
+        } else if (MyGirl.dataMgr.login.GetChannel () != DataLoginDef.PLATFORM_TYPE_NORMAL && MyGirl.sdkMgr.jq != null && MyGirl.sdkMgr.jq.IsInit ())
         {
             MyGirl.sdkMgr.jq.Logout ();
         }
@@ -202,7 +202,7 @@ public class YKQUiGameSet : MonoBehaviour {
     {
         // Account-link controls only apply on channel 1. A linked account shows the linked text
         // instead of the button.
-        if (MyGirl.dataMgr.login.GetChannel () != 1)
+        if (MyGirl.dataMgr.login.GetChannel () != DataLoginDef.PLATFORM_TYPE_NORMAL)
         {
             weiXinBtn.gameObject.SetActive (false);
             weiXinLinkText.gameObject.SetActive (false);

@@ -32,7 +32,7 @@ public class YKQUiIndexGiftBag : MonoBehaviour {
 			ConfigDefYKQ.YKQShop tempShop = MyGirl.configMgr.ykq.GetShopItem (config.giftBagShopID);
 			if (tempShop != null) {
 				// Channel 2 shows the USD price. Every other channel shows the CNY price.
-				if (MyGirl.dataMgr.login.GetChannel () == 2) {
+				if (MyGirl.dataMgr.login.GetChannel () == DataLoginDef.PLATFORM_TYPE_JQ_GANG_AO_TAI) {
 					priceText.text = tempShop.priceUSD.ToString () + "$";
 				} else {
 					priceText.text = tempShop.price.ToString () + "¥";

@@ -159,7 +159,7 @@ public class YKQUiShopBuyPageItem : MonoBehaviour
                 else if (data.subtype == 1)
                 {
                     // Channel 3 shows the priceUSD value, yet the same yuan sign is appended.
-                    if (MyGirl.dataMgr.login.GetChannel() == 3)
+                    if (MyGirl.dataMgr.login.GetChannel() == DataLoginDef.PLATFORM_TYPE_JQ_DALU)
                     {
                         rmbPriceText.text = buyItemData.priceUSD + "¥";
                     }
