@@ -35,7 +35,7 @@ public class DataLogin
     bool isBackToSceneLogin = false;
 
     /// <summary>
-    /// Fixes the channel to the second Hong Kong, Macao and Taiwan constant and resets the
+    /// Fixes the channel to the Hong Kong, Macao and Taiwan one the SDK manager serves and resets the
     /// in-memory login method without touching the stored one.
     /// </summary>
     public void Init()
