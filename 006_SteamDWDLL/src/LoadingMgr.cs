@@ -141,7 +141,7 @@ public class LoadingMgr : MonoBehaviour
 		isInitLoad = true;
 
 		//补充
-		string reslist = PlayerPrefs.GetString ("RESLIST", string.Empty);
+		string reslist = PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALRES, string.Empty);
 
 		if (!string.IsNullOrEmpty (reslist))
 		{
@@ -151,7 +151,7 @@ public class LoadingMgr : MonoBehaviour
 			{
 				DataLoadingInfo temp1 = new DataLoadingInfo ();
 				temp1.address = item;
-				temp1.type = 2;
+				temp1.type = DataLoadingDef.LOADING_TYPE_RESOURCES;
 				// The version comes from the stored PlayerPrefs value, so a cached bundle is asked
 				// for under the version it was saved with.
 				temp1.version = PlayerPrefs.GetInt(item, 0);
@@ -180,7 +180,7 @@ public class LoadingMgr : MonoBehaviour
 		}
 
 		//补充
-		string mp4access = PlayerPrefs.GetString ("MP4LIST", string.Empty);
+		string mp4access = PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALMP4, string.Empty);
 		
 		if (!string.IsNullOrEmpty (mp4access))
 		{
@@ -190,7 +190,7 @@ public class LoadingMgr : MonoBehaviour
 			{
 				DataLoadingInfo temp1 = new DataLoadingInfo ();
 				temp1.address = item;
-				temp1.type = 5;
+				temp1.type = DataLoadingDef.LOADING_TYPE_VIDEO;
 				temp1.version = PlayerPrefs.GetInt(item, 0);
 				list2.Add (temp1);
 			}
@@ -227,15 +227,15 @@ public class LoadingMgr : MonoBehaviour
 		//把已经加载的资源清除
 		for (int i = loadingInfoList.Count - 1; i >= 0; i--)
 		{
-			if (loadingInfoList [i].type == 3 && MyGirl.resourcesMgr.load.GetPrefab (loadingInfoList [i].address) != null)
+			if (loadingInfoList [i].type == DataLoadingDef.LOADING_TYPE_PREFAB && MyGirl.resourcesMgr.load.GetPrefab (loadingInfoList [i].address) != null)
 			{
 				loadingInfoList.RemoveAt (i);
 			}
-			else if (loadingInfoList [i].type == 6 && MyGirl.resourcesMgr.load.GetIconResources () != null)
+			else if (loadingInfoList [i].type == DataLoadingDef.LOADING_TYPE_ICON_ASSET && MyGirl.resourcesMgr.load.GetIconResources () != null)
 			{
 				loadingInfoList.RemoveAt (i);
 			}
-			else if (loadingInfoList [i].type == 7 && MyGirl.resourcesMgr.load.GetStoryAssetBundle () != null)
+			else if (loadingInfoList [i].type == DataLoadingDef.LOADING_TYPE_DIALOGUE_ASSET && MyGirl.resourcesMgr.load.GetStoryAssetBundle () != null)
 			{
 				loadingInfoList.RemoveAt (i);
 			}
@@ -336,7 +336,7 @@ public class LoadingMgr : MonoBehaviour
 		{
 			string path = Application.persistentDataPath;
 
-			if (item.type == 5)
+			if (item.type == DataLoadingDef.LOADING_TYPE_VIDEO)
 			{
 				string url = Path.Combine (url_video, item.address);
 				path = Path.Combine (path, item.address);
@@ -426,14 +426,14 @@ public class LoadingMgr : MonoBehaviour
 						//log
 						PlayerPrefs.SetInt (item.address, item.version);
 						//添加信息
-						if (string.IsNullOrEmpty (PlayerPrefs.GetString ("MP4LIST", string.Empty)))
+						if (string.IsNullOrEmpty (PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALMP4, string.Empty)))
 						{
-							PlayerPrefs.SetString ("MP4LIST", item.address);
+							PlayerPrefs.SetString (DataLoadingDef.LOADING_TYPE_LOCALMP4, item.address);
 						} else
 						{
 							// MP4LIST is a comma-separated set; a name is appended only if it is
 							// not already there.
-							string _resList = PlayerPrefs.GetString ("MP4LIST");
+							string _resList = PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALMP4);
 							string[] resArray = _resList.Split (',');
 							bool _hasRes = true;
 							foreach (string name in resArray)
@@ -446,7 +446,7 @@ public class LoadingMgr : MonoBehaviour
 							}
 							if (_hasRes)
 							{
-								PlayerPrefs.SetString ("MP4LIST", PlayerPrefs.GetString ("MP4LIST") + "," + item.address);
+								PlayerPrefs.SetString (DataLoadingDef.LOADING_TYPE_LOCALMP4, PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALMP4) + "," + item.address);
 							}
 						}
 						PlayerPrefs.Save ();
@@ -467,7 +467,7 @@ public class LoadingMgr : MonoBehaviour
 				string url = string.Empty;
 				
 				//进行创建
-				if (item.type == 1)
+				if (item.type == DataLoadingDef.LOADING_TYPE_SYSTEM_CONFIG)
 				{
 					url = Path.Combine (url_config, item.address);
 				} else
@@ -497,7 +497,7 @@ public class LoadingMgr : MonoBehaviour
 					}
 					
 					//log
-					if (item.type == 2)
+					if (item.type == DataLoadingDef.LOADING_TYPE_RESOURCES)
 					{
 						//log
 						if (PlayerPrefs.GetInt (item.address, 0) < item.version)
@@ -506,12 +506,12 @@ public class LoadingMgr : MonoBehaviour
 						}
 						
 						//添加信息
-						if (string.IsNullOrEmpty (PlayerPrefs.GetString ("RESLIST", string.Empty)))
+						if (string.IsNullOrEmpty (PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALRES, string.Empty)))
 						{
-							PlayerPrefs.SetString ("RESLIST", item.address);
+							PlayerPrefs.SetString (DataLoadingDef.LOADING_TYPE_LOCALRES, item.address);
 						} else
 						{
-							string _resList = PlayerPrefs.GetString ("RESLIST");
+							string _resList = PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALRES);
 							string[] resArray = _resList.Split (',');
 							bool _hasRes = true;
 							foreach (string name in resArray)
@@ -524,7 +524,7 @@ public class LoadingMgr : MonoBehaviour
 							}
 							if (_hasRes)
 							{
-								PlayerPrefs.SetString ("RESLIST", PlayerPrefs.GetString ("RESLIST") + "," + item.address);
+								PlayerPrefs.SetString (DataLoadingDef.LOADING_TYPE_LOCALRES, PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALRES) + "," + item.address);
 							}
 						}
 						
@@ -536,27 +536,27 @@ public class LoadingMgr : MonoBehaviour
 					//保存资源
 					switch (item.type)
 					{
-						case 1:
+						case DataLoadingDef.LOADING_TYPE_SYSTEM_CONFIG:
 							// Config and story-config bundles are read as text and then unloaded;
 							// bundles of the other types stay loaded and are handed on.
 							MyGirl.resourcesMgr.load.SaveConfig (item.address, wwwObj.assetBundle.LoadAsset<TextAsset> (item.address).text);
 							Debug.Log(wwwObj.assetBundle.LoadAsset<TextAsset> (item.address).text);
 							wwwObj.assetBundle.Unload (true);
 							break;
-						case 2:
+						case DataLoadingDef.LOADING_TYPE_RESOURCES:
 							MyGirl.resourcesMgr.load.SaveResources (item.address, wwwObj.assetBundle);
 							break;
-						case 3:
+						case DataLoadingDef.LOADING_TYPE_PREFAB:
 							MyGirl.resourcesMgr.load.SavePrefab (item.address, wwwObj.assetBundle);
 							break;
-						case 4:
+						case DataLoadingDef.LOADING_TYPE_DIALOGUE_CONFIG:
 							MyGirl.resourcesMgr.load.SaveStoryConfig (item.address, wwwObj.assetBundle.LoadAsset<TextAsset> (item.address).text);
 							wwwObj.assetBundle.Unload (true);
 							break;
-						case 6:
+						case DataLoadingDef.LOADING_TYPE_ICON_ASSET:
 							MyGirl.resourcesMgr.load.SaveIconResources (wwwObj.assetBundle);
 							break;
-						case 7:
+						case DataLoadingDef.LOADING_TYPE_DIALOGUE_ASSET:
 							MyGirl.resourcesMgr.load.SaveStoryAssetBundle (wwwObj.assetBundle);
 							break;
 					}
@@ -721,7 +721,7 @@ public class LoadingMgr : MonoBehaviour
 						{
 							DataLoadingInfo temp = new DataLoadingInfo ();
 							temp.address = item.name;
-							temp.type = 5;
+							temp.type = DataLoadingDef.LOADING_TYPE_VIDEO;
 							temp.version = item.version;
 							loadingInfoList.Add (temp);
 							resDic.Add (item.name, temp);
@@ -742,7 +742,7 @@ public class LoadingMgr : MonoBehaviour
 						{
 							DataLoadingInfo temp = new DataLoadingInfo ();
 							temp.address = item.name;
-							temp.type = 5;
+							temp.type = DataLoadingDef.LOADING_TYPE_VIDEO;
 							temp.version = item.version;
 							loadingInfoList.Add (temp);
 							resDic.Add (item.name, temp);
@@ -769,7 +769,7 @@ public class LoadingMgr : MonoBehaviour
 						{
 							DataLoadingInfo temp = new DataLoadingInfo ();
 							temp.address = item.name;
-							temp.type = 2;
+							temp.type = DataLoadingDef.LOADING_TYPE_RESOURCES;
 							temp.version = item.version;
 							loadingInfoList.Add (temp);
 							resDic.Add (item.name, temp);
@@ -790,7 +790,7 @@ public class LoadingMgr : MonoBehaviour
 						{
 							DataLoadingInfo temp = new DataLoadingInfo ();
 							temp.address = item.name;
-							temp.type = 2;
+							temp.type = DataLoadingDef.LOADING_TYPE_RESOURCES;
 							temp.version = item.version;
 							loadingInfoList.Add (temp);
 							resDic.Add (item.name, temp);
@@ -814,7 +814,7 @@ public class LoadingMgr : MonoBehaviour
 				{
 					DataLoadingInfo temp = new DataLoadingInfo ();
 					temp.address = item;
-					temp.type = 5;
+					temp.type = DataLoadingDef.LOADING_TYPE_VIDEO;
 					temp.version = video != null ? video.version : PlayerPrefs.GetInt (item, 0);
 					loadingInfoList.Add (temp);
 					resDic.Add (item, temp);
@@ -828,7 +828,7 @@ public class LoadingMgr : MonoBehaviour
 				{
 					DataLoadingInfo temp = new DataLoadingInfo ();
 					temp.address = item;
-					temp.type = 5;
+					temp.type = DataLoadingDef.LOADING_TYPE_VIDEO;
 					temp.version = video != null ? video.version : PlayerPrefs.GetInt (item, 0);
 					loadingInfoList.Add (temp);
 					resDic.Add (item, temp);
@@ -848,7 +848,7 @@ public class LoadingMgr : MonoBehaviour
 				{
 					DataLoadingInfo temp = new DataLoadingInfo ();
 					temp.address = item;
-					temp.type = 2;
+					temp.type = DataLoadingDef.LOADING_TYPE_RESOURCES;
 					temp.version = res.version;
 					loadingInfoList.Add (temp);
 					resDic.Add (item, temp);
@@ -862,7 +862,7 @@ public class LoadingMgr : MonoBehaviour
 				{
 					DataLoadingInfo temp = new DataLoadingInfo ();
 					temp.address = item;
-					temp.type = 2;
+					temp.type = DataLoadingDef.LOADING_TYPE_RESOURCES;
 					temp.version = res.version;
 					loadingInfoList.Add (temp);
 					resDic.Add (item, temp);
