@@ -51,7 +51,7 @@ public class ConfigLanguage
         {
             for (int _i = 0; _i < ykqLanguageInfo.Data.Count; _i++)
             {
-                if (_scene == 1)
+                if (_scene == DataLanguageDef.SCENE_GENERAL)
                 {
                     if (ykqLanguageInfo.Data[_i].scene == _scene
                         && ykqLanguageInfo.Data[_i].index == _index)
@@ -59,7 +59,7 @@ public class ConfigLanguage
                         return ykqLanguageInfo.Data[_i];
                     }
                 }
-                else if (_scene == 5)
+                else if (_scene == DataLanguageDef.SCENE_SDK)
                 {
                     if (ykqLanguageInfo.Data[_i].scene == _scene
                         && ykqLanguageInfo.Data[_i].index == _index)
@@ -90,7 +90,7 @@ public class ConfigLanguage
         {
             for (int _i = 0; _i < yjLanguageInfo.Data.Count; _i++)
             {
-                if (_scene == 1)
+                if (_scene == DataLanguageDef.SCENE_GENERAL)
                 {
                     if (yjLanguageInfo.Data[_i].scene == _scene
                         && yjLanguageInfo.Data[_i].index == _index)
@@ -98,7 +98,7 @@ public class ConfigLanguage
                         return yjLanguageInfo.Data[_i];
                     }
                 }
-                else if (_scene == 5)
+                else if (_scene == DataLanguageDef.SCENE_SDK)
                 {
                     if (yjLanguageInfo.Data[_i].scene == _scene
                         && yjLanguageInfo.Data[_i].index == _index)

@@ -92,11 +92,11 @@ public class LanguageMgr
         if (MyGirl.dataMgr.stroy.IsYKQ())
         {
             // General texts sit in scene 1, page 0.
-            info = MyGirl.configMgr.language.GetYKQLanguage(1, 0, _index);
+            info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_GENERAL, 0, _index);
         }
         else if (MyGirl.dataMgr.stroy.IsYJ())
         {
-            info = MyGirl.configMgr.language.GetYJLanguage(1, 0, _index);
+            info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_GENERAL, 0, _index);
         }
 
         if (info != null)
@@ -112,11 +112,11 @@ public class LanguageMgr
         if (MyGirl.dataMgr.stroy.IsYKQ())
         {
             // SDK texts sit in scene 5, page 0.
-            info = MyGirl.configMgr.language.GetYKQLanguage(5, 0, _index);
+            info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_SDK, 0, _index);
         }
         else if (MyGirl.dataMgr.stroy.IsYJ())
         {
-            info = MyGirl.configMgr.language.GetYJLanguage(5, 0, _index);
+            info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_SDK, 0, _index);
         }
         if (info != null)
         {
@@ -131,11 +131,11 @@ public class LanguageMgr
         if (MyGirl.dataMgr.stroy.IsYKQ())
         {
             // Login texts sit in scene 2, page 0.
-            info = MyGirl.configMgr.language.GetYKQLanguage(2, 0, _index);
+            info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_LOGIN, 0, _index);
         }
         else if (MyGirl.dataMgr.stroy.IsYJ())
         {
-            info = MyGirl.configMgr.language.GetYJLanguage(2, 0, _index);
+            info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_LOGIN, 0, _index);
         }
 
         if (info != null)
@@ -152,11 +152,11 @@ public class LanguageMgr
         {
             // Loading texts sit in scene 3, page 0, apart from the in-game loading texts in scene
             // 4, page 7.
-            info = MyGirl.configMgr.language.GetYKQLanguage(3, 0, _index);
+            info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_LOADING, 0, _index);
         }
         else if (MyGirl.dataMgr.stroy.IsYJ())
         {
-            info = MyGirl.configMgr.language.GetYJLanguage(3, 0, _index);
+            info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_LOADING, 0, _index);
         }
         if (info != null)
         {

@@ -24,7 +24,7 @@ public class LanguageYJ
     {
         // The scene and page pairs here must match those in LanguageYKQ for the two stories to
         // share one screen layout.
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 1, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_BAG, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -40,7 +40,7 @@ public class LanguageYJ
     /// </summary>
     public string Equip(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 2, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_EQUIP, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -56,7 +56,7 @@ public class LanguageYJ
     /// </summary>
     public string Error(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 3, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_ERROR, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -72,7 +72,7 @@ public class LanguageYJ
     /// </summary>
     public string Gallery(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 4, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_GALLERY, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -88,7 +88,7 @@ public class LanguageYJ
     /// </summary>
     public string GameSet(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 5, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_GAME_SET, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -104,7 +104,7 @@ public class LanguageYJ
     /// </summary>
     public string Index(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 6, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_INDEX, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -120,7 +120,7 @@ public class LanguageYJ
     /// </summary>
     public string Loading(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 7, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_LOADING, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -136,7 +136,7 @@ public class LanguageYJ
     /// </summary>
     public string Memorandum(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 8, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_MEMORANDUM, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -152,7 +152,7 @@ public class LanguageYJ
     /// </summary>
     public string PhoneWeiXinRecord(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 9, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_PHONE_WEIXIN_RECORD, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -168,7 +168,7 @@ public class LanguageYJ
     /// </summary>
     public string Settlement(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 10, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_SETTLEMENT, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -184,7 +184,7 @@ public class LanguageYJ
     /// </summary>
     public string Calendar(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 11, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_CALENDAR, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -200,7 +200,7 @@ public class LanguageYJ
     /// </summary>
     public string StroyLine(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 12, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_STROY_LINE, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -216,7 +216,7 @@ public class LanguageYJ
     /// </summary>
     public string BuyPower(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 13, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_BUY_POWER, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -232,7 +232,7 @@ public class LanguageYJ
     /// </summary>
     public string Event(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 14, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_EVENT, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -248,7 +248,7 @@ public class LanguageYJ
     /// </summary>
     public string Activity(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 15, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_ACTIVITY, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -264,7 +264,7 @@ public class LanguageYJ
     /// </summary>
     public string Shop(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 16, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_SHOP, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -281,7 +281,7 @@ public class LanguageYJ
     /// </summary>
     public string Wardrobe(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(4, 17, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYJLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_WARDROBE, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);

@@ -23,7 +23,7 @@ public class LanguageYKQ
     {
         // Pages here must stay aligned with LanguageYJ or one story will show another screen's
         // text.
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 1, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_BAG, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -39,7 +39,7 @@ public class LanguageYKQ
     /// </summary>
     public string Equip(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 2, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_EQUIP, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -55,7 +55,7 @@ public class LanguageYKQ
     /// </summary>
     public string Error(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 3, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_ERROR, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -71,7 +71,7 @@ public class LanguageYKQ
     /// </summary>
     public string Gallery(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 4, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_GALLERY, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -87,7 +87,7 @@ public class LanguageYKQ
     /// </summary>
     public string GameSet(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 5, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_GAME_SET, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -103,7 +103,7 @@ public class LanguageYKQ
     /// </summary>
     public string Index(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 6, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_INDEX, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -119,7 +119,7 @@ public class LanguageYKQ
     /// </summary>
     public string Loading(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 7, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_LOADING, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -135,7 +135,7 @@ public class LanguageYKQ
     /// </summary>
     public string Memorandum(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 8, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_MEMORANDUM, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -151,7 +151,7 @@ public class LanguageYKQ
     /// </summary>
     public string PhoneWeiXinRecord(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 9, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_PHONE_WEIXIN_RECORD, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -167,7 +167,7 @@ public class LanguageYKQ
     /// </summary>
     public string Settlement(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 10, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_SETTLEMENT, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -183,7 +183,7 @@ public class LanguageYKQ
     /// </summary>
     public string Calendar(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 11, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_CALENDAR, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -199,7 +199,7 @@ public class LanguageYKQ
     /// </summary>
     public string StroyLine(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 12, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_STROY_LINE, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -215,7 +215,7 @@ public class LanguageYKQ
     /// </summary>
     public string BuyPower(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 13, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_BUY_POWER, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -231,7 +231,7 @@ public class LanguageYKQ
     /// </summary>
     public string Event(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 14, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_EVENT, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -247,7 +247,7 @@ public class LanguageYKQ
     /// </summary>
     public string Activity(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 15, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_ACTIVITY, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -263,7 +263,7 @@ public class LanguageYKQ
     /// </summary>
     public string Shop(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 16, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_SHOP, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
@@ -279,7 +279,7 @@ public class LanguageYKQ
     /// </summary>
     public string Wardrobe(int _index, List<string> _stringList = null)
     {
-        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(4, 17, _index);
+        ConfigDefLanguage.LanguageInfo info = MyGirl.configMgr.language.GetYKQLanguage(DataLanguageDef.SCENE_STROY, DataLanguageDef.PAGE_WARDROBE, _index);
         if (info != null)
         {
             return MyGirl.language.GetString(info.language, _stringList);
