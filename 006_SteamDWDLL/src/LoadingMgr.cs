@@ -145,33 +145,33 @@ public class LoadingMgr : MonoBehaviour
 
 		if (!string.IsNullOrEmpty (reslist))
 		{
-			string[] reslist1 = reslist.Split (',');
-			List<DataLoadingInfo> list2 = new List<DataLoadingInfo> ();
-			foreach (string item in reslist1)
+			string[] resNames = reslist.Split (',');
+			List<DataLoadingInfo> storedList = new List<DataLoadingInfo> ();
+			foreach (string item in resNames)
 			{
-				DataLoadingInfo temp1 = new DataLoadingInfo ();
-				temp1.address = item;
-				temp1.type = DataLoadingDef.LOADING_TYPE_RESOURCES;
+				DataLoadingInfo storedInfo = new DataLoadingInfo ();
+				storedInfo.address = item;
+				storedInfo.type = DataLoadingDef.LOADING_TYPE_RESOURCES;
 				// The version comes from the stored PlayerPrefs value, so a cached bundle is asked
 				// for under the version it was saved with.
-				temp1.version = PlayerPrefs.GetInt(item, 0);
-				list2.Add (temp1);
+				storedInfo.version = PlayerPrefs.GetInt(item, 0);
+				storedList.Add (storedInfo);
 			}
 
-			foreach (DataLoadingInfo item in list2)
+			foreach (DataLoadingInfo item in storedList)
 			{
-				bool hasRes = true;
-				foreach (DataLoadingInfo item1 in loadingInfoList)
+				bool isNew = true;
+				foreach (DataLoadingInfo queued in loadingInfoList)
 				{
 					// Matching is by address alone, so an entry already in the server list wins
 					// over the stored one.
-					if (item1.address.Equals (item.address))
+					if (queued.address.Equals (item.address))
 					{
-						hasRes = false;
+						isNew = false;
 						break;
 					}
 				}
-				if (hasRes)
+				if (isNew)
 				{
 					Debug.Log (item.address);
 					loadingInfoList.Add (item);
@@ -180,34 +180,34 @@ public class LoadingMgr : MonoBehaviour
 		}
 
 		//补充
-		string mp4access = PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALMP4, string.Empty);
+		string mp4List = PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALMP4, string.Empty);
 		
-		if (!string.IsNullOrEmpty (mp4access))
+		if (!string.IsNullOrEmpty (mp4List))
 		{
-			string[] mp4access1 = mp4access.Split (',');
-			List<DataLoadingInfo> list2 = new List<DataLoadingInfo> ();
-			foreach (string item in mp4access1)
+			string[] mp4Names = mp4List.Split (',');
+			List<DataLoadingInfo> storedList = new List<DataLoadingInfo> ();
+			foreach (string item in mp4Names)
 			{
-				DataLoadingInfo temp1 = new DataLoadingInfo ();
-				temp1.address = item;
-				temp1.type = DataLoadingDef.LOADING_TYPE_VIDEO;
-				temp1.version = PlayerPrefs.GetInt(item, 0);
-				list2.Add (temp1);
+				DataLoadingInfo storedInfo = new DataLoadingInfo ();
+				storedInfo.address = item;
+				storedInfo.type = DataLoadingDef.LOADING_TYPE_VIDEO;
+				storedInfo.version = PlayerPrefs.GetInt(item, 0);
+				storedList.Add (storedInfo);
 			}
 			
-			foreach (DataLoadingInfo item in list2)
+			foreach (DataLoadingInfo item in storedList)
 			{
-				bool hasRes = true;
-				foreach (DataLoadingInfo item1 in loadingInfoList)
+				bool isNew = true;
+				foreach (DataLoadingInfo queued in loadingInfoList)
 				{
-					if (item1.address.Equals (item.address))
+					if (queued.address.Equals (item.address))
 					{
-						hasRes = false;
+						isNew = false;
 						break;
 					}
 				}
 				
-				if (hasRes)
+				if (isNew)
 				{
 					Debug.Log (item.address);
 					loadingInfoList.Add (item);
@@ -435,16 +435,16 @@ public class LoadingMgr : MonoBehaviour
 							// not already there.
 							string _resList = PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALMP4);
 							string[] resArray = _resList.Split (',');
-							bool _hasRes = true;
+							bool _isNew = true;
 							foreach (string name in resArray)
 							{
 								if (name.Equals (item.address))
 								{
-									_hasRes = false;
+									_isNew = false;
 									break;
 								}
 							}
-							if (_hasRes)
+							if (_isNew)
 							{
 								PlayerPrefs.SetString (DataLoadingDef.LOADING_TYPE_LOCALMP4, PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALMP4) + "," + item.address);
 							}
@@ -513,16 +513,16 @@ public class LoadingMgr : MonoBehaviour
 						{
 							string _resList = PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALRES);
 							string[] resArray = _resList.Split (',');
-							bool _hasRes = true;
+							bool _isNew = true;
 							foreach (string name in resArray)
 							{
 								if (name.Equals (item.address))
 								{
-									_hasRes = false;
+									_isNew = false;
 									break;
 								}
 							}
-							if (_hasRes)
+							if (_isNew)
 							{
 								PlayerPrefs.SetString (DataLoadingDef.LOADING_TYPE_LOCALRES, PlayerPrefs.GetString (DataLoadingDef.LOADING_TYPE_LOCALRES) + "," + item.address);
 							}
