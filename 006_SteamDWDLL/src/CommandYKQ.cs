@@ -1000,30 +1000,30 @@ public class CommandYKQ : CommandBase {
             // took the failure and the shop is active, so one failure is not reported twice.
             if (MyGirl.dataMgr.stroy.IsYKQ() && MyGirl.sceneMgr.ykq != null)
             {
-                bool success = false;
+                bool handled = false;
 
                 if (MyGirl.sceneMgr.ykq.ui.index.myInfo.buyPowerTip.BuyFail())
                 {
-                    success = true;
+                    handled = true;
                     MyGirl.sceneMgr.ykq.ui.index.myInfo.OpenBuyPowerFailTip(_buff.result);
                 }
                 if (MyGirl.sceneMgr.ykq.ui.calendar.myInfo.buyPowerTip.BuyFail())
                 {
-                    success = true;
+                    handled = true;
                     MyGirl.sceneMgr.ykq.ui.calendar.myInfo.OpenBuyPowerFailTip(_buff.result);
                 }
                 if (MyGirl.sceneMgr.ykq.ui.daily.myInfo.buyPowerTip.BuyFail())
                 {
-                    success = true;
+                    handled = true;
                     MyGirl.sceneMgr.ykq.ui.daily.myInfo.OpenBuyPowerFailTip(_buff.result);
                 }
                 if (MyGirl.sceneMgr.ykq.ui.stroyLine.myInfo.buyPowerTip.BuyFail())
                 {
-                    success = true;
+                    handled = true;
                     MyGirl.sceneMgr.ykq.ui.stroyLine.myInfo.OpenBuyPowerFailTip(_buff.result);
                 }
 
-                if(!success && MyGirl.sceneMgr.ykq.ui.shop.gameObject.activeSelf)
+                if(!handled && MyGirl.sceneMgr.ykq.ui.shop.gameObject.activeSelf)
                 {
                     MyGirl.sceneMgr.ykq.ui.shop.BuyFail(_buff.result);
                 }
