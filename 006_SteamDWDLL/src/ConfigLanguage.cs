@@ -27,16 +27,16 @@ public class ConfigLanguage
     {
         if (MyGirl.dataMgr.stroy.IsYKQ())
         {
-            string contentJson1 = MyGirl.resourcesMgr.load.GetConfig("languageInfo");
+            string contentJson = MyGirl.resourcesMgr.load.GetConfig("languageInfo");
             // JsonUtility replaces the whole list; if the config text is empty or invalid, the
             // result may be null or may have null Data, which the lookups check for.
-            ykqLanguageInfo = JsonUtility.FromJson<ConfigDef.ConfigList<ConfigDefLanguage.LanguageInfo>>(contentJson1);
+            ykqLanguageInfo = JsonUtility.FromJson<ConfigDef.ConfigList<ConfigDefLanguage.LanguageInfo>>(contentJson);
         }
         #region 一见有你
         else if (MyGirl.dataMgr.stroy.IsYJ())
         {
-            string contentJson1 = MyGirl.resourcesMgr.load.GetConfig("yj_language");
-            yjLanguageInfo = JsonUtility.FromJson<ConfigDef.ConfigList<ConfigDefLanguage.LanguageInfo>>(contentJson1);
+            string contentJson = MyGirl.resourcesMgr.load.GetConfig("yj_language");
+            yjLanguageInfo = JsonUtility.FromJson<ConfigDef.ConfigList<ConfigDefLanguage.LanguageInfo>>(contentJson);
         }
         #endregion
     }

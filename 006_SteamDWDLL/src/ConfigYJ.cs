@@ -582,21 +582,21 @@ public class ConfigYJ
                 {
                     for (int j = 0; j < list.Count; j++)
                     {
-                        List<string> list1 = MyGirl.utilString.CutString(list[j], ',');
+                        List<string> fields = MyGirl.utilString.CutString(list[j], ',');
                         // Entries with fewer than eight fields are skipped. In a full entry, a
                         // numeric field that is not an integer makes int.Parse throw, which stops
                         // the rest of Analytical.
-                        if (list1 != null && list1.Count >= 8)
+                        if (fields != null && fields.Count >= 8)
                         {
                             ConfigDefYJ.YJCharacterLevelUp cLevelUp = new ConfigDefYJ.YJCharacterLevelUp();
-                            cLevelUp.level = int.Parse(list1[0]);
-                            cLevelUp.icon = list1[1];
-                            cLevelUp.videoIcon = list1[2];
-                            cLevelUp.acting = int.Parse(list1[3]);
-                            cLevelUp.talent = int.Parse(list1[4]);
-                            cLevelUp.exert = int.Parse(list1[5]);
-                            cLevelUp.minTotal = int.Parse(list1[6]);
-                            cLevelUp.maxTotal = int.Parse(list1[7]);
+                            cLevelUp.level = int.Parse(fields[0]);
+                            cLevelUp.icon = fields[1];
+                            cLevelUp.videoIcon = fields[2];
+                            cLevelUp.acting = int.Parse(fields[3]);
+                            cLevelUp.talent = int.Parse(fields[4]);
+                            cLevelUp.exert = int.Parse(fields[5]);
+                            cLevelUp.minTotal = int.Parse(fields[6]);
+                            cLevelUp.maxTotal = int.Parse(fields[7]);
                             characterInfo.Data[i].levelUplist.Add(cLevelUp);
                             // maxlevel is the highest level listed, not the entry count or the
                             // last entry. Gaps in the levels are kept as they are.
@@ -618,13 +618,13 @@ public class ConfigYJ
                 {
                     for (int j = 0; j < list.Count; j++)
                     {
-                        List<string> list1 = MyGirl.utilString.CutString(list[j], ',');
-                        if (list1 != null&& list1.Count >= 2)
+                        List<string> fields = MyGirl.utilString.CutString(list[j], ',');
+                        if (fields != null&& fields.Count >= 2)
                         {
-                            ConfigDefYJ.YJCharacterWeiXinPhoneEvent event0 = new ConfigDefYJ.YJCharacterWeiXinPhoneEvent();
-                            event0.level = int.Parse(list1[0]);
-                            event0.eventID = int.Parse(list1[1]);
-                            characterInfo.Data[i].weiXinEventList.Add(event0);
+                            ConfigDefYJ.YJCharacterWeiXinPhoneEvent characterEvent = new ConfigDefYJ.YJCharacterWeiXinPhoneEvent();
+                            characterEvent.level = int.Parse(fields[0]);
+                            characterEvent.eventID = int.Parse(fields[1]);
+                            characterInfo.Data[i].weiXinEventList.Add(characterEvent);
                         }
                     }  
                 }
@@ -635,13 +635,13 @@ public class ConfigYJ
                 {
                     for (int j = 0; j < list.Count; j++)
                     {
-                        List<string> list1 = MyGirl.utilString.CutString(list[j], ',');
-                        if (list1 != null && list1.Count >= 2)
+                        List<string> fields = MyGirl.utilString.CutString(list[j], ',');
+                        if (fields != null && fields.Count >= 2)
                         {
-                            ConfigDefYJ.YJCharacterWeiXinPhoneEvent event0 = new ConfigDefYJ.YJCharacterWeiXinPhoneEvent();
-                            event0.level = int.Parse(list1[0]);
-                            event0.eventID = int.Parse(list1[1]);
-                            characterInfo.Data[i].phoneEventList.Add(event0);
+                            ConfigDefYJ.YJCharacterWeiXinPhoneEvent characterEvent = new ConfigDefYJ.YJCharacterWeiXinPhoneEvent();
+                            characterEvent.level = int.Parse(fields[0]);
+                            characterEvent.eventID = int.Parse(fields[1]);
+                            characterInfo.Data[i].phoneEventList.Add(characterEvent);
                         }
                     }             
                 }

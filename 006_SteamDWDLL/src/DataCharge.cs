@@ -42,15 +42,15 @@ public class DataCharge
             {
                 for (int i = 0; i < _strList.Count; i++)
                 {
-                    List<string> _strList2 = MyGirl.utilString.CutString(_strList[i], ':');
-                    if (_strList2 != null && _strList2.Count >= 2)
+                    List<string> _idAndPrice = MyGirl.utilString.CutString(_strList[i], ':');
+                    if (_idAndPrice != null && _idAndPrice.Count >= 2)
                     {
-                        _strList2[1] = _strList2[1].Replace(".00", string.Empty);
+                        _idAndPrice[1] = _idAndPrice[1].Replace(".00", string.Empty);
 
                         DataChargeIosPrice _price = new DataChargeIosPrice();
-                        _price.ID = _strList2[0];
-                        _price.flag = GetPriceFlagString(_strList2[1]);
-                        _price.price = GetPriceString(_strList2[1]);
+                        _price.ID = _idAndPrice[0];
+                        _price.flag = GetPriceFlagString(_idAndPrice[1]);
+                        _price.price = GetPriceString(_idAndPrice[1]);
                         iosPriceList.Add(_price);
                     }
                 }
