@@ -562,12 +562,9 @@ public class ConfigYJ
             for (int i = 0; i < characterInfo.Data.Count; i++)
             {
                 //属性
-                characterInfo.Data[i].labelList = new List<int>();
-                // label and equip are ';'-separated ids. The result is whatever CutStringToInt
-                // returns, which replaces the empty list created just above.
+                // label and equip are ';'-separated ids, as CutStringToInt returns them.
                 characterInfo.Data[i].labelList = MyGirl.utilString.CutStringToInt(characterInfo.Data[i].label,';');
                 //装备
-                characterInfo.Data[i].equipList = new List<int>();
                 characterInfo.Data[i].equipList = MyGirl.utilString.CutStringToInt(characterInfo.Data[i].equip, ';');
 
                 //升级

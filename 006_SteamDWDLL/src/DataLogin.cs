@@ -69,11 +69,7 @@ public class DataLogin
     /// <returns></returns>
     public string GetPackageName()
     {
-        string str = string.Empty;
-
-        str = "android.gg.yj.v1.0";
-
-        return str;
+        return "android.gg.yj.v1.0";
     }
 
     /// <summary>

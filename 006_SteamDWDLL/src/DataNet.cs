@@ -15,11 +15,11 @@ public class DataNet
     /// Zero after Init; Clear resets only the connection flag and leaves the last close type in
     /// place.
     /// </summary>
-    sbyte sessionCloseType = (sbyte)0;
+    sbyte sessionCloseType = 0;
 
     public void Init()
     {
-        sessionCloseType = (sbyte)0;
+        sessionCloseType = 0;
     }
     public void Clear()
     {

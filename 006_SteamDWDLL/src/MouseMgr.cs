@@ -37,10 +37,9 @@ public class MouseMgr : MonoBehaviour
                 Canvas cCanvas = MyGirl.resourcesMgr.lab.canvasRoot.GetComponent<Canvas>();
                 if (cCanvas != null)
                 {
-                    Vector2 cPos = new Vector2();
                     // Converts the screen click into canvas-local coordinates using the canvas
                     // camera, so the marker lands under the pointer.
-                    RectTransformUtility.ScreenPointToLocalPointInRectangle(MyGirl.resourcesMgr.lab.canvasRoot.GetComponent<RectTransform>(), Input.mousePosition, cCanvas.worldCamera, out cPos);
+                    RectTransformUtility.ScreenPointToLocalPointInRectangle(MyGirl.resourcesMgr.lab.canvasRoot.GetComponent<RectTransform>(), Input.mousePosition, cCanvas.worldCamera, out Vector2 cPos);
                     mouseTip = GameObject.Instantiate(MyGirl.resourcesMgr.lab.mouseTipObj, MyGirl.resourcesMgr.lab.canvasRoot.transform); 
                     mouseTip.transform.localScale = Vector3.one;
                     mouseTip.transform.localPosition = new Vector3(cPos.x, cPos.y, TIP_Z);

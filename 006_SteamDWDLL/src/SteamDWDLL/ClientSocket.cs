@@ -68,8 +68,7 @@ namespace SteamDWDLL
         {
             // Big-endian 16-bit length taken from the first two unread bytes without consuming
             // them. Values above 32767 turn negative.
-            Int16 length = (Int16)(((buffer[readIndex] & 0xff) << 8) | (buffer[readIndex + 1] & 0xff));
-            return length;
+            return (Int16)(((buffer[readIndex] & 0xff) << 8) | (buffer[readIndex + 1] & 0xff));
         }
 
         public int GetLength()
