@@ -15,16 +15,16 @@ namespace RenveVik
 	
 		public SC_PlayerEventList(OutStream buffer)
 		{
-			short L1203;
+			short listSize;
 			// Lists are prefixed by a signed 16-bit count. A count of 0 gives an empty array, not
 			// null. A negative count makes the array allocation throw, which aborts decoding of
 			// the whole message.
-			L1203 = buffer.ReadShort();
-			eventList = new EventInfo[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
-				eventList[L1204] = new EventInfo();
-				eventList[L1204].storyid = buffer.ReadInt();
-				eventList[L1204].eventlist = buffer.ReadInt();
+			listSize = buffer.ReadShort();
+			eventList = new EventInfo[listSize];
+			for (short index = 0; index < listSize; index++) {
+				eventList[index] = new EventInfo();
+				eventList[index].storyid = buffer.ReadInt();
+				eventList[index].eventlist = buffer.ReadInt();
 			}
 		}
 	}
@@ -135,28 +135,28 @@ namespace RenveVik
 	
 		public SC_BillActivityList(OutStream buffer)
 		{
-			short L1203;
+			short listSize;
 			result = buffer.ReadInt();
-			L1203 = buffer.ReadShort();
-			playeractivitylist = new PlayerBillActivity[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
-				playeractivitylist[L1204] = new PlayerBillActivity();
-				playeractivitylist[L1204].id = buffer.ReadInt();
-				playeractivitylist[L1204].group = buffer.ReadInt();
-				playeractivitylist[L1204].type = buffer.ReadInt();
-				playeractivitylist[L1204].value = buffer.ReadString();
-				playeractivitylist[L1204].finishvalue = buffer.ReadString();
-				playeractivitylist[L1204].target = buffer.ReadInt();
-				playeractivitylist[L1204].reward = buffer.ReadString();
-				playeractivitylist[L1204].state = buffer.ReadInt();
-				playeractivitylist[L1204].imageurl = buffer.ReadString();
+			listSize = buffer.ReadShort();
+			playeractivitylist = new PlayerBillActivity[listSize];
+			for (short index = 0; index < listSize; index++) {
+				playeractivitylist[index] = new PlayerBillActivity();
+				playeractivitylist[index].id = buffer.ReadInt();
+				playeractivitylist[index].group = buffer.ReadInt();
+				playeractivitylist[index].type = buffer.ReadInt();
+				playeractivitylist[index].value = buffer.ReadString();
+				playeractivitylist[index].finishvalue = buffer.ReadString();
+				playeractivitylist[index].target = buffer.ReadInt();
+				playeractivitylist[index].reward = buffer.ReadString();
+				playeractivitylist[index].state = buffer.ReadInt();
+				playeractivitylist[index].imageurl = buffer.ReadString();
 				// start and end are 64-bit values read with ReadLong, unlike the int fields around
 				// them. Reading them as int would shift every later field.
-				playeractivitylist[L1204].start = buffer.ReadLong();
-				playeractivitylist[L1204].end = buffer.ReadLong();
-				playeractivitylist[L1204].idx = buffer.ReadInt();
-				playeractivitylist[L1204].titleid = buffer.ReadInt();
-				playeractivitylist[L1204].title = buffer.ReadString();
+				playeractivitylist[index].start = buffer.ReadLong();
+				playeractivitylist[index].end = buffer.ReadLong();
+				playeractivitylist[index].idx = buffer.ReadInt();
+				playeractivitylist[index].titleid = buffer.ReadInt();
+				playeractivitylist[index].title = buffer.ReadString();
 			}
 		}
 	}
@@ -172,26 +172,26 @@ namespace RenveVik
 	
 		public SC_BillActivityAddList(OutStream buffer)
 		{
-			short L1203;
+			short listSize;
 			result = buffer.ReadInt();
-			L1203 = buffer.ReadShort();
-			playeractivitylist = new PlayerBillActivity[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
-				playeractivitylist[L1204] = new PlayerBillActivity();
-				playeractivitylist[L1204].id = buffer.ReadInt();
-				playeractivitylist[L1204].group = buffer.ReadInt();
-				playeractivitylist[L1204].type = buffer.ReadInt();
-				playeractivitylist[L1204].value = buffer.ReadString();
-				playeractivitylist[L1204].finishvalue = buffer.ReadString();
-				playeractivitylist[L1204].target = buffer.ReadInt();
-				playeractivitylist[L1204].reward = buffer.ReadString();
-				playeractivitylist[L1204].state = buffer.ReadInt();
-				playeractivitylist[L1204].imageurl = buffer.ReadString();
-				playeractivitylist[L1204].start = buffer.ReadLong();
-				playeractivitylist[L1204].end = buffer.ReadLong();
-				playeractivitylist[L1204].idx = buffer.ReadInt();
-				playeractivitylist[L1204].titleid = buffer.ReadInt();
-				playeractivitylist[L1204].title = buffer.ReadString();
+			listSize = buffer.ReadShort();
+			playeractivitylist = new PlayerBillActivity[listSize];
+			for (short index = 0; index < listSize; index++) {
+				playeractivitylist[index] = new PlayerBillActivity();
+				playeractivitylist[index].id = buffer.ReadInt();
+				playeractivitylist[index].group = buffer.ReadInt();
+				playeractivitylist[index].type = buffer.ReadInt();
+				playeractivitylist[index].value = buffer.ReadString();
+				playeractivitylist[index].finishvalue = buffer.ReadString();
+				playeractivitylist[index].target = buffer.ReadInt();
+				playeractivitylist[index].reward = buffer.ReadString();
+				playeractivitylist[index].state = buffer.ReadInt();
+				playeractivitylist[index].imageurl = buffer.ReadString();
+				playeractivitylist[index].start = buffer.ReadLong();
+				playeractivitylist[index].end = buffer.ReadLong();
+				playeractivitylist[index].idx = buffer.ReadInt();
+				playeractivitylist[index].titleid = buffer.ReadInt();
+				playeractivitylist[index].title = buffer.ReadString();
 			}
 		}
 	}
@@ -410,12 +410,12 @@ namespace RenveVik
 	
 		public SC_PlayerClothesList(OutStream buffer)
 		{
-			short L1203;
+			short listSize;
 			result = buffer.ReadSByte();
-			L1203 = buffer.ReadShort();
-			clothesList = new int[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
-				clothesList[L1204] = buffer.ReadInt();
+			listSize = buffer.ReadShort();
+			clothesList = new int[listSize];
+			for (short index = 0; index < listSize; index++) {
+				clothesList[index] = buffer.ReadInt();
 			}
 		}
 	}
@@ -431,12 +431,12 @@ namespace RenveVik
 	
 		public SC_AddClothes(OutStream buffer)
 		{
-			short L1203;
+			short listSize;
 			result = buffer.ReadSByte();
-			L1203 = buffer.ReadShort();
-			clothesList = new int[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
-				clothesList[L1204] = buffer.ReadInt();
+			listSize = buffer.ReadShort();
+			clothesList = new int[listSize];
+			for (short index = 0; index < listSize; index++) {
+				clothesList[index] = buffer.ReadInt();
 			}
 		}
 	}
@@ -512,12 +512,12 @@ namespace RenveVik
 	
 		public SC_PlayerMainSchemeList(OutStream buffer)
 		{
-			short L1203;
+			short listSize;
 			result = buffer.ReadInt();
-			L1203 = buffer.ReadShort();
-			unlocklist = new int[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
-				unlocklist[L1204] = buffer.ReadInt();
+			listSize = buffer.ReadShort();
+			unlocklist = new int[listSize];
+			for (short index = 0; index < listSize; index++) {
+				unlocklist[index] = buffer.ReadInt();
 			}
 			// mainid and state come after the unlock list. Reading them earlier would take bytes
 			// from the list.
@@ -627,28 +627,28 @@ namespace RenveVik
 	
 		public SC_PlayerFinishScheme(OutStream buffer)
 		{
-			short L1203;
+			short listSize;
 			result = buffer.ReadInt();
 			affairid = buffer.ReadInt();
 			storyid = buffer.ReadInt();
-			sbyte L1205;
-			L1205 = buffer.ReadSByte();
+			sbyte hasReward;
+			hasReward = buffer.ReadSByte();
 			// Only the value 1 means a reward block follows. Any other flag value leaves reward
 			// null and reads nothing more before the item count, so callers must check reward for
 			// null.
-			if (L1205 == 1) {
+			if (hasReward == 1) {
 				reward = new Reward();
 				reward.crystal = buffer.ReadInt();
 				reward.money = buffer.ReadInt();
 				reward.favor = buffer.ReadInt();
 				reward.itemlist = buffer.ReadString();
 			}
-			L1203 = buffer.ReadShort();
-			itemList = new ItemInfo[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
-				itemList[L1204] = new ItemInfo();
-				itemList[L1204].itemid = buffer.ReadInt();
-				itemList[L1204].itemcount = buffer.ReadInt();
+			listSize = buffer.ReadShort();
+			itemList = new ItemInfo[listSize];
+			for (short index = 0; index < listSize; index++) {
+				itemList[index] = new ItemInfo();
+				itemList[index].itemid = buffer.ReadInt();
+				itemList[index].itemcount = buffer.ReadInt();
 			}
 		}
 	}
@@ -773,12 +773,12 @@ namespace RenveVik
 	
 		public SC_NewMailNotify(OutStream buffer)
 		{
-			short L1203;
-			sbyte L1201;
-			L1201 = buffer.ReadSByte();
+			short listSize;
+			sbyte hasMailHead;
+			hasMailHead = buffer.ReadSByte();
 			// The mail header is present only when this flag is exactly 1. Otherwise mailHead
 			// stays null and nothing else is read from this message.
-			if (L1201 == 1) {
+			if (hasMailHead == 1) {
 				mailHead = new MailHead();
 				mailHead.mailId = buffer.ReadInt();
 				// mailType and status are single signed bytes, while mailId and fromUserId are
@@ -789,12 +789,12 @@ namespace RenveVik
 				mailHead.title = buffer.ReadString();
 				mailHead.time = buffer.ReadLong();
 				mailHead.status = buffer.ReadSByte();
-				L1203 = buffer.ReadShort();
-				mailHead.itemList = new ItemInfo[L1203];
-				for (short L1204 = 0; L1204 < L1203; L1204++) {
-					mailHead.itemList[L1204] = new ItemInfo();
-					mailHead.itemList[L1204].itemid = buffer.ReadInt();
-					mailHead.itemList[L1204].itemcount = buffer.ReadInt();
+				listSize = buffer.ReadShort();
+				mailHead.itemList = new ItemInfo[listSize];
+				for (short index = 0; index < listSize; index++) {
+					mailHead.itemList[index] = new ItemInfo();
+					mailHead.itemList[index].itemid = buffer.ReadInt();
+					mailHead.itemList[index].itemcount = buffer.ReadInt();
 				}
 			}
 		}
@@ -821,28 +821,28 @@ namespace RenveVik
 	
 		public SC_MailList(OutStream buffer)
 		{
-			short L1203;
+			short listSize;
 			result = buffer.ReadInt();
-			L1203 = buffer.ReadShort();
-			list = new MailHead[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
-				list[L1204] = new MailHead();
-				list[L1204].mailId = buffer.ReadInt();
-				list[L1204].mailType = buffer.ReadSByte();
-				list[L1204].fromUserId = buffer.ReadInt();
-				list[L1204].fromUser = buffer.ReadString();
-				list[L1204].title = buffer.ReadString();
-				list[L1204].time = buffer.ReadLong();
-				list[L1204].status = buffer.ReadSByte();
-				short L1205;
+			listSize = buffer.ReadShort();
+			list = new MailHead[listSize];
+			for (short index = 0; index < listSize; index++) {
+				list[index] = new MailHead();
+				list[index].mailId = buffer.ReadInt();
+				list[index].mailType = buffer.ReadSByte();
+				list[index].fromUserId = buffer.ReadInt();
+				list[index].fromUser = buffer.ReadString();
+				list[index].title = buffer.ReadString();
+				list[index].time = buffer.ReadLong();
+				list[index].status = buffer.ReadSByte();
+				short itemCount;
 				// Each mail carries its own attachment count, read here per entry. The outer loop
 				// counter is kept separate so the two loops do not interfere.
-				L1205 = buffer.ReadShort();
-				list[L1204].itemList = new ItemInfo[L1205];
-				for (short L1206 = 0; L1206 < L1205; L1206++) {
-					list[L1204].itemList[L1206] = new ItemInfo();
-					list[L1204].itemList[L1206].itemid = buffer.ReadInt();
-					list[L1204].itemList[L1206].itemcount = buffer.ReadInt();
+				itemCount = buffer.ReadShort();
+				list[index].itemList = new ItemInfo[itemCount];
+				for (short itemIndex = 0; itemIndex < itemCount; itemIndex++) {
+					list[index].itemList[itemIndex] = new ItemInfo();
+					list[index].itemList[itemIndex].itemid = buffer.ReadInt();
+					list[index].itemList[itemIndex].itemcount = buffer.ReadInt();
 				}
 			}
 			// newMailNum comes after all mail entries, so it can only be reached once every nested
@@ -875,14 +875,14 @@ namespace RenveVik
 	
 		public SC_ReadMail(OutStream buffer)
 		{
-			short L1203;
-			short L1205;
+			short listSize;
+			short itemCount;
 			result = buffer.ReadSByte();
-			sbyte L1207;
-			L1207 = buffer.ReadSByte();
+			sbyte hasHead;
+			hasHead = buffer.ReadSByte();
 			// Only a flag of 1 means a header follows. Otherwise head stays null, and the next
 			// read is content, not header fields.
-			if (L1207 == 1) {
+			if (hasHead == 1) {
 				head = new MailHead();
 				head.mailId = buffer.ReadInt();
 				head.mailType = buffer.ReadSByte();
@@ -891,23 +891,23 @@ namespace RenveVik
 				head.title = buffer.ReadString();
 				head.time = buffer.ReadLong();
 				head.status = buffer.ReadSByte();
-				L1203 = buffer.ReadShort();
-				head.itemList = new ItemInfo[L1203];
-				for (short L1204 = 0; L1204 < L1203; L1204++) {
-					head.itemList[L1204] = new ItemInfo();
-					head.itemList[L1204].itemid = buffer.ReadInt();
-					head.itemList[L1204].itemcount = buffer.ReadInt();
+				listSize = buffer.ReadShort();
+				head.itemList = new ItemInfo[listSize];
+				for (short index = 0; index < listSize; index++) {
+					head.itemList[index] = new ItemInfo();
+					head.itemList[index].itemid = buffer.ReadInt();
+					head.itemList[index].itemcount = buffer.ReadInt();
 				}
 			}
 			// content and items come after the optional header in both cases, so they are read
 			// whatever the flag was.
 			content = buffer.ReadString();
-			L1205 = buffer.ReadShort();
-			items = new ItemInfo[L1205];
-			for (short L1206 = 0; L1206 < L1205; L1206++) {
-				items[L1206] = new ItemInfo();
-				items[L1206].itemid = buffer.ReadInt();
-				items[L1206].itemcount = buffer.ReadInt();
+			itemCount = buffer.ReadShort();
+			items = new ItemInfo[itemCount];
+			for (short itemIndex = 0; itemIndex < itemCount; itemIndex++) {
+				items[itemIndex] = new ItemInfo();
+				items[itemIndex].itemid = buffer.ReadInt();
+				items[itemIndex].itemcount = buffer.ReadInt();
 			}
 		}
 	}
@@ -951,20 +951,20 @@ namespace RenveVik
 	
 		public SC_GetMailAttachment(OutStream buffer)
 		{
-			short L1203;
-			short L1205;
+			short listSize;
+			short itemCount;
 			result = buffer.ReadSByte();
-			L1203 = buffer.ReadShort();
-			mailId = new int[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
-				mailId[L1204] = buffer.ReadInt();
+			listSize = buffer.ReadShort();
+			mailId = new int[listSize];
+			for (short index = 0; index < listSize; index++) {
+				mailId[index] = buffer.ReadInt();
 			}
-			L1205 = buffer.ReadShort();
-			items = new ItemInfo[L1205];
-			for (short L1206 = 0; L1206 < L1205; L1206++) {
-				items[L1206] = new ItemInfo();
-				items[L1206].itemid = buffer.ReadInt();
-				items[L1206].itemcount = buffer.ReadInt();
+			itemCount = buffer.ReadShort();
+			items = new ItemInfo[itemCount];
+			for (short itemIndex = 0; itemIndex < itemCount; itemIndex++) {
+				items[itemIndex] = new ItemInfo();
+				items[itemIndex].itemid = buffer.ReadInt();
+				items[itemIndex].itemcount = buffer.ReadInt();
 			}
 		}
 	}
@@ -999,12 +999,12 @@ namespace RenveVik
 	
 		public SC_DeleteMail(OutStream buffer)
 		{
-			short L1203;
+			short listSize;
 			result = buffer.ReadSByte();
-			L1203 = buffer.ReadShort();
-			mailId = new int[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
-				mailId[L1204] = buffer.ReadInt();
+			listSize = buffer.ReadShort();
+			mailId = new int[listSize];
+			for (short index = 0; index < listSize; index++) {
+				mailId[index] = buffer.ReadInt();
 			}
 		}
 	}
@@ -1048,7 +1048,7 @@ namespace RenveVik
 	
 		public SC_PlayerRankList(OutStream buffer)
 		{
-			short L1203;
+			short listSize;
 			// The paging header is four shorts and a type byte, and it precedes the entry count.
 			// The entry count is separate from totalSize and gives only the entries in this page.
 			page = buffer.ReadShort();
@@ -1056,24 +1056,24 @@ namespace RenveVik
 			totalPage = buffer.ReadShort();
 			totalSize = buffer.ReadShort();
 			type = buffer.ReadSByte();
-			L1203 = buffer.ReadShort();
-			list = new PlayerRankInfo[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
-				list[L1204] = new PlayerRankInfo();
-				list[L1204].idx = buffer.ReadInt();
-				list[L1204].name = buffer.ReadString();
-				list[L1204].filename = buffer.ReadString();
+			listSize = buffer.ReadShort();
+			list = new PlayerRankInfo[listSize];
+			for (short index = 0; index < listSize; index++) {
+				list[index] = new PlayerRankInfo();
+				list[index].idx = buffer.ReadInt();
+				list[index].name = buffer.ReadString();
+				list[index].filename = buffer.ReadString();
 				// filmboxoffice is a 64-bit value between two strings and an int. Its width must
 				// stay ReadLong.
-				list[L1204].filmboxoffice = buffer.ReadLong();
-				list[L1204].playerid = buffer.ReadInt();
+				list[index].filmboxoffice = buffer.ReadLong();
+				list[index].playerid = buffer.ReadInt();
 			}
 			nextUpdateTime = buffer.ReadLong();
-			sbyte L1205;
-			L1205 = buffer.ReadSByte();
+			sbyte hasSelf;
+			hasSelf = buffer.ReadSByte();
 			// The player's own entry is present only when this flag is 1. Otherwise selfList stays
 			// null, for example when the player is not ranked in this board.
-			if (L1205 == 1) {
+			if (hasSelf == 1) {
 				selfList = new PlayerRankInfo();
 				selfList.idx = buffer.ReadInt();
 				selfList.name = buffer.ReadString();
@@ -1113,28 +1113,28 @@ namespace RenveVik
 	
 		public SC_PlayerFavoriteList(OutStream buffer)
 		{
-			short L1203;
+			short listSize;
 			page = buffer.ReadShort();
 			pageSize = buffer.ReadShort();
 			totalPage = buffer.ReadShort();
 			totalSize = buffer.ReadShort();
 			// Unlike the rank list, this reply has no type byte between the paging header and the
 			// entry count.
-			L1203 = buffer.ReadShort();
-			list = new PlayerFavoriteInfo[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
-				list[L1204] = new PlayerFavoriteInfo();
-				list[L1204].idx = buffer.ReadInt();
-				list[L1204].name = buffer.ReadString();
-				list[L1204].favorite = buffer.ReadLong();
-				list[L1204].playerid = buffer.ReadInt();
+			listSize = buffer.ReadShort();
+			list = new PlayerFavoriteInfo[listSize];
+			for (short index = 0; index < listSize; index++) {
+				list[index] = new PlayerFavoriteInfo();
+				list[index].idx = buffer.ReadInt();
+				list[index].name = buffer.ReadString();
+				list[index].favorite = buffer.ReadLong();
+				list[index].playerid = buffer.ReadInt();
 			}
 			nextUpdateTime = buffer.ReadLong();
-			sbyte L1205;
-			L1205 = buffer.ReadSByte();
+			sbyte hasSelf;
+			hasSelf = buffer.ReadSByte();
 			// The player's own entry is read only when the flag is 1. Otherwise selfList stays
 			// null.
-			if (L1205 == 1) {
+			if (hasSelf == 1) {
 				selfList = new PlayerFavoriteInfo();
 				selfList.idx = buffer.ReadInt();
 				selfList.name = buffer.ReadString();
@@ -1167,22 +1167,22 @@ namespace RenveVik
     	
 		public SC_RollLotteryCharacter(OutStream buffer)
 		{
-			short L1203;
+			short listSize;
 			result = buffer.ReadInt();
 			// count is read before the item list and is separate from it. The number of decoded
 			// items comes from the short prefix that follows.
 			count = buffer.ReadInt();
-			L1203 = buffer.ReadShort();
-			itemList = new RewardItem[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
+			listSize = buffer.ReadShort();
+			itemList = new RewardItem[listSize];
+			for (short index = 0; index < listSize; index++) {
 				// Each drawn item carries five ints in a fixed order: id, count, gold, then the
 				// break id and break count.
-				itemList[L1204] = new RewardItem();
-				itemList[L1204].itemid = buffer.ReadInt();
-				itemList[L1204].itemcount = buffer.ReadInt();
-				itemList[L1204].gold = buffer.ReadInt();
-				itemList[L1204].breakid = buffer.ReadInt();
-				itemList[L1204].breakcount = buffer.ReadInt();
+				itemList[index] = new RewardItem();
+				itemList[index].itemid = buffer.ReadInt();
+				itemList[index].itemcount = buffer.ReadInt();
+				itemList[index].gold = buffer.ReadInt();
+				itemList[index].breakid = buffer.ReadInt();
+				itemList[index].breakcount = buffer.ReadInt();
 			}
 		}
 	}
@@ -1210,20 +1210,20 @@ namespace RenveVik
     	
 		public SC_RollLotteryEquip(OutStream buffer)
 		{
-			short L1203;
+			short listSize;
 			result = buffer.ReadInt();
 			count = buffer.ReadInt();
-			L1203 = buffer.ReadShort();
-			itemList = new RewardItem[L1203];
-			for (short L1204 = 0; L1204 < L1203; L1204++) {
+			listSize = buffer.ReadShort();
+			itemList = new RewardItem[listSize];
+			for (short index = 0; index < listSize; index++) {
 				// The per-item layout is the same five ints as the character draw. Changes must be
 				// made in both readers.
-				itemList[L1204] = new RewardItem();
-				itemList[L1204].itemid = buffer.ReadInt();
-				itemList[L1204].itemcount = buffer.ReadInt();
-				itemList[L1204].gold = buffer.ReadInt();
-				itemList[L1204].breakid = buffer.ReadInt();
-				itemList[L1204].breakcount = buffer.ReadInt();
+				itemList[index] = new RewardItem();
+				itemList[index].itemid = buffer.ReadInt();
+				itemList[index].itemcount = buffer.ReadInt();
+				itemList[index].gold = buffer.ReadInt();
+				itemList[index].breakid = buffer.ReadInt();
+				itemList[index].breakcount = buffer.ReadInt();
 			}
 		}
 	}
