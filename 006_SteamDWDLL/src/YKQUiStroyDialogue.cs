@@ -36,7 +36,7 @@ public class YKQUiStroyDialogue : MonoBehaviour
 
 	private System.Collections.Generic.List<UnityEngine.UI.RawImage> faceImgList = new System.Collections.Generic.List<UnityEngine.UI.RawImage>();
 
-	private const float GAMEOBJECT_Y = -2f;
+	private const float GAMEOBJECT_Z = -2f;
 
 	private float scrollContentWidth;
 
@@ -306,14 +306,14 @@ public class YKQUiStroyDialogue : MonoBehaviour
 		// alpha they had.
 		if (faceBg.activeSelf)
 		{
-			Image[] componentsInChildren = faceBg.GetComponentsInChildren<Image>();
-			if (componentsInChildren != null && componentsInChildren.Length > 0)
+			Image[] faceImages = faceBg.GetComponentsInChildren<Image>();
+			if (faceImages != null && faceImages.Length > 0)
 			{
-				for (int i = 0; i < componentsInChildren.Length; i++)
+				for (int i = 0; i < faceImages.Length; i++)
 				{
-					Color color = componentsInChildren[i].color;
+					Color color = faceImages[i].color;
 					color.a = 1f;
-					componentsInChildren[i].color = color;
+					faceImages[i].color = color;
 				}
 			}
 			for (int j = 0; j < faceImgList.Count; j++)
@@ -325,33 +325,33 @@ public class YKQUiStroyDialogue : MonoBehaviour
 		}
 		if (nameImg.gameObject.activeSelf)
 		{
-			Color color2 = nameImg.color;
-			color2.a = 1f;
-			nameImg.color = color2;
+			Color color = nameImg.color;
+			color.a = 1f;
+			nameImg.color = color;
 		}
 		if (nameText.gameObject.activeSelf)
 		{
-			Color color3 = nameText.color;
-			color3.a = 1f;
-			nameText.color = color3;
+			Color color = nameText.color;
+			color.a = 1f;
+			nameText.color = color;
 		}
 		if (contentText.gameObject.activeSelf)
 		{
-			Color color4 = contentText.color;
-			color4.a = 1f;
-			contentText.color = color4;
+			Color color = contentText.color;
+			color.a = 1f;
+			contentText.color = color;
 		}
 		if (famaleImg.gameObject.activeSelf)
 		{
-			Color color5 = famaleImg.color;
-			color5.a = 1f;
-			famaleImg.color = color5;
+			Color color = famaleImg.color;
+			color.a = 1f;
+			famaleImg.color = color;
 		}
 		if (maleImg.gameObject.activeSelf)
 		{
-			Color color6 = maleImg.color;
-			color6.a = 1f;
-			maleImg.color = color6;
+			Color color = maleImg.color;
+			color.a = 1f;
+			maleImg.color = color;
 		}
 	}
 
@@ -359,70 +359,70 @@ public class YKQUiStroyDialogue : MonoBehaviour
 	{
 		if (faceBg.activeSelf)
 		{
-			Image[] componentsInChildren = faceBg.GetComponentsInChildren<Image>();
-			if (componentsInChildren != null && componentsInChildren.Length > 0)
+			Image[] faceImages = faceBg.GetComponentsInChildren<Image>();
+			if (faceImages != null && faceImages.Length > 0)
 			{
-				for (int i = 0; i < componentsInChildren.Length; i++)
+				for (int i = 0; i < faceImages.Length; i++)
 				{
-					Color color = componentsInChildren[i].color;
+					Color color = faceImages[i].color;
 					color.a = _fade;
 					if (color.a > 1f)
 					{
 						color.a = 1f;
 					}
-					componentsInChildren[i].color = color;
+					faceImages[i].color = color;
 				}
 			}
 		}
 		if (nameImg.gameObject.activeSelf)
 		{
-			Color color2 = nameImg.color;
-			color2.a = _fade;
-			if (color2.a > 1f)
+			Color color = nameImg.color;
+			color.a = _fade;
+			if (color.a > 1f)
 			{
-				color2.a = 1f;
+				color.a = 1f;
 			}
-			nameImg.color = color2;
+			nameImg.color = color;
 		}
 		if (nameText.gameObject.activeSelf)
 		{
-			Color color3 = nameText.color;
-			color3.a = _fade;
-			if (color3.a > 1f)
+			Color color = nameText.color;
+			color.a = _fade;
+			if (color.a > 1f)
 			{
-				color3.a = 1f;
+				color.a = 1f;
 			}
-			nameText.color = color3;
+			nameText.color = color;
 		}
 		if (contentText.gameObject.activeSelf)
 		{
-			Color color4 = contentText.color;
-			color4.a = _fade;
-			if (color4.a > 1f)
+			Color color = contentText.color;
+			color.a = _fade;
+			if (color.a > 1f)
 			{
-				color4.a = 1f;
+				color.a = 1f;
 			}
-			contentText.color = color4;
+			contentText.color = color;
 		}
 		if (famaleImg.gameObject.activeSelf)
 		{
-			Color color5 = famaleImg.color;
-			color5.a = _fade;
-			if (color5.a > 1f)
+			Color color = famaleImg.color;
+			color.a = _fade;
+			if (color.a > 1f)
 			{
-				color5.a = 1f;
+				color.a = 1f;
 			}
-			famaleImg.color = color5;
+			famaleImg.color = color;
 		}
 		if (maleImg.gameObject.activeSelf)
 		{
-			Color color6 = maleImg.color;
-			color6.a = _fade;
-			if (color6.a > 1f)
+			Color color = maleImg.color;
+			color.a = _fade;
+			if (color.a > 1f)
 			{
-				color6.a = 1f;
+				color.a = 1f;
 			}
-			maleImg.color = color6;
+			maleImg.color = color;
 		}
 	}
 
@@ -449,20 +449,20 @@ public class YKQUiStroyDialogue : MonoBehaviour
 		if (!string.IsNullOrEmpty(stroyData.voice))
 		{
 			Debug.Log("Audio 2 : " + stroyData.voice);
-			AssetBundle resources2 = MyGirl.resourcesMgr.load.GetResources(stroyData.voice);
-			if (resources2 != null)
+			AssetBundle voiceBundle = MyGirl.resourcesMgr.load.GetResources(stroyData.voice);
+			if (voiceBundle != null)
 			{
-				voiceAudio.SetClip(resources2.LoadAsset<AudioClip>(stroyData.voice), (ulong)stroyData.voicedelay);
+				voiceAudio.SetClip(voiceBundle.LoadAsset<AudioClip>(stroyData.voice), (ulong)stroyData.voicedelay);
 				voiceAudio.Play();
 			}
 		}
 		if (!string.IsNullOrEmpty(stroyData.audio))
 		{
 			Debug.Log("Audio 3 : " + stroyData.audio);
-			AssetBundle resources3 = MyGirl.resourcesMgr.load.GetResources(stroyData.audio);
-			if (resources3 != null)
+			AssetBundle audioBundle = MyGirl.resourcesMgr.load.GetResources(stroyData.audio);
+			if (audioBundle != null)
 			{
-				normalAudio.SetClip(resources3.LoadAsset<AudioClip>(stroyData.audio), (ulong)stroyData.audiodelay);
+				normalAudio.SetClip(audioBundle.LoadAsset<AudioClip>(stroyData.audio), (ulong)stroyData.audiodelay);
 				normalAudio.Play();
 			}
 		}
@@ -595,16 +595,16 @@ public class YKQUiStroyDialogue : MonoBehaviour
 				color.a = 0f;
 				maleImg.color = color;
 				// Portraits sit at z -2, the same depth used for the name, text and faces.
-				maleImg.transform.localPosition = new Vector3(list[0], list[1], -2f);
+				maleImg.transform.localPosition = new Vector3(list[0], list[1], GAMEOBJECT_Z);
 			}
 			else if (stroyData.textpos == 1)
 			{
 				maleImg.gameObject.SetActive(value: false);
 				famaleImg.gameObject.SetActive(value: true);
-				Color color2 = famaleImg.color;
-				color2.a = 0f;
-				famaleImg.color = color2;
-				famaleImg.transform.localPosition = new Vector3(list[0], list[1], -2f);
+				Color color = famaleImg.color;
+				color.a = 0f;
+				famaleImg.color = color;
+				famaleImg.transform.localPosition = new Vector3(list[0], list[1], GAMEOBJECT_Z);
 			}
 		}
 		else
@@ -621,16 +621,16 @@ public class YKQUiStroyDialogue : MonoBehaviour
 			Debug.Log("BtnList");
 			if (MyGirl.sceneMgr.ykq.resources.stroyDialogueBtn != null)
 			{
-				float num = 0f;
-				float num2 = 0f;
+				float posY = 0f;
+				float totalHeight = 0f;
 				for (int i = 0; i < stroyData.textselect.Count; i++)
 				{
-					bool flag = false;
+					bool isShow = false;
 					// A choice with no func is always shown. One with func is shown only if it
 					// parses as IF or IF_EXPRESSION and evaluates true. Any other result hides it.
 					if (string.IsNullOrEmpty(stroyData.textselect[i].func))
 					{
-						flag = true;
+						isShow = true;
 					}
 					else
 					{
@@ -639,31 +639,31 @@ public class YKQUiStroyDialogue : MonoBehaviour
 						{
 							if (analysisResult.isTrue)
 							{
-								flag = true;
+								isShow = true;
 							}
 						}
 					}
-					if (!flag)
+					if (!isShow)
 					{
 						continue;
 					}
-					GameObject gameObject = UnityEngine.Object.Instantiate(MyGirl.sceneMgr.ykq.resources.stroyDialogueBtn, btnList.content.transform);
-					gameObject.transform.localScale = Vector3.one;
+					GameObject btnObj = UnityEngine.Object.Instantiate(MyGirl.sceneMgr.ykq.resources.stroyDialogueBtn, btnList.content.transform);
+					btnObj.transform.localScale = Vector3.one;
 					// Buttons stack downward from y 0. For example, three buttons 80 high sit at
 					// 0, -80 and -160, for a total height of 240.
-					gameObject.transform.localPosition = new Vector3(0f, num, btnList.content.transform.localPosition.z);
-					YKQUiStroyDialogueBtn component = gameObject.GetComponent<YKQUiStroyDialogueBtn>();
-					component.Init();
-					component.SetData(stroyData.textselect[i], stroyData.nextid);
-					dialogueBtnList.Add(component);
-					num -= component.btnImg.rectTransform.rect.height;
-					num2 += component.btnImg.rectTransform.rect.height;
+					btnObj.transform.localPosition = new Vector3(0f, posY, btnList.content.transform.localPosition.z);
+					YKQUiStroyDialogueBtn btn = btnObj.GetComponent<YKQUiStroyDialogueBtn>();
+					btn.Init();
+					btn.SetData(stroyData.textselect[i], stroyData.nextid);
+					dialogueBtnList.Add(btn);
+					posY -= btn.btnImg.rectTransform.rect.height;
+					totalHeight += btn.btnImg.rectTransform.rect.height;
 				}
 				// The content only grows, so the list scrolls only when the buttons exceed the
 				// height captured in Init.
-				if (num2 > scrollContentHeight)
+				if (totalHeight > scrollContentHeight)
 				{
-					btnList.content.sizeDelta = new Vector2(scrollContentWidth, num2);
+					btnList.content.sizeDelta = new Vector2(scrollContentWidth, totalHeight);
 				}
 			}
 			// Choices tied to a pausing video stay hidden until VideoPause. pausehide then decides
@@ -695,24 +695,24 @@ public class YKQUiStroyDialogue : MonoBehaviour
 				AssetBundle resources = MyGirl.resourcesMgr.load.GetResources(stroyData.face[i].name);
 				if (resources != null)
 				{
-					GameObject gameObject = UnityEngine.Object.Instantiate(MyGirl.sceneMgr.ykq.resources.rawImgObj, faceBg.transform);
-					gameObject.transform.localScale = Vector3.one;
-					RawImage component = gameObject.GetComponent<RawImage>();
-					component.texture = resources.LoadAsset<Texture>(stroyData.face[i].name);
+					GameObject faceObj = UnityEngine.Object.Instantiate(MyGirl.sceneMgr.ykq.resources.rawImgObj, faceBg.transform);
+					faceObj.transform.localScale = Vector3.one;
+					RawImage faceImg = faceObj.GetComponent<RawImage>();
+					faceImg.texture = resources.LoadAsset<Texture>(stroyData.face[i].name);
 					// Each face offset needs at least two comma-separated numbers. SetNativeSize
 					// runs before positioning.
 					List<float> list = MyGirl.utilString.CutStringToFloat(stroyData.face[i].offset, ',');
-					component.SetNativeSize();
-					component.transform.localPosition = new Vector3(list[0], list[1], -2f);
+					faceImg.SetNativeSize();
+					faceImg.transform.localPosition = new Vector3(list[0], list[1], GAMEOBJECT_Z);
 					if (stroyData.face[i].mask)
 					{
 						// A masked face is tinted gray. Its alpha is still zeroed below.
-						component.color = Color.gray;
+						faceImg.color = Color.gray;
 					}
-					Color color = component.color;
+					Color color = faceImg.color;
 					color.a = 0f;
-					component.color = color;
-					faceImgList.Add(component);
+					faceImg.color = color;
+					faceImgList.Add(faceImg);
 				}
 			}
 		}
@@ -737,7 +737,7 @@ public class YKQUiStroyDialogue : MonoBehaviour
 			color.a = 0f;
 			nameText.color = color;
 			List<float> list = MyGirl.utilString.CutStringToFloat(stroyData.namepos, ',');
-			nameImg.transform.localPosition = new Vector3(list[0], list[1], -2f);
+			nameImg.transform.localPosition = new Vector3(list[0], list[1], GAMEOBJECT_Z);
 		}
 		else
 		{
@@ -824,7 +824,7 @@ public class YKQUiStroyDialogue : MonoBehaviour
 				}
 			}
 			List<float> list = MyGirl.utilString.CutStringToFloat(stroyData.textoffset, ',');
-			contentText.transform.localPosition = new Vector3(list[0], list[1], -2f);
+			contentText.transform.localPosition = new Vector3(list[0], list[1], GAMEOBJECT_Z);
 			if (stroyData.textoutline)
 			{
 				contentOutline.enabled = true;
