@@ -243,28 +243,27 @@ public class YJUiActivityInfoPage : MonoBehaviour
 			{
 				// Type 2 pairs target and current lists entry by entry as "equipID,count"; a missing
 				// current entry shows as 0.
-				List<string> strs1 = MyGirl.utilString.CutString(_data.targetVal, ';');
-				List<string> strs2 = MyGirl.utilString.CutString(_data.currentVal, ';');
-				if (strs1 == null)
+				List<string> targetList = MyGirl.utilString.CutString(_data.targetVal, ';');
+				List<string> currentList = MyGirl.utilString.CutString(_data.currentVal, ';');
+				if (targetList == null)
 				{
 					this.infoText.text = string.Empty;
 				}
 				else
 				{
-					for (int j = 0; j < strs1.Count; j++)
+					for (int j = 0; j < targetList.Count; j++)
 					{
-						List<int> nums1 = MyGirl.utilString.CutStringToInt(strs1[j], ',');
-						List<int> nums2 = (strs2 != null && j < strs2.Count) ? MyGirl.utilString.CutStringToInt(strs2[j], ',') : null;
-						if (nums1 != null && nums1.Count >= 2)
+						List<int> targetInfoList = MyGirl.utilString.CutStringToInt(targetList[j], ',');
+						List<int> currentInfoList = (currentList != null && j < currentList.Count) ? MyGirl.utilString.CutStringToInt(currentList[j], ',') : null;
+						if (targetInfoList != null && targetInfoList.Count >= 2)
 						{
-							ConfigDefYJ.YJEquip equip1 = MyGirl.configMgr.yj.GetEquip(nums1[0]);
-							if (equip1 != null)
+							ConfigDefYJ.YJEquip equipConfig = MyGirl.configMgr.yj.GetEquip(targetInfoList[0]);
+							if (equipConfig != null)
 							{
-								this.infoText.text += string.Concat(new string[] { "購買", nums1[1].ToString(), "个", equip1.name, " (", (nums2 != null && nums2.Count >= 2 ? nums2[1] : 0).ToString(), "/", nums1[1].ToString(), ")" });
-								if (j < strs1.Count - 1)
+								this.infoText.text += string.Concat(new string[] { "購買", targetInfoList[1].ToString(), "个", equipConfig.name, " (", (currentInfoList != null && currentInfoList.Count >= 2 ? currentInfoList[1] : 0).ToString(), "/", targetInfoList[1].ToString(), ")" });
+								if (j < targetList.Count - 1)
 								{
-									Text text = this.infoText;
-									text.text = string.Concat(text.text, "\n");
+									this.infoText.text += "\n";
 								}
 							}
 						}
@@ -297,47 +296,43 @@ public class YJUiActivityInfoPage : MonoBehaviour
 			}
 			else if (_data.type == 9)
 			{
-				List<int> nums3 = MyGirl.utilString.CutStringToInt(_data.targetVal, ',');
-				List<int> nums4 = MyGirl.utilString.CutStringToInt(_data.currentVal, ',');
+				List<int> targetValues = MyGirl.utilString.CutStringToInt(_data.targetVal, ',');
+				List<int> currentValues = MyGirl.utilString.CutStringToInt(_data.currentVal, ',');
 				// Types 9 and 16 need at least eight comma-separated values; index 0 is gold, and
 				// flag index 1 controls a line that shows the value at index 7.
-				if (nums3 == null || nums4 == null || nums3.Count < 8 || nums4.Count < 8)
+				if (targetValues == null || currentValues == null || targetValues.Count < 8 || currentValues.Count < 8)
 				{
 					this.infoText.text = string.Empty;
 				}
 				else
 				{
-					if (nums3[0] > 0)
+					if (targetValues[0] > 0)
 					{
-						Text text1 = this.infoText;
-						text1.text = string.Concat(new string[] { text1.text, "金幣到达", nums3[0].ToString(), " (", nums4[0].ToString(), "/", nums3[0].ToString(), ")\n" });
+						this.infoText.text += string.Concat(new string[] { "金幣到达", targetValues[0].ToString(), " (", currentValues[0].ToString(), "/", targetValues[0].ToString(), ")\n" });
 					}
-					if (nums3[1] > 0)
+					if (targetValues[1] > 0)
 					{
-						Text text2 = this.infoText;
-						text2.text = string.Concat(new string[] { text2.text, "好感度到达", nums3[7].ToString(), " (", nums4[7].ToString(), "/", nums3[7].ToString(), ")\n" });
+						this.infoText.text += string.Concat(new string[] { "好感度到达", targetValues[7].ToString(), " (", currentValues[7].ToString(), "/", targetValues[7].ToString(), ")\n" });
 					}
 				}
 			}
 			else if (_data.type == 16)
 			{
-				List<int> nums5 = MyGirl.utilString.CutStringToInt(_data.targetVal, ',');
-				List<int> nums6 = MyGirl.utilString.CutStringToInt(_data.currentVal, ',');
-				if (nums5 == null || nums6 == null || nums5.Count < 8 || nums6.Count < 8)
+				List<int> targetValues = MyGirl.utilString.CutStringToInt(_data.targetVal, ',');
+				List<int> currentValues = MyGirl.utilString.CutStringToInt(_data.currentVal, ',');
+				if (targetValues == null || currentValues == null || targetValues.Count < 8 || currentValues.Count < 8)
 				{
 					this.infoText.text = string.Empty;
 				}
 				else
 				{
-					if (nums5[0] > 0)
+					if (targetValues[0] > 0)
 					{
-						Text text3 = this.infoText;
-						text3.text = string.Concat(new string[] { text3.text, "金幣增加", nums5[0].ToString(), " (", nums6[0].ToString(), "/", nums5[0].ToString(), ")\n" });
+						this.infoText.text += string.Concat(new string[] { "金幣增加", targetValues[0].ToString(), " (", currentValues[0].ToString(), "/", targetValues[0].ToString(), ")\n" });
 					}
-					if (nums5[1] > 0)
+					if (targetValues[1] > 0)
 					{
-						Text text4 = this.infoText;
-						text4.text = string.Concat(new string[] { text4.text, "好感度增加", nums5[7].ToString(), " (", nums6[7].ToString(), "/", nums5[7].ToString(), ")\n" });
+						this.infoText.text += string.Concat(new string[] { "好感度增加", targetValues[7].ToString(), " (", currentValues[7].ToString(), "/", targetValues[7].ToString(), ")\n" });
 					}
 				}
 			}
@@ -347,15 +342,15 @@ public class YJUiActivityInfoPage : MonoBehaviour
 			}
 			else if (_data.type == 11)
 			{
-				List<int> nums7 = MyGirl.utilString.CutStringToInt(_data.targetVal, ',');
-				if (nums7 == null || nums7.Count < 2)
+				List<int> hourList = MyGirl.utilString.CutStringToInt(_data.targetVal, ',');
+				if (hourList == null || hourList.Count < 2)
 				{
 					this.infoText.text = string.Empty;
 				}
 				else
 				{
 					// Type 11 target is "start,length" in hours, e.g. "20,2" shows 20 to 22.
-					this.infoText.text = string.Concat(nums7[0].ToString(), "点到", (nums7[0] + nums7[1]).ToString(), "点在线");
+					this.infoText.text = string.Concat(hourList[0].ToString(), "点到", (hourList[0] + hourList[1]).ToString(), "点在线");
 				}
 			}
 			else if (_data.type == 12)
@@ -376,7 +371,7 @@ public class YJUiActivityInfoPage : MonoBehaviour
 			}
 			else if (_data.type == 17)
 			{
-				string empty = string.Empty;
+				string chapterText = string.Empty;
 				if (!string.IsNullOrEmpty(_data.targetVal))
 				{
 					// Type 17 target is a chapter config ID shown as "chapter-order"; an empty
@@ -384,10 +379,10 @@ public class YJUiActivityInfoPage : MonoBehaviour
 					ConfigDefYJ.YJChapter chapter = MyGirl.configMgr.yj.GetChapter(int.Parse(_data.targetVal));
 					if (chapter != null)
 					{
-						empty = string.Concat(chapter.chapter.ToString(), "-", chapter.order.ToString());
+						chapterText = string.Concat(chapter.chapter.ToString(), "-", chapter.order.ToString());
 					}
 				}
-				this.infoText.text = string.Concat("通过第 ", empty, " 關卡");
+				this.infoText.text = string.Concat("通过第 ", chapterText, " 關卡");
 			}
 		}
 	}
