@@ -124,25 +124,25 @@ public class YJUiActivity : MonoBehaviour
 			// Rows are stacked downward with 10 units of spacing; with a row height of 60, rows
 			// sit at y = -10, -80, -150, and three rows need 10 + 3 * 70 = 220 units.
 			float height = this.titleItemPrefab.GetHeight();
-			float single = 10f;
-			float single1 = 0f - single;
-			float height1 = single;
+			float spacing = 10f;
+			float posY = 0f - spacing;
+			float totalHeight = spacing;
 			for (int i = 0; i < list.Count; i++)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.titleItemPrefab.gameObject, this.titleList.content.transform);
-				gameObject.transform.localScale = Vector3.one;
-				gameObject.transform.localPosition = new Vector3(this.scrollWidth, single1, 0f);
-				YJUiActivityTitleItem component = gameObject.GetComponent<YJUiActivityTitleItem>();
-				component.Init();
-				component.SetData(list[i]);
-				this.titleItemList.Add(component);
-				single1 -= height + single;
-				height1 += height + single;
+				GameObject itemObj = UnityEngine.Object.Instantiate<GameObject>(this.titleItemPrefab.gameObject, this.titleList.content.transform);
+				itemObj.transform.localScale = Vector3.one;
+				itemObj.transform.localPosition = new Vector3(this.scrollWidth, posY, 0f);
+				YJUiActivityTitleItem titleItem = itemObj.GetComponent<YJUiActivityTitleItem>();
+				titleItem.Init();
+				titleItem.SetData(list[i]);
+				this.titleItemList.Add(titleItem);
+				posY -= height + spacing;
+				totalHeight += height + spacing;
 			}
 			// The content only grows to fit the rows; it never shrinks below its starting height.
-			if (height1 > this.titleList.content.rect.height)
+			if (totalHeight > this.titleList.content.rect.height)
 			{
-				this.titleList.content.sizeDelta = new Vector2(this.scrollWidth, height1);
+				this.titleList.content.sizeDelta = new Vector2(this.scrollWidth, totalHeight);
 			}
 		}
 	}
