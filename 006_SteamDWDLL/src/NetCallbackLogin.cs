@@ -35,10 +35,10 @@ public class NetCallbackLogin : MessageHandler
                 // Works on a snapshot and dequeues once per element. Entries with a null cmd are
                 // still removed, so the count stays matched.
                 object[] lists = _paramQueue.ToArray();
-                foreach (ArrayList g in lists)
+                foreach (ArrayList objList in lists)
                 {
                     // The copy keeps the RemoveAt calls from changing the queued list.
-                    ArrayList list = new ArrayList(g);
+                    ArrayList list = new ArrayList(objList);
 
                     try
                     {
@@ -47,7 +47,7 @@ public class NetCallbackLogin : MessageHandler
                         int cmd = (int)list[0]; 
                         list.RemoveAt(0);
 
-                        string mommond = (string)list[0];
+                        string subCmd = (string)list[0];
                         list.RemoveAt(0);
 
                         // Replies with no parameters pass null rather than an empty array.
@@ -55,7 +55,7 @@ public class NetCallbackLogin : MessageHandler
 
                         if (MyGirl.commandMgr != null)
                         {
-                            MyGirl.commandMgr.Analytical(cmd, mommond, param);
+                            MyGirl.commandMgr.Analytical(cmd, subCmd, param);
                         }
                     }
                     }
@@ -80,52 +80,52 @@ public class NetCallbackLogin : MessageHandler
     public override void onSC_SESSION_OPEN(object session, SC_SESSION_OPEN message)
     {
         // All login replies use cmd 1. The string names which command handler method runs.
-        int cmd = 1;
-        string msg = "RtSessionOpen";
+        int cmd = CommandDef.LOGIN;
+        string subCmd = "RtSessionOpen";
         ArrayList list = new ArrayList();
         list.Add(message);
-        MethodViewResponse(cmd, msg, list);
+        MethodViewResponse(cmd, subCmd, list);
     }
     public override void onSC_Login(object session, SC_Login message)
     {
-        int cmd = 1;
-        string msg = "RtLogin";
+        int cmd = CommandDef.LOGIN;
+        string subCmd = "RtLogin";
         ArrayList list = new ArrayList();
         list.Add(message);
-        MethodViewResponse(cmd, msg, list);
+        MethodViewResponse(cmd, subCmd, list);
     }
     public override void onSC_QuickLogin(object session, SC_QuickLogin message)
     {
-        int cmd = 1;
-        string msg = "RtQuickLogin";
+        int cmd = CommandDef.LOGIN;
+        string subCmd = "RtQuickLogin";
         ArrayList list = new ArrayList();
         list.Add(message);
-        MethodViewResponse(cmd, msg, list);
+        MethodViewResponse(cmd, subCmd, list);
     }
     public override void onSC_SDKLogin(object session, SC_SDKLogin message)
     {
-        int cmd = 1;
-        string msg = "RtSDKLogin";
+        int cmd = CommandDef.LOGIN;
+        string subCmd = "RtSDKLogin";
         ArrayList list = new ArrayList();
         list.Add(message);
-        MethodViewResponse(cmd, msg, list);
+        MethodViewResponse(cmd, subCmd, list);
     }
 
     public override void onSC_MobilePhoneLogin(object session, SC_MobilePhoneLogin message)
     {
-        int cmd = 1;
-        string msg = "RtPhoneLogin";
+        int cmd = CommandDef.LOGIN;
+        string subCmd = "RtPhoneLogin";
         ArrayList list = new ArrayList();
         list.Add(message);
-        MethodViewResponse(cmd, msg, list);
+        MethodViewResponse(cmd, subCmd, list);
     }
     public override void onSC_SelectGame(object session, SC_SelectGame message)
     {
-        int cmd = 1;
-        string msg = "RtSelectStroy";
+        int cmd = CommandDef.LOGIN;
+        string subCmd = "RtSelectStroy";
         ArrayList list = new ArrayList();
         list.Add(message);
-        MethodViewResponse(cmd, msg, list);
+        MethodViewResponse(cmd, subCmd, list);
     }
     /// <summary>
     /// Empty handlers ignore these messages. Nothing is queued for them.

@@ -117,7 +117,7 @@ public class NetCallbackYJ : MessageHandler
     /// </summary>
     public override void onSC_SESSION_OPEN(object session, SC_SESSION_OPEN message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtSessionOpen";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -126,7 +126,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_SESSION_CLOSE(object session, SC_SESSION_CLOSE message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtSessionClose";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -135,7 +135,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_Login(object session, SC_Login message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtLogin";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -144,7 +144,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_LoginOut(object session, SC_LoginOut message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtQuitGame";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -158,7 +158,7 @@ public class NetCallbackYJ : MessageHandler
     /// </summary>
     public override void onSC_GameResource(object session, SC_GameResource message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtResource";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -167,7 +167,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_GameProcess(object session, SC_GameProcess message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtStart";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -176,7 +176,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerInfo(object session, SC_PlayerInfo message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetMyInfo";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -185,7 +185,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerItemList(object session, SC_PlayerItemList message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetEquipList";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -194,7 +194,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerItemChange(object session, SC_PlayerItemChange message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtEquipChange";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -203,7 +203,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerUseItem(object session, SC_PlayerUseItem message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtUseEquip";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -215,7 +215,7 @@ public class NetCallbackYJ : MessageHandler
     /// </summary>
     public override void onSC_WXVideoChat(object session, SC_WXVideoChat message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtUseWeiXinEquip";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -223,7 +223,7 @@ public class NetCallbackYJ : MessageHandler
     }
     public override void onSC_MarketItem(object session, SC_MarketItem message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtShopBuy";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -232,7 +232,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_MarketChargeList(object session, SC_MarketChargeList message) //获取商城列表
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetShopList";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -241,7 +241,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerSign(object session, SC_PlayerSign message)//签到请求
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtSign";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -250,7 +250,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerSignInfo(object session, SC_PlayerSignInfo message)//签到信息
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetSignInfo";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -259,7 +259,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_BillActivityList(object session, SC_BillActivityList message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetActivityList";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -268,7 +268,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_BillActivityReward(object session, SC_BillActivityReward message)//排行榜奖励
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtActivityPrize";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -278,7 +278,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_BillActivityAddList(object session, SC_BillActivityAddList message)//排行榜信息
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtActivityAdd";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -287,7 +287,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerApplyKey(object session, SC_PlayerApplyKey message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtExchange";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -296,7 +296,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerWechatList(object session, SC_PlayerWechatList message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetWeiXinRecordList";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -305,7 +305,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerWechatAdd(object session, SC_PlayerWechatAdd message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtAddWeiXinRecord";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -314,7 +314,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerWechatStart(object session, SC_PlayerWechatStart message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtWeiXinStart";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -323,7 +323,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerWechatFinish(object session, SC_PlayerWechatFinish message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtWeiXinFinish";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -332,7 +332,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerWechatStartTime(object session, SC_PlayerWechatStartTime message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtWeiXinTimeStart";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -341,7 +341,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerWechatFinishTime(object session, SC_PlayerWechatFinishTime message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtWeiXinTimeEnd";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -350,7 +350,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerPhoneList(object session, SC_PlayerPhoneList message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetPhoneRecordList";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -359,7 +359,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerPhoneStart(object session, SC_PlayerPhoneStart message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtPhoneStart";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -368,7 +368,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerPhoneFinish(object session, SC_PlayerPhoneFinish message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtPhoneFinish";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -382,7 +382,7 @@ public class NetCallbackYJ : MessageHandler
     /// </summary>
     public override void onSC_PlayerMainSchemeList(object session, SC_PlayerMainSchemeList message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetStroyLine";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -391,7 +391,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerSchemeAdd(object session, SC_PlayerSchemeAdd message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtStroyLineAdd";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -400,7 +400,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerFinishScheme(object session, SC_PlayerFinishScheme message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtStroyLineFinish";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -409,7 +409,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerProcessScheme(object session, SC_PlayerProcessScheme message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtStroyLineRun";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -418,7 +418,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_DeleteMail(object session, SC_DeleteMail message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtDelMail";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -427,7 +427,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_GetMailAttachment(object session, SC_GetMailAttachment message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetMail";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -436,7 +436,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_MailList(object session, SC_MailList message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetMailList";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -445,7 +445,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_NewMailNotify(object session, SC_NewMailNotify message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtNewMail";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -454,7 +454,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_ReadMail(object session, SC_ReadMail message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtReadMail";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -463,7 +463,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_RollLotteryCharacter(object session, SC_RollLotteryCharacter message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtLuckdrawGirl";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -472,7 +472,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_RollLotteryEquip(object session, SC_RollLotteryEquip message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtLuckdrawEquip";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -481,7 +481,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_AddClothes(object session, SC_AddClothes message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtAddWardrobe";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -490,7 +490,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerClothesList(object session, SC_PlayerClothesList message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetWardrobeList";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -499,7 +499,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_UnlockClothes(object session, SC_UnlockClothes message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtUnlockWardrobe";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -508,7 +508,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerCharacterAdd(object session, SC_PlayerCharacterAdd message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtAddCharacter";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -517,7 +517,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerCharacterLevelUp(object session, SC_PlayerCharacterLevelUp message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtcharacterLevelUp";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -527,7 +527,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerCharacterList(object session, SC_PlayerCharacterList message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetCharacterList";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -536,7 +536,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerUseExpItem(object session, SC_PlayerUseExpItem message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtCharacterUseExpEquip";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -545,7 +545,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerChangeSkin(object session, SC_PlayerChangeSkin message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtChangeCharacterSkin";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -554,7 +554,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_SynthesisItem(object session, SC_SynthesisItem message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtCompose";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -563,7 +563,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerChangeSceneId(object session, SC_PlayerChangeSceneId message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtChangeIndexBg";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -572,7 +572,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerFinishInstance(object session, SC_PlayerFinishInstance message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtChapterFinish";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -581,7 +581,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerInstanceList(object session, SC_PlayerInstanceList message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetChapterList";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -590,7 +590,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerInstanceAdd(object session, SC_PlayerInstanceAdd message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtChapterAdd";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -599,7 +599,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerMainVideoUnlocked(object session, SC_PlayerMainVideoUnlocked message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGalleryUnLockHy";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -608,7 +608,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_MomoryUnLocked(object session, SC_MomoryUnLocked message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGalleryBuyMomery";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -617,7 +617,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerMemory(object session, SC_PlayerMemory message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtGetGalleryList";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -626,7 +626,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_AddMemory(object session, SC_AddMemory message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtAddGallery";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -665,7 +665,7 @@ public class NetCallbackYJ : MessageHandler
 
     public override void onSC_PlayerGuideStep(object session, SC_PlayerGuideStep message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtSaveGuide";
         ArrayList al = new ArrayList();
         al.Add(message);
@@ -711,7 +711,7 @@ public class NetCallbackYJ : MessageHandler
     /// </summary>
     public override void onSC_NotifyPaymentDone(object session, SC_NotifyPaymentDone message)
     {
-        int _cmd = 4;
+        int _cmd = CommandDef.YJ;
         string _subCmd = "RtPaymentDone";
         ArrayList al = new ArrayList();
         al.Add(message);

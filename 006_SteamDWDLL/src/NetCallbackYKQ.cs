@@ -52,21 +52,21 @@ public class NetCallbackYKQ : MessageHandler
 				// fixed set.
 				Array list = _paramQueue.ToArray ();
 				
-				foreach (ArrayList t in list) {
+				foreach (ArrayList queued in list) {
 					// Copied so the RemoveAt calls below do not change the entry still sitting in
 					// the queue.
-					ArrayList a = new ArrayList (t);
+					ArrayList entry = new ArrayList (queued);
 					// An entry with a null first slot is skipped but still dequeued.
 					try {
-					if (a [0] != null) {
-						int cmd = (int)a [0];
-						a.RemoveAt (0);
-						string subcmd = (string)a [0];
-						a.RemoveAt (0);
+					if (entry [0] != null) {
+						int cmd = (int)entry [0];
+						entry.RemoveAt (0);
+						string subcmd = (string)entry [0];
+						entry.RemoveAt (0);
 						// Payload is null, not an empty array, when the entry held only cmd and
 						// subCmd; every handler here adds the message, so a payload is normally
 						// present.
-						object[] param = a.Count > 0 ? a.ToArray () : null;
+						object[] param = entry.Count > 0 ? entry.ToArray () : null;
 						// If no command manager exists the reply is still dequeued and lost.
 						if (MyGirl.commandMgr != null) {
 							MyGirl.commandMgr.Analytical (cmd, subcmd, param);
@@ -100,7 +100,7 @@ public class NetCallbackYKQ : MessageHandler
 	/// </summary>
 	public override void onSC_SESSION_OPEN (System.Object session, SC_SESSION_OPEN message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtSessionOpen";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -109,7 +109,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_SESSION_CLOSE (System.Object session, SC_SESSION_CLOSE message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtSessionClose";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -118,7 +118,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_Login (System.Object session, SC_Login message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtLogin";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -127,7 +127,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_GameResource (System.Object session, SC_GameResource message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtResource";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -136,7 +136,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_GameProcess (System.Object session, SC_GameProcess message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtStart";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -145,7 +145,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerInfo (System.Object session, SC_PlayerInfo message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetMyInfo";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -154,7 +154,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerScheduleList (System.Object session, SC_PlayerScheduleList message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetCalendar";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -163,7 +163,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerAffairList (System.Object session, SC_PlayerAffairList message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetEventList";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -172,7 +172,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerScheduleFinish (System.Object session, SC_PlayerScheduleFinish message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtEventFinish";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -181,7 +181,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerScheduleProceed (System.Object session, SC_PlayerScheduleProceed message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtEventRun";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -190,7 +190,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerScheduleRemove (System.Object session, SC_PlayerScheduleRemove message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtEventCancel";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -199,7 +199,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerSetSchedule (System.Object session, SC_PlayerSetSchedule message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtEventArrange";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -208,7 +208,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerScheduleNext (System.Object session, SC_PlayerScheduleNext message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtNextWeek";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -217,7 +217,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerWechatAdd (System.Object session, SC_PlayerWechatAdd message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtAddWeiXinRecord";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -226,7 +226,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerWechatList (System.Object session, SC_PlayerWechatList message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetWeiXinRecordList";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -235,7 +235,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerPhoneAdd (System.Object session, SC_PlayerPhoneAdd message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtAddPhoneRecord";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -244,7 +244,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerPhoneList (System.Object session, SC_PlayerPhoneList message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetPhoneRecordList";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -253,7 +253,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerItemList (System.Object session, SC_PlayerItemList message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetEquipList";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -262,7 +262,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerUseItem (System.Object session, SC_PlayerUseItem message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtUseEquip";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -271,7 +271,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerItemChange (System.Object session, SC_PlayerItemChange message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtEquipChange";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -280,7 +280,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerSign (System.Object session, SC_PlayerSign message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtSign";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -289,7 +289,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerSignInfo (System.Object session, SC_PlayerSignInfo message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetSignInfo";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -298,7 +298,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerMemory (System.Object session, SC_PlayerMemory message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetMemoryList";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -307,7 +307,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_AddMemory (System.Object session, SC_AddMemory message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtAddMemory";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -316,7 +316,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_MomoryUnLocked (System.Object session, SC_MomoryUnLocked message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtBuyMomery";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -325,7 +325,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerChangeSceneId (System.Object session, SC_PlayerChangeSceneId message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtChangeIndexBg";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -334,7 +334,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerWorkPlanList (System.Object session, SC_PlayerWorkPlanList message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetMemorandumList";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -343,7 +343,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerWorkPlanReward (System.Object session, SC_PlayerWorkPlanReward message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtMemorandumGetPrize";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -352,7 +352,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerWorkPlanUpdate (System.Object session, SC_PlayerWorkPlanUpdate message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtMemorandumUpdate";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -361,7 +361,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerEventList (System.Object session, SC_PlayerEventList message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetEventDataList";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -370,7 +370,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_MarketItem (System.Object session, SC_MarketItem message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtShopBuy";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -379,7 +379,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_MarketChargeList (System.Object session, SC_MarketChargeList message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetShopList";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -388,7 +388,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_BillActivityList (System.Object session, SC_BillActivityList message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "GetRtActivityList";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -397,7 +397,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_BillActivityReward (System.Object session, SC_BillActivityReward message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtActivityPrize";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -406,7 +406,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_BillBoard (System.Object session, SC_BillBoard message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetLiveInfo";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -415,7 +415,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerApplyKey (System.Object session, SC_PlayerApplyKey message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtPlayerKey";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -424,7 +424,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_ReStart (System.Object session, SC_ReStart message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtReStart";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -433,7 +433,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_WXVideoChat (System.Object session, SC_WXVideoChat message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtUseWeiXinEquip";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -442,7 +442,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_LinkMobilePhone (System.Object session, SC_LinkMobilePhone message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtLinkPhone";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -451,7 +451,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_LinkWeChat (System.Object session, SC_LinkWeChat message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtLinkWeiXin";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -460,7 +460,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_LoginOut (System.Object session, SC_LoginOut message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtQuitGame";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -469,7 +469,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_AddClothes (System.Object session, SC_AddClothes message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtAddWardrobeList";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -478,7 +478,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerClothesList (System.Object session, SC_PlayerClothesList message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetWardrobeList";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -487,7 +487,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_UnlockClothes (System.Object session, SC_UnlockClothes message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtUnlockWardrobe";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -496,7 +496,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerMainVideoUnlocked (System.Object session, SC_PlayerMainVideoUnlocked message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtUnLockHyVideo";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -505,7 +505,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerGuideStep (System.Object session, SC_PlayerGuideStep message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtSaveGuide";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -514,7 +514,7 @@ public class NetCallbackYKQ : MessageHandler
 
 	public override void onSC_PlayerFinishScheme (System.Object session, SC_PlayerFinishScheme message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtDailyStroyLineFinish";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -523,7 +523,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerMainSchemeList (System.Object session, SC_PlayerMainSchemeList message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtGetStroyLine";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -532,7 +532,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerProcessScheme (System.Object session, SC_PlayerProcessScheme message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtDailyStroyLineRun";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -541,7 +541,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerSchemeAdd (System.Object session, SC_PlayerSchemeAdd message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtStroyLineAdd";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -550,7 +550,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerFastProcessScheme (System.Object session, SC_PlayerFastProcessScheme message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtDailyFastRun";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -559,7 +559,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_UnlockPlayerFastScheme (System.Object session, SC_UnlockPlayerFastScheme message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtUnlockDailyFast";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -568,7 +568,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerPowerReward (System.Object session, SC_PlayerPowerReward message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtPowerReceive";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -577,7 +577,7 @@ public class NetCallbackYKQ : MessageHandler
 	
 	public override void onSC_PlayerNotifyPowerReward (System.Object session, SC_PlayerNotifyPowerReward message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtPowerReceiveInfo";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
@@ -623,7 +623,7 @@ public class NetCallbackYKQ : MessageHandler
 	/// </summary>
 	public override void onSC_NotifyPaymentDone (System.Object session, SC_NotifyPaymentDone message)
 	{
-		int _cmd = 2;
+		int _cmd = CommandDef.YKQ;
 		string _subCmd = "RtPaymentDone";
 		ArrayList list = new ArrayList ();
 		list.Add (message);
