@@ -117,12 +117,12 @@ public class YJDataMessage
 
         // A girl seen for the first time gets a new record holding this conversation, and the UI
         // is told to show her.
-        YJDataMessageInfo info2 = new YJDataMessageInfo();
-        info2.girlID = _girlID;
-        info2.weiXin = new List<YJDataMessageWeiXin>();
-        info2.weiXin.Add(info);
+        YJDataMessageInfo girlInfo = new YJDataMessageInfo();
+        girlInfo.girlID = _girlID;
+        girlInfo.weiXin = new List<YJDataMessageWeiXin>();
+        girlInfo.weiXin.Add(info);
 
-        weiXinList.Add(info2);
+        weiXinList.Add(girlInfo);
 
         MyGirl.sceneMgr.yj.ui.message.girlList.AddWeiXinGirl(_girlID);
     }
@@ -168,12 +168,12 @@ public class YJDataMessage
                 {
                     for (int j = 0; j < _data[i].affairList.Length; ++j)
                     {
-                        YJDataMessagePhone wei = new YJDataMessagePhone();
-                        wei.eventID = _data[i].affairList[j].affairid;
-                        wei.stroyID = _data[i].affairList[j].storyid;
-                        wei.state = _data[i].affairList[j].finish;
+                        YJDataMessagePhone phone = new YJDataMessagePhone();
+                        phone.eventID = _data[i].affairList[j].affairid;
+                        phone.stroyID = _data[i].affairList[j].storyid;
+                        phone.state = _data[i].affairList[j].finish;
 
-                        info.phone.Add(wei);
+                        info.phone.Add(phone);
                     }
                 }
 
@@ -202,12 +202,12 @@ public class YJDataMessage
             }
         }
 
-        YJDataMessageInfo info2 = new YJDataMessageInfo();
-        info2.girlID = _girlID;
-        info2.phone = new List<YJDataMessagePhone>();
-        info2.phone.Add(info);
+        YJDataMessageInfo girlInfo = new YJDataMessageInfo();
+        girlInfo.girlID = _girlID;
+        girlInfo.phone = new List<YJDataMessagePhone>();
+        girlInfo.phone.Add(info);
 
-        phoneList.Add(info2);
+        phoneList.Add(girlInfo);
 
         MyGirl.sceneMgr.yj.ui.message.girlList.AddPhoneGirl(_girlID);
     }

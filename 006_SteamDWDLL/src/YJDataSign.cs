@@ -33,10 +33,7 @@ public class YJDataSign
         return day;
     }
 
-    /// <summary>
-    /// Shares its name with object.GetType, which it hides.
-    /// </summary>
-    public int GetType() 
+    public int GetSignType() 
     {
         return signType;
     }

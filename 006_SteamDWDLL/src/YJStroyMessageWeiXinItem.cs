@@ -124,7 +124,7 @@ public class YJStroyMessageWeiXinItem
 		ConfigDefYJ.YJStory[] stroyInfo = MyGirl.configMgr.yj.GetStroyInfo(this.stroyID.ToString());
 		if (stroyInfo != null)
 		{
-			for (int i = 0; i < (int)stroyInfo.Length; i++)
+			for (int i = 0; i < stroyInfo.Length; i++)
 			{
 				if (stroyInfo[i].id == _step)
 				{
@@ -163,16 +163,16 @@ public class YJStroyMessageWeiXinItem
 		ConfigDefYJ.YJStory[] stroyInfo = MyGirl.configMgr.yj.GetStroyInfo(this.stroyID.ToString());
 		if (stroyInfo != null)
 		{
-			int num = 0;
-			while (num < (int)stroyInfo.Length)
+			int i = 0;
+			while (i < stroyInfo.Length)
 			{
-				if (stroyInfo[num].id != _step)
+				if (stroyInfo[i].id != _step)
 				{
-					num++;
+					i++;
 				}
 				else
 				{
-					this.stroyData = stroyInfo[num];
+					this.stroyData = stroyInfo[i];
 					this.CheckStep();
 					return;
 				}
@@ -189,16 +189,16 @@ public class YJStroyMessageWeiXinItem
 			ConfigDefYJ.YJStory[] stroyInfo = MyGirl.configMgr.yj.GetStroyInfo(this.stroyID.ToString());
 			if (stroyInfo != null)
 			{
-				int num = 0;
-				while (num < (int)stroyInfo.Length)
+				int i = 0;
+				while (i < stroyInfo.Length)
 				{
-					if (stroyInfo[num].id != _nextID)
+					if (stroyInfo[i].id != _nextID)
 					{
-						num++;
+						i++;
 					}
 					else
 					{
-						this.stroyData = stroyInfo[num];
+						this.stroyData = stroyInfo[i];
 						this.CheckStep();
 						break;
 					}

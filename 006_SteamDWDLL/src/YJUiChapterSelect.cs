@@ -85,10 +85,10 @@ public class YJUiChapterSelect : MonoBehaviour
         if (characterList != null && characterList.Count > 0)
         {
             List<QuiclSelectCharacterData> dataList = new List<QuiclSelectCharacterData>();
-            List<QuiclSelectCharacterData> dataListCount1 = new List<QuiclSelectCharacterData>();
-            List<QuiclSelectCharacterData> dataListCount2 = new List<QuiclSelectCharacterData>();
-            List<QuiclSelectCharacterData> dataListCount3 = new List<QuiclSelectCharacterData>();
-            List<QuiclSelectCharacterData> dataListCount4 = new List<QuiclSelectCharacterData>();
+            List<QuiclSelectCharacterData> qualitySList = new List<QuiclSelectCharacterData>();
+            List<QuiclSelectCharacterData> qualityAList = new List<QuiclSelectCharacterData>();
+            List<QuiclSelectCharacterData> qualityBList = new List<QuiclSelectCharacterData>();
+            List<QuiclSelectCharacterData> qualityCList = new List<QuiclSelectCharacterData>();
             for (int i = 0; i < characterList.Count; ++i)
             {
                 if (characterList[i].isUnlock == 1)
@@ -109,19 +109,19 @@ public class YJUiChapterSelect : MonoBehaviour
                             // quick-picked.
                             if(data.quality == 1)
                             {
-                                dataListCount1.Add(data);
+                                qualitySList.Add(data);
                             }
                             else if(data.quality == 2)
                             {
-                                dataListCount2.Add(data);
+                                qualityAList.Add(data);
                             }
                             else if (data.quality == 3)
                             {
-                                dataListCount3.Add(data);
+                                qualityBList.Add(data);
                             }
                             else if (data.quality == 4)
                             {
-                                dataListCount4.Add(data);
+                                qualityCList.Add(data);
                             }
                         }
                     }
@@ -144,14 +144,14 @@ public class YJUiChapterSelect : MonoBehaviour
             {
                 selectCharacterIDList.Clear();
                 int selectCount = 0;
-                if (dataListCount1.Count > 0 && selectCount < SELECT_CHARACTER_MAX)
+                if (qualitySList.Count > 0 && selectCount < SELECT_CHARACTER_MAX)
                 {
                     // Descending level, e.g. levels 2, 5, 3 give order 5, 3, 2; a tier with five
                     // members contributes only its first three.
-                    dataListCount1.Sort((_c1, _c2) => { return _c2.level.CompareTo(_c1.level); });
-                    for (int j = 0; j < dataListCount1.Count; ++j)
+                    qualitySList.Sort((_c1, _c2) => { return _c2.level.CompareTo(_c1.level); });
+                    for (int j = 0; j < qualitySList.Count; ++j)
                     {
-                        SelectCharacter(dataListCount1[j].ID, false);
+                        SelectCharacter(qualitySList[j].ID, false);
                         selectCount += 1;
                         if (selectCount == SELECT_CHARACTER_MAX)
                         {
@@ -161,12 +161,12 @@ public class YJUiChapterSelect : MonoBehaviour
                 }
                 // Later tiers only top up what earlier tiers left; e.g. one tier-1 and four tier-2
                 // performers give the tier-1 one plus the two highest tier-2.
-                if (dataListCount2.Count > 0 && selectCount < SELECT_CHARACTER_MAX)
+                if (qualityAList.Count > 0 && selectCount < SELECT_CHARACTER_MAX)
                 {
-                    dataListCount2.Sort((_c1, _c2) => { return _c2.level.CompareTo(_c1.level); });
-                    for (int j = 0; j < dataListCount2.Count; ++j)
+                    qualityAList.Sort((_c1, _c2) => { return _c2.level.CompareTo(_c1.level); });
+                    for (int j = 0; j < qualityAList.Count; ++j)
                     {
-                        SelectCharacter(dataListCount2[j].ID, false);
+                        SelectCharacter(qualityAList[j].ID, false);
                         selectCount += 1;
                         if (selectCount == SELECT_CHARACTER_MAX)
                         {
@@ -174,12 +174,12 @@ public class YJUiChapterSelect : MonoBehaviour
                         }
                     }
                 }
-                if (dataListCount3.Count > 0 && selectCount < SELECT_CHARACTER_MAX)
+                if (qualityBList.Count > 0 && selectCount < SELECT_CHARACTER_MAX)
                 {
-                    dataListCount3.Sort((_c1, _c2) => { return _c2.level.CompareTo(_c1.level); });
-                    for (int j = 0; j < dataListCount3.Count; ++j)
+                    qualityBList.Sort((_c1, _c2) => { return _c2.level.CompareTo(_c1.level); });
+                    for (int j = 0; j < qualityBList.Count; ++j)
                     {
-                        SelectCharacter(dataListCount3[j].ID, false);
+                        SelectCharacter(qualityBList[j].ID, false);
                         selectCount += 1;
                         if (selectCount == SELECT_CHARACTER_MAX)
                         {
@@ -187,12 +187,12 @@ public class YJUiChapterSelect : MonoBehaviour
                         }
                     }
                 }
-                if (dataListCount4.Count > 0 && selectCount < SELECT_CHARACTER_MAX)
+                if (qualityCList.Count > 0 && selectCount < SELECT_CHARACTER_MAX)
                 {
-                    dataListCount4.Sort((_c1, _c2) => { return _c2.level.CompareTo(_c1.level); });
-                    for (int j = 0; j < dataListCount4.Count; ++j)
+                    qualityCList.Sort((_c1, _c2) => { return _c2.level.CompareTo(_c1.level); });
+                    for (int j = 0; j < qualityCList.Count; ++j)
                     {
-                        SelectCharacter(dataListCount4[j].ID, false);
+                        SelectCharacter(qualityCList[j].ID, false);
                         selectCount += 1;
                         if (selectCount == SELECT_CHARACTER_MAX)
                         {

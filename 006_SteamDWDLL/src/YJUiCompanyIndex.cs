@@ -215,12 +215,12 @@ public class YJUiCompanyIndex : MonoBehaviour
                 expText.text = "" + characterData.exp + "/" + mainLevel.totalExp;
                 // The fill is capped at 1 because exp can go past the threshold before the
                 // level-up is bought.
-                float num = (float)characterData.exp / (float)mainLevel.totalExp;
-                if (num > 1f)
+                float fill = (float)characterData.exp / (float)mainLevel.totalExp;
+                if (fill > 1f)
                 {
-                    num = 1f;
+                    fill = 1f;
                 }
-                expBar.fillAmount = num;
+                expBar.fillAmount = fill;
             }
             else if (characterData.level > 1 && characterData.level >= MyGirl.configMgr.yj.GetMainLevelMax())
             {
@@ -233,12 +233,12 @@ public class YJUiCompanyIndex : MonoBehaviour
                 // Example: exp 350, previous totalExp 300 and mainExp 100 show "50/100" and fill
                 // the bar halfway.
                 expText.text = "" + (characterData.exp - preMainLevel.totalExp) + "/" + mainLevel.mainExp;
-                float num = (float)(characterData.exp - preMainLevel.totalExp) / (float)mainLevel.mainExp;
-                if (num > 1f)
+                float fill = (float)(characterData.exp - preMainLevel.totalExp) / (float)mainLevel.mainExp;
+                if (fill > 1f)
                 {
-                    num = 1f;
+                    fill = 1f;
                 }
-                expBar.fillAmount = num;
+                expBar.fillAmount = fill;
             }
         }
     }

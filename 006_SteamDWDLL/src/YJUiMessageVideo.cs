@@ -125,16 +125,16 @@ public class YJUiMessageVideo : MonoBehaviour
 			string url = MyGirl.resourcesMgr.load.GetVideo(videoName);
 			if (!string.IsNullOrEmpty (url)) {
 				Vector2 canvasSize = MyGirl.resourcesMgr.lab.canvasScaler.referenceResolution;
-				GameObject vsmo = GameObject.Instantiate (MyGirl.resourcesMgr.lab.myRawImgVideoPlayerObj, transform);
-				vsmo.transform.localPosition = Vector3.zero;
+				GameObject videoPlayerObj = GameObject.Instantiate (MyGirl.resourcesMgr.lab.myRawImgVideoPlayerObj, transform);
+				videoPlayerObj.transform.localPosition = Vector3.zero;
 
-				videoPlayer = vsmo.GetComponent<MyRawImgVideoPlayer> ();
+				videoPlayer = videoPlayerObj.GetComponent<MyRawImgVideoPlayer> ();
 				videoPlayer.Init (VideoSource.Url);
 
 				if (MyGirl.sceneMgr.Is43Scene () == true) {
 					// In the 4:3 layout the player's z scale is set to 0. Other layouts are fitted
 					// to the canvas rectangle.
-					vsmo.transform.localScale = new Vector3(vsmo.transform.localScale.x, vsmo.transform.localScale.y, 0);
+					videoPlayerObj.transform.localScale = new Vector3(videoPlayerObj.transform.localScale.x, videoPlayerObj.transform.localScale.y, 0);
 				} else {
 					RectTransform canvasTra = MyGirl.resourcesMgr.lab.canvasRoot.GetComponent<RectTransform> ();
 					MyGirl.sceneMgr.Check169Scale (new Vector3 (canvasTra.rect.width, canvasTra.rect.height, 1), videoPlayer.videoImg);

@@ -13,7 +13,7 @@ public class YKQDataMemorandum
     }
 
     // 备忘录分页，值为 YKQWeekTask.type
-    public enum MemoranErum
+    public enum MemorandumType
     {
         WORK = 1,
         LOVE = 2,

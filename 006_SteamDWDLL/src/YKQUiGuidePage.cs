@@ -150,8 +150,8 @@ public class YKQUiGuidePage : MonoBehaviour {
 			// Entries are "key,x,y" separated by ';'. A key with no matching sprite is skipped.
 			List<string> tempList = MyGirl.utilString.CutString (MyGirl.utilString.DelEmptyEnter (_data.role), ';');
 			if (tempList != null && tempList.Count > 0) {
-				for (int num = 0; num < tempList.Count; num++) {
-		            List<string> tempSonList = MyGirl.utilString.CutString(tempList[num], ',');
+				for (int i = 0; i < tempList.Count; i++) {
+		            List<string> tempSonList = MyGirl.utilString.CutString(tempList[i], ',');
 					if (tempSonList != null && tempSonList.Count >= 3) {
 						string key = tempSonList[0];
 		                float posX = float.Parse(tempSonList[1]);

@@ -91,12 +91,12 @@ public class YKQUiMemorandum : MonoBehaviour
             memorandumData = MyGirl.sceneMgr.ykq.data.memorandum.GetMemorandum(selectType, showIndex);
 
             //显示顶部高亮按钮
-            if (selectType == (int)YKQDataMemorandum.MemoranErum.WORK)
+            if (selectType == (int)YKQDataMemorandum.MemorandumType.WORK)
             {
                 jobBtnImg.gameObject.SetActive(true);
                 loveBtnImg.gameObject.SetActive(false);
             }
-            else if (selectType == (int)YKQDataMemorandum.MemoranErum.LOVE)
+            else if (selectType == (int)YKQDataMemorandum.MemorandumType.LOVE)
             {
                 jobBtnImg.gameObject.SetActive(false);
                 loveBtnImg.gameObject.SetActive(true);
@@ -307,7 +307,7 @@ public class YKQUiMemorandum : MonoBehaviour
         memorandumData = null;
         showIndex = 0;
 
-        selectType = (int)YKQDataMemorandum.MemoranErum.WORK;
+        selectType = (int)YKQDataMemorandum.MemorandumType.WORK;
 
         jobBtnImg.gameObject.SetActive(true);
         jobBtnBgImg.gameObject.SetActive(false);
@@ -329,7 +329,7 @@ public class YKQUiMemorandum : MonoBehaviour
         memorandumData = null;
         showIndex = 0;
 
-        selectType = (int)YKQDataMemorandum.MemoranErum.LOVE;
+        selectType = (int)YKQDataMemorandum.MemorandumType.LOVE;
 
         loveBtnImg.gameObject.SetActive(true);
         jobBtnBgImg.gameObject.SetActive(true);
