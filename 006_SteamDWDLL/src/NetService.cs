@@ -81,7 +81,6 @@ public class NetService
 					tools.DebugLog ("parse data error,remains: " + os.getRemain ());
 				}
 			} catch (System.Exception e) {
-				OutStream os = new OutStream (data);
 				tools.DebugLog ("parse login data errer: " + e.Message); 
 			}  
 		}	

@@ -119,12 +119,12 @@ public class ResourcesLoad
 		if(MyGirl.dataMgr.loading.IsCloseLoadingBar() == 1)
 		{
 			Debug.Log("GetIcon : " + _name);
-			Texture texture = (Texture)Resources.Load("images/" + _name, typeof(Texture)) as Texture;
+			Texture texture = Resources.Load("images/" + _name, typeof(Texture)) as Texture;
 			return texture;
 		}
 		else
 		{
-			Texture texture = (Texture)Resources.Load("images/" + _name, typeof(Texture)) as Texture;
+			Texture texture = Resources.Load("images/" + _name, typeof(Texture)) as Texture;
 			return texture;
 		}
 	}

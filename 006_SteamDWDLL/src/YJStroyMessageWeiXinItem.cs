@@ -215,7 +215,7 @@ public class YJStroyMessageWeiXinItem
 	{
 		// Run is polled with the current time; nothing happens until the active wait has elapsed,
 		// and the wait state is reset before acting so it fires once.
-		if (this.stroyData != null && this.waitType != YJStroyMessageWeiXinItem.WaitType.NULL && _time - this.startWaitTime >= (float)this.waitTime)
+		if (this.stroyData != null && this.waitType != YJStroyMessageWeiXinItem.WaitType.NULL && _time - this.startWaitTime >= this.waitTime)
 		{
 			if (this.waitType == YJStroyMessageWeiXinItem.WaitType.COMMAND)
 			{

@@ -39,7 +39,7 @@ public class YJUiGuideFunChapter : MonoBehaviour
                 // step.
                 guideGameObjList = new List<GameObject>();
                 List<string> parList = MyGirl.utilString.CutString(_par, ',');
-                object[] parameters = new object[] { (object)parList };
+                object[] parameters = new object[] { parList };
                 // Invoke passes the split parameters; a step that finds nothing to copy leaves the
                 // list empty.
                 methodInfo.Invoke(this, parameters);

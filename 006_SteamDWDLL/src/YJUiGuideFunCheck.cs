@@ -27,7 +27,7 @@ public class YJUiGuideFunCheck : MonoBehaviour
             // Reset before every check so a check that does not run leaves false.
             isRight = false;
             List<string> parList = MyGirl.utilString.CutString(_par, ',');
-            object[] parameters = new object[] { (object)parList };
+            object[] parameters = new object[] { parList };
             methodInfo.Invoke(this, parameters);
             return isRight;
         }

@@ -195,7 +195,7 @@ public class YKQUiWeiXinChat : MonoBehaviour
         int chatTextLine = item.GetTextLineMax();
         // Characters per line come from the width over the font size, then rounded up: 25
         // characters at 10 per line gives 3 lines.
-        int line = (int)(stroyData.text.Length / chatTextLine);
+        int line = stroyData.text.Length / chatTextLine;
         if (stroyData.text.Length % chatTextLine > 0)
         {
             line++;
