@@ -50,11 +50,11 @@ public class YJStroyMessageWeiXinItem
 			this.waitType = YJStroyMessageWeiXinItem.WaitType.NULL;
 			// Waits of one second or less are timed locally with the one-second minimum; longer
 			// waits are started by a command, whose reply arrives through StartTime.
-			if (this.stroyData.wechatwait <= 1)
+			if (this.stroyData.wechatwait <= MIN_WAIT_TIME)
 			{
 				this.waitType = YJStroyMessageWeiXinItem.WaitType.SELF;
 				this.startWaitTime = UnityEngine.Time.time;
-				this.waitTime = 1;
+				this.waitTime = MIN_WAIT_TIME;
 			}
 			else
 			{
@@ -79,7 +79,7 @@ public class YJStroyMessageWeiXinItem
 	{
 		if (this.stroyData != null)
 		{
-			if (_waitTime <= 1)
+			if (_waitTime <= MIN_WAIT_TIME)
 			{
 				this.Chat();
 			}
@@ -140,11 +140,11 @@ public class YJStroyMessageWeiXinItem
 				}
 				else if (this.stroyData.textselect == null || this.stroyData.textselect.Count <= 0)
 				{
-					if (this.stroyData.wechatwait <= 1)
+					if (this.stroyData.wechatwait <= MIN_WAIT_TIME)
 					{
 						this.waitType = YJStroyMessageWeiXinItem.WaitType.SELF;
 						this.startWaitTime = UnityEngine.Time.time;
-						this.waitTime = 1;
+						this.waitTime = MIN_WAIT_TIME;
 					}
 					else
 					{

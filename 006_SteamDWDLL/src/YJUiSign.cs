@@ -93,7 +93,7 @@ public class YJUiSign : MonoBehaviour
         currentWeek = 0;
         int dayAdd = MyGirl.sceneMgr.yj.data.sign.GetDay(); //签到数据
         int signType = MyGirl.sceneMgr.yj.data.sign.GetSignType();  //可签到状态
-        int testWeekDay = 7;    //测试天数，1-7
+        int testWeekDay = WEEK_DAY;    //测试天数，1-7
         // Finds the 0-based week that holds the signed day count; e.g. dayAdd 15 stops at
         // testWeekDay 21, week 2. Zero or less stays week 0.
         while (true)
@@ -104,11 +104,11 @@ public class YJUiSign : MonoBehaviour
             }
 
             currentWeek += 1;
-            testWeekDay += 7;
+            testWeekDay += WEEK_DAY;
         }
         // At the end of a full week with signing open (type 0), jump to the next week if it
         // exists; e.g. dayAdd 7 shows week 1.
-        if (dayAdd % 7 == 0 && dayAdd > 0 && signType == 0)
+        if (dayAdd % WEEK_DAY == 0 && dayAdd > 0 && signType == YJDataSignDef.TYPE_NOT_SIGN)
         {
             List<YJSign> signList = MyGirl.configMgr.yj.GetSignList(currentWeek + 1);
             if (signList != null && signList.Count > 0)

@@ -36,7 +36,7 @@ public class YJUiSignItem : MonoBehaviour
     /// </summary>
     private void ItemBtnClick()
     {
-        if (MyGirl.sceneMgr.yj.data.sign.GetSignType() == 0)
+        if (MyGirl.sceneMgr.yj.data.sign.GetSignType() == YJDataSignDef.TYPE_NOT_SIGN)
         {
             //可领取状态
             MyGirl.commandMgr.yj.Sign();
