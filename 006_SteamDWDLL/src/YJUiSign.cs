@@ -93,18 +93,18 @@ public class YJUiSign : MonoBehaviour
         currentWeek = 0;
         int dayAdd = MyGirl.sceneMgr.yj.data.sign.GetDay(); //签到数据
         int signType = MyGirl.sceneMgr.yj.data.sign.GetSignType();  //可签到状态
-        int testWeekDay = WEEK_DAY;    //测试天数，1-7
+        int weekEndDay = WEEK_DAY;    //测试天数，1-7
         // Finds the 0-based week that holds the signed day count; e.g. dayAdd 15 stops at
-        // testWeekDay 21, week 2. Zero or less stays week 0.
+        // weekEndDay 21, week 2. Zero or less stays week 0.
         while (true)
         {
-            if (dayAdd <= testWeekDay)
+            if (dayAdd <= weekEndDay)
             {
                 break;
             }
 
             currentWeek += 1;
-            testWeekDay += WEEK_DAY;
+            weekEndDay += WEEK_DAY;
         }
         // At the end of a full week with signing open (type 0), jump to the next week if it
         // exists; e.g. dayAdd 7 shows week 1.

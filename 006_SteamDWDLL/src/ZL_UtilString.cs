@@ -25,14 +25,14 @@ public class ZL_UtilString
         return null;
     }
     //分割string
-    public List<string> CutString( string _str, char _cutFlay )
+    public List<string> CutString( string _str, char _separator )
     {
         if (!string.IsNullOrEmpty(_str))
         {
             List<string> retStrList = new List<string>();
             while (true)
             {
-                int index = _str.IndexOf(_cutFlay);
+                int index = _str.IndexOf(_separator);
                 if (index == -1)
                 {
                     retStrList.Add(_str);
@@ -48,14 +48,14 @@ public class ZL_UtilString
     /// <summary>
     /// int.Parse throws if any piece, including an empty one, is not a whole number.
     /// </summary>
-    public List<int> CutStringToInt( string _str, char _cutFlay )
+    public List<int> CutStringToInt( string _str, char _separator )
     {
         if (!string.IsNullOrEmpty(_str))
         {
             List<int> retIntList = new List<int>();
             while (true)
             {
-                int index = _str.IndexOf(_cutFlay);
+                int index = _str.IndexOf(_separator);
                 if (index == -1)
                 {
                     retIntList.Add(int.Parse(_str));
@@ -68,14 +68,14 @@ public class ZL_UtilString
         }
         return null;
     }
-    public List<float> CutStringToFloat( string _str, char _cutFlay )
+    public List<float> CutStringToFloat( string _str, char _separator )
     {
         if (!string.IsNullOrEmpty(_str))
         {
             List<float> retFloatList = new List<float>();
             while (true)
             {
-                int index = _str.IndexOf(_cutFlay);
+                int index = _str.IndexOf(_separator);
                 if (index == -1)
                 {
                     retFloatList.Add(float.Parse(_str));
