@@ -104,32 +104,32 @@ public class YJUiActivityInfoPage : MonoBehaviour
 	/// </summary>
 	private void GoPageBtnClick()
 	{
-		if (this.activityTargetPage == 4)
+		if (this.activityTargetPage == YJDataActivityDef.PAGE_BAG)
 		{
 			MyGirl.sceneMgr.yj.ui.OpenUi(YJUi.UI_PAGE.BAG);
 			MyGirl.sceneMgr.yj.ui.CloseUi(YJUi.UI_PAGE.INDEX);
 		}
-		else if (this.activityTargetPage == 5)
+		else if (this.activityTargetPage == YJDataActivityDef.PAGE_GALLERY)
 		{
 			MyGirl.sceneMgr.yj.ui.OpenUi(YJUi.UI_PAGE.GALLERY);
 			MyGirl.sceneMgr.yj.ui.CloseUi(YJUi.UI_PAGE.INDEX);
 		}
-		else if (this.activityTargetPage == 2)
+		else if (this.activityTargetPage == YJDataActivityDef.PAGE_SHOP_EQUIP)
 		{
 			MyGirl.sceneMgr.yj.ui.OpenUi(YJUi.UI_PAGE.SHOP_EQUIP);
 			MyGirl.sceneMgr.yj.ui.CloseUi(YJUi.UI_PAGE.INDEX);
 		}
-		else if (this.activityTargetPage == 1)
+		else if (this.activityTargetPage == YJDataActivityDef.PAGE_SHOP_RECHARGE)
 		{
 			MyGirl.sceneMgr.yj.ui.OpenUi(YJUi.UI_PAGE.SHOP_RMB);
 			MyGirl.sceneMgr.yj.ui.CloseUi(YJUi.UI_PAGE.INDEX);
 		}
-		else if (this.activityTargetPage == 7)
+		else if (this.activityTargetPage == YJDataActivityDef.PAGE_STROY_LINE)
 		{
 			MyGirl.sceneMgr.yj.ui.OpenUi(YJUi.UI_PAGE.STROY_LINE);
 			MyGirl.sceneMgr.yj.ui.CloseUi(YJUi.UI_PAGE.INDEX);
 		}
-		else if (this.activityTargetPage == 6)
+		else if (this.activityTargetPage == YJDataActivityDef.PAGE_INDEX)
 		{
 			MyGirl.sceneMgr.yj.ui.index.activity.Close();
 		}
@@ -170,7 +170,7 @@ public class YJUiActivityInfoPage : MonoBehaviour
 	private void PrizeBtnClick()
 	{
 		// The prize is only requested while the activity is claimable.
-		if (this.activityState == 1)
+		if (this.activityState == YJDataActivityDef.STATE_FINISH)
 		{
 			MyGirl.commandMgr.yj.ActivityPrize(this.activityID);
 		}
@@ -220,26 +220,26 @@ public class YJUiActivityInfoPage : MonoBehaviour
 				this.prizeTitleText.gameObject.SetActive(false);
 			}
 			// State 0 shows the jump button, 1 the claim button, 2 neither.
-			if (_data.state == 0)
+			if (_data.state == YJDataActivityDef.STATE_RUNING)
 			{
 				this.goPageBtn.gameObject.SetActive(true);
 				this.prizeBtn.gameObject.SetActive(false);
 			}
-			else if (_data.state == 1)
+			else if (_data.state == YJDataActivityDef.STATE_FINISH)
 			{
 				this.goPageBtn.gameObject.SetActive(false);
 				this.prizeBtn.gameObject.SetActive(true);
 			}
-			else if (_data.state == 2)
+			else if (_data.state == YJDataActivityDef.STATE_PRIZE)
 			{
 				this.goPageBtn.gameObject.SetActive(false);
 				this.prizeBtn.gameObject.SetActive(false);
 			}
-			if (_data.type == 1)
+			if (_data.type == YJDataActivityDef.TYPE_DIAMOND)
 			{
 				this.infoText.text = string.Concat(new string[] { "充值", _data.targetVal, "鉆石 (", _data.currentVal, "/", _data.targetVal, ")" });
 			}
-			else if (_data.type == 2)
+			else if (_data.type == YJDataActivityDef.TYPE_BUY_EQUIP_COUNT)
 			{
 				// Type 2 pairs target and current lists entry by entry as "equipID,count"; a missing
 				// current entry shows as 0.
@@ -270,31 +270,31 @@ public class YJUiActivityInfoPage : MonoBehaviour
 					}
 				}
 			}
-			else if (_data.type == 3)
+			else if (_data.type == YJDataActivityDef.TYPE_BUY_EQUIP)
 			{
 				this.infoText.text = string.Concat(new string[] { "購買任意道具", _data.targetVal, "个 (", _data.currentVal, "/", _data.targetVal, ")" });
 			}
-			else if (_data.type == 4)
+			else if (_data.type == YJDataActivityDef.TYPE_USE_DIAMOND)
 			{
 				this.infoText.text = string.Concat(new string[] { "消耗", _data.targetVal, "鉆石 (", _data.currentVal, "/", _data.targetVal, ")" });
 			}
-			else if (_data.type == 5)
+			else if (_data.type == YJDataActivityDef.TYPE_USE_MONEY)
 			{
 				this.infoText.text = string.Concat(new string[] { "消耗", _data.targetVal, "金幣 (", _data.currentVal, "/", _data.targetVal, ")" });
 			}
-			else if (_data.type == 6)
+			else if (_data.type == YJDataActivityDef.TYPE_USE_POWER)
 			{
 				this.infoText.text = string.Concat(new string[] { "消耗", _data.targetVal, "體力 (", _data.currentVal, "/", _data.targetVal, ")" });
 			}
-			else if (_data.type == 7)
+			else if (_data.type == YJDataActivityDef.TYPE_BUY_POWER)
 			{
 				this.infoText.text = string.Concat(new string[] { "購買", _data.targetVal, "次體力 (", _data.currentVal, "/", _data.targetVal, ")" });
 			}
-			else if (_data.type == 8)
+			else if (_data.type == YJDataActivityDef.TYPE_LOGIN)
 			{
 				this.infoText.text = string.Concat(new string[] { "累计登录", _data.targetVal, "天 (", _data.currentVal, "/", _data.targetVal, ")" });
 			}
-			else if (_data.type == 9)
+			else if (_data.type == YJDataActivityDef.TYPE_ROLE_INFO)
 			{
 				List<int> targetValues = MyGirl.utilString.CutStringToInt(_data.targetVal, ',');
 				List<int> currentValues = MyGirl.utilString.CutStringToInt(_data.currentVal, ',');
@@ -316,7 +316,7 @@ public class YJUiActivityInfoPage : MonoBehaviour
 					}
 				}
 			}
-			else if (_data.type == 16)
+			else if (_data.type == YJDataActivityDef.TYPE_ADD_ROLE_INFO)
 			{
 				List<int> targetValues = MyGirl.utilString.CutStringToInt(_data.targetVal, ',');
 				List<int> currentValues = MyGirl.utilString.CutStringToInt(_data.currentVal, ',');
@@ -336,11 +336,11 @@ public class YJUiActivityInfoPage : MonoBehaviour
 					}
 				}
 			}
-			else if (_data.type == 10)
+			else if (_data.type == YJDataActivityDef.TYPE_CLICK_LINK)
 			{
 				this.infoText.text = string.Concat(new string[] { "点击直播链接", _data.targetVal, "次 (", _data.currentVal, "/", _data.targetVal, ")" });
 			}
-			else if (_data.type == 11)
+			else if (_data.type == YJDataActivityDef.TYPE_LOGIN_TIME)
 			{
 				List<int> hourList = MyGirl.utilString.CutStringToInt(_data.targetVal, ',');
 				if (hourList == null || hourList.Count < 2)
@@ -353,23 +353,23 @@ public class YJUiActivityInfoPage : MonoBehaviour
 					this.infoText.text = string.Concat(hourList[0].ToString(), "点到", (hourList[0] + hourList[1]).ToString(), "点在线");
 				}
 			}
-			else if (_data.type == 12)
+			else if (_data.type == YJDataActivityDef.TYPE_UNLOCK_VIDEO)
 			{
 				this.infoText.text = string.Concat(new string[] { "累计解鎖", _data.targetVal, "个视频 (", _data.currentVal, "/", _data.targetVal, ")" });
 			}
-			else if (_data.type == 13)
+			else if (_data.type == YJDataActivityDef.TYPE_UNLOCK_VIDEO_ZX)
 			{
 				this.infoText.text = string.Concat(new string[] { "解鎖", _data.targetVal, "个主线视频 (", _data.currentVal, "/", _data.targetVal, ")" });
 			}
-			else if (_data.type == 14)
+			else if (_data.type == YJDataActivityDef.TYPE_UNLOCK_VIDEO_ZJM)
 			{
 				this.infoText.text = string.Concat(new string[] { "解鎖", _data.targetVal, "个主界面视频 (", _data.currentVal, "/", _data.targetVal, ")" });
 			}
-			else if (_data.type == 15)
+			else if (_data.type == YJDataActivityDef.TYPE_UNLOCK_VIDEO_ZC)
 			{
 				this.infoText.text = string.Concat(new string[] { "解鎖", _data.targetVal, "个珍藏视频 (", _data.currentVal, "/", _data.targetVal, ")" });
 			}
-			else if (_data.type == 17)
+			else if (_data.type == YJDataActivityDef.TYPE_CHAPTER_NODE)
 			{
 				string chapterText = string.Empty;
 				if (!string.IsNullOrEmpty(_data.targetVal))

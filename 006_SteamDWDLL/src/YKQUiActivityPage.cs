@@ -40,44 +40,44 @@ public class YKQUiActivityPage : MonoBehaviour
         MyGirl.sound.PlayBtnSound();
         if (activityData != null)
         {
-            if (activityData.page == 4)
+            if (activityData.page == YKQDataActivityDef.PAGE_BAG)
             {
                 MyGirl.sceneMgr.ykq.ui.activity.Hide();
                 MyGirl.sceneMgr.ykq.ui.bag.Show();
             }
-            else if (activityData.page == 3)
+            else if (activityData.page == YKQDataActivityDef.PAGE_CALENDAR)
             {
                 MyGirl.sceneMgr.ykq.ui.activity.Hide();
                 MyGirl.sceneMgr.ykq.ui.calendar.Open();
             }
-            else if (activityData.page == 5)
+            else if (activityData.page == YKQDataActivityDef.PAGE_GALLERY)
             {
                 MyGirl.sceneMgr.ykq.ui.activity.Hide();
                 MyGirl.sceneMgr.ykq.ui.gallery.Show();
             }
-            else if (activityData.page == 2)
+            else if (activityData.page == YKQDataActivityDef.PAGE_SHOP_EQUIP)
             {
                 MyGirl.sceneMgr.ykq.ui.activity.Hide();
                 // Shop opened with its third flag set, as opposed to page 1 which sets the first
                 // flag.
                 MyGirl.sceneMgr.ykq.ui.shop.Show(false, false, true);
             }
-            else if (activityData.page == 1)
+            else if (activityData.page == YKQDataActivityDef.PAGE_SHOP_RECHARGE)
             {
                 MyGirl.sceneMgr.ykq.ui.activity.Hide();
                 MyGirl.sceneMgr.ykq.ui.shop.Show(true, false, false);
             }
-            else if (activityData.page == 7)
+            else if (activityData.page == YKQDataActivityDef.PAGE_STROY_LINE)
             {
                 MyGirl.sceneMgr.ykq.ui.activity.Hide();
                 MyGirl.sceneMgr.ykq.ui.stroyLine.Show();
             }
-            else if (activityData.page == 8)
+            else if (activityData.page == YKQDataActivityDef.PAGE_DAILY)
             {
                 MyGirl.sceneMgr.ykq.ui.activity.Hide();
                 MyGirl.sceneMgr.ykq.ui.daily.Show();
             }
-            else if (activityData.page == 6)
+            else if (activityData.page == YKQDataActivityDef.PAGE_INDEX)
             {
                 MyGirl.sceneMgr.ykq.ui.activity.Hide();
             }
@@ -146,17 +146,17 @@ public class YKQUiActivityPage : MonoBehaviour
             }
             // state 0 shows the go button, 1 the claim button, 2 neither; any other value keeps
             // both hidden as Clear left them.
-            if (activityData.state == 0)
+            if (activityData.state == YKQDataActivityDef.STATE_RUNING)
             {
                 goBtn.gameObject.SetActive(true);
                 prizeBtn.gameObject.SetActive(false);
             }
-            else if (activityData.state == 1)
+            else if (activityData.state == YKQDataActivityDef.STATE_FINISH)
             {
                 goBtn.gameObject.SetActive(false);
                 prizeBtn.gameObject.SetActive(true);
             }
-            else if (activityData.state == 2)
+            else if (activityData.state == YKQDataActivityDef.STATE_PRIZE)
             {
                 goBtn.gameObject.SetActive(false);
                 prizeBtn.gameObject.SetActive(false);
@@ -164,13 +164,13 @@ public class YKQUiActivityPage : MonoBehaviour
             // Each type picks a language entry; the simple types pass targetValue as the only
             // argument and append "(current/target)", e.g. target "10", current "4" gives "...
             // (4/10)".
-            if (activityData.type == 1)
+            if (activityData.type == YKQDataActivityDef.TYPE_DIAMOND)
             {
                 List<string> strList = new List<string>();
                 strList.Add(activityData.targetValue);
                 descText.text = MyGirl.language.ykq.Activity(44, strList) + " (" + activityData.currentValue + "/" + activityData.targetValue + ")";
             }
-            else if (activityData.type == 2)
+            else if (activityData.type == YKQDataActivityDef.TYPE_BUY_EQUIP_COUNT)
             {
                 // Type 2: targetValue and currentValue are parallel ';'-separated "id,count"
                 // lists, and line i reads the count at index 1 from both, e.g. target "101,5" and
@@ -207,43 +207,43 @@ public class YKQUiActivityPage : MonoBehaviour
                     descText.text = string.Empty;
                 }
             }
-            else if (activityData.type == 3)
+            else if (activityData.type == YKQDataActivityDef.TYPE_BUY_EQUIP)
             {
                 List<string> strList = new List<string>();
                 strList.Add(activityData.targetValue);
                 descText.text = MyGirl.language.ykq.Activity(2, strList) + " (" + activityData.currentValue + "/" + activityData.targetValue + ")";
             }
-            else if (activityData.type == 4)
+            else if (activityData.type == YKQDataActivityDef.TYPE_USE_DIAMOND)
             {
                 List<string> strList = new List<string>();
                 strList.Add(activityData.targetValue);
                 descText.text = MyGirl.language.ykq.Activity(3, strList) + " (" + activityData.currentValue + "/" + activityData.targetValue + ")";
             }
-            else if (activityData.type == 5)
+            else if (activityData.type == YKQDataActivityDef.TYPE_USE_MONEY)
             {
                 List<string> strList = new List<string>();
                 strList.Add(activityData.targetValue);
                 descText.text = MyGirl.language.ykq.Activity(4, strList) + " (" + activityData.currentValue + "/" + activityData.targetValue + ")";
             }
-            else if (activityData.type == 6)
+            else if (activityData.type == YKQDataActivityDef.TYPE_USE_POWER)
             {
                 List<string> strList = new List<string>();
                 strList.Add(activityData.targetValue);
                 descText.text = MyGirl.language.ykq.Activity(5, strList) + " (" + activityData.currentValue + "/" + activityData.targetValue + ")";
             }
-            else if (activityData.type == 7)
+            else if (activityData.type == YKQDataActivityDef.TYPE_BUY_POWER)
             {
                 List<string> strList = new List<string>();
                 strList.Add(activityData.targetValue);
                 descText.text = MyGirl.language.ykq.Activity(6, strList) + " (" + activityData.currentValue + "/" + activityData.targetValue + ")";
             }
-            else if (activityData.type == 8)
+            else if (activityData.type == YKQDataActivityDef.TYPE_LOGIN)
             {
                 List<string> strList = new List<string>();
                 strList.Add(activityData.targetValue);
                 descText.text = MyGirl.language.ykq.Activity(7, strList) + " (" + activityData.currentValue + "/" + activityData.targetValue + ")";
             }
-            else if (activityData.type == 9)
+            else if (activityData.type == YKQDataActivityDef.TYPE_ROLE_INFO)
             {
                 // Types 9 and 16 hold exactly eight comma-separated counters in a fixed order,
                 // each with its own label; a counter with target 0 or less is left out, e.g.
@@ -293,7 +293,7 @@ public class YKQUiActivityPage : MonoBehaviour
                     descText.text = string.Empty;
                 }
             }
-            else if (activityData.type == 16)
+            else if (activityData.type == YKQDataActivityDef.TYPE_ADD_ROLE_INFO)
             {
                 List<int> targetList = MyGirl.utilString.CutStringToInt(activityData.targetValue, ',');
                 List<int> currentList = MyGirl.utilString.CutStringToInt(activityData.currentValue, ',');
@@ -337,13 +337,13 @@ public class YKQUiActivityPage : MonoBehaviour
                     descText.text = string.Empty;
                 }
             }
-            else if (activityData.type == 10)
+            else if (activityData.type == YKQDataActivityDef.TYPE_CLICK_LINK)
             {
                 List<string> strList = new List<string>();
                 strList.Add(activityData.targetValue);
                 descText.text = MyGirl.language.ykq.Activity(9, strList) + " (" + activityData.currentValue + "/" + activityData.targetValue + ")";
             }
-            else if (activityData.type == 11)
+            else if (activityData.type == YKQDataActivityDef.TYPE_LOGIN_TIME)
             {
                 // Type 11 has no progress suffix; its two arguments are the first value and the
                 // sum of both, e.g. "3,4" passes "3" and "7".
@@ -360,25 +360,25 @@ public class YKQUiActivityPage : MonoBehaviour
                     descText.text = string.Empty;
                 }
             }
-            else if (activityData.type == 12)
+            else if (activityData.type == YKQDataActivityDef.TYPE_UNLOCK_VIDEO)
             {
                 List<string> strList = new List<string>();
                 strList.Add(activityData.targetValue);
                 descText.text = MyGirl.language.ykq.Activity(11, strList) + " (" + activityData.currentValue + "/" + activityData.targetValue + ")";
             }
-            else if (activityData.type == 13)
+            else if (activityData.type == YKQDataActivityDef.TYPE_UNLOCK_VIDEO_ZX)
             {
                 List<string> strList = new List<string>();
                 strList.Add(activityData.targetValue);
                 descText.text = MyGirl.language.ykq.Activity(12, strList) + " (" + activityData.currentValue + "/" + activityData.targetValue + ")";
             }
-            else if (activityData.type == 14)
+            else if (activityData.type == YKQDataActivityDef.TYPE_UNLOCK_VIDEO_ZJM)
             {
                 List<string> strList = new List<string>();
                 strList.Add(activityData.targetValue);
                 descText.text = MyGirl.language.ykq.Activity(13, strList) + " (" + activityData.currentValue + "/" + activityData.targetValue + ")";
             }
-            else if (activityData.type == 15)
+            else if (activityData.type == YKQDataActivityDef.TYPE_UNLOCK_VIDEO_ZC)
             {
                 List<string> strList = new List<string>();
                 strList.Add(activityData.targetValue);

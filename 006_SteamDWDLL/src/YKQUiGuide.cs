@@ -143,32 +143,32 @@ public class YKQUiGuide : MonoBehaviour
             if(config != null)
             {
                 bool isStart = false;
-                if(config.page == 1 && MyGirl.sceneMgr.ykq.ui.index.gameObject.activeSelf)
+                if(config.page == YKQDataGuideDef.PAGE_INDEX && MyGirl.sceneMgr.ykq.ui.index.gameObject.activeSelf)
                 {
                     Debug.Log("Guide : PAGE_INDEX");
                     isStart = true;
                 }
-                else if(config.page == 4 && MyGirl.sceneMgr.ykq.ui.calendar.gameObject.activeSelf)
+                else if(config.page == YKQDataGuideDef.PAGE_CALENDAR && MyGirl.sceneMgr.ykq.ui.calendar.gameObject.activeSelf)
                 {
                     Debug.Log("Guide : PAGE_CALENDAR");
                     isStart = true;
                 }
-                else if(config.page == 7 && MyGirl.sceneMgr.ykq.ui.calendar.eventPage.gameObject.activeSelf)
+                else if(config.page == YKQDataGuideDef.PAGE_EVENT && MyGirl.sceneMgr.ykq.ui.calendar.eventPage.gameObject.activeSelf)
                 {
                     Debug.Log("Guide : PAGE_EVENT");
                     isStart = true;
                 }
-                else if(config.page == 6 && MyGirl.sceneMgr.ykq.ui.roleInfo.gameObject.activeSelf)
+                else if(config.page == YKQDataGuideDef.PAGE_ROLE_INFO && MyGirl.sceneMgr.ykq.ui.roleInfo.gameObject.activeSelf)
                 {
                     Debug.Log("Guide : PAGE_ROLE_INFO");
                     isStart = true;
                 }
-                else if(config.page == 2 && MyGirl.sceneMgr.ykq.ui.settlement.gameObject.activeSelf)
+                else if(config.page == YKQDataGuideDef.PAGE_SETTLEMENT && MyGirl.sceneMgr.ykq.ui.settlement.gameObject.activeSelf)
                 {
                     Debug.Log("Guide : PAGE_SETTLEMENT");
                     isStart = true;
                 }
-                else if(config.page == 12 && MyGirl.sceneMgr.ykq.ui.stroy.gameObject.activeSelf)
+                else if(config.page == YKQDataGuideDef.PAGE_STROY_DIALOGUE_CONTENT && MyGirl.sceneMgr.ykq.ui.stroy.gameObject.activeSelf)
                 {
                     Debug.Log("Guide : PAGE_STROY_DIALOGUE");
                     if(!MyGirl.sceneMgr.ykq.ui.stroy.dialogue.IsHavenVideo())
@@ -176,7 +176,7 @@ public class YKQUiGuide : MonoBehaviour
                         isStart = true;
                     }
                 }
-                else if(config.page == 5 && MyGirl.sceneMgr.ykq.ui.stroy.gameObject.activeSelf)
+                else if(config.page == YKQDataGuideDef.PAGE_STROY_SELECT_LIST && MyGirl.sceneMgr.ykq.ui.stroy.gameObject.activeSelf)
                 {
                     Debug.Log("Guide : PAGE_STROY_SELECT_LIST");
                     if(MyGirl.sceneMgr.ykq.ui.stroy.dialogue.btnList.gameObject.activeSelf)
@@ -184,12 +184,12 @@ public class YKQUiGuide : MonoBehaviour
                         isStart = true;
                     }
                 }
-                else if(config.page == 3 && MyGirl.sceneMgr.ykq.ui.wardrobe.gameObject.activeSelf)
+                else if(config.page == YKQDataGuideDef.PAGE_WARDROBE && MyGirl.sceneMgr.ykq.ui.wardrobe.gameObject.activeSelf)
                 {
                     Debug.Log("Guide : PAGE_WARDROBE");
                     isStart = true;
                 }
-                else if(config.page == 8 && MyGirl.sceneMgr.ykq.ui.bag.gameObject.activeSelf)
+                else if(config.page == YKQDataGuideDef.PAGE_EQUIP_USE && MyGirl.sceneMgr.ykq.ui.bag.gameObject.activeSelf)
                 {
                     Debug.Log("Guide : PAGE_EQUIP_USE");
                     if(MyGirl.sceneMgr.ykq.ui.bag.equipUsePage.gameObject.activeSelf)
@@ -197,17 +197,17 @@ public class YKQUiGuide : MonoBehaviour
                         isStart = true;
                     }
                 }
-                else if(config.page == 9 && MyGirl.sceneMgr.ykq.ui.bag.gameObject.activeSelf)
+                else if(config.page == YKQDataGuideDef.PAGE_BAG && MyGirl.sceneMgr.ykq.ui.bag.gameObject.activeSelf)
                 {
                     Debug.Log("Guide : PAGE_BAG");
                     isStart = true;
                 }
-                else if(config.page == 10 && MyGirl.sceneMgr.ykq.ui.daily.gameObject.activeSelf)
+                else if(config.page == YKQDataGuideDef.PAGE_DAILY && MyGirl.sceneMgr.ykq.ui.daily.gameObject.activeSelf)
                 {
                     Debug.Log("Guide : PAGE_DAILY");
                     isStart = true;
                 }
-                else if(config.page == 11 && MyGirl.sceneMgr.ykq.ui.stroyLine.gameObject.activeSelf)
+                else if(config.page == YKQDataGuideDef.PAGE_STROY_LINE && MyGirl.sceneMgr.ykq.ui.stroyLine.gameObject.activeSelf)
                 {
                     Debug.Log("Guide : PAGE_STROY_LINE");
                     isStart = true;

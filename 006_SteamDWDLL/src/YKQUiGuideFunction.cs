@@ -58,51 +58,51 @@ public class YKQUiGuideFunction : MonoBehaviour
     /// </summary>
     public List<GameObject> GuideFunction(int _pageType, string _key, string _par, YKQUiGuidePage _guidePage)
     {
-        if(_pageType == 1 && funIndex != null)
+        if(_pageType == YKQDataGuideDef.PAGE_INDEX && funIndex != null)
         {
             return funIndex.GuideFunction(_key, _par, _guidePage);
         }
-        if(_pageType == 4 && funCalendar != null)
+        if(_pageType == YKQDataGuideDef.PAGE_CALENDAR && funCalendar != null)
         {
             return funCalendar.GuideFunction(_key, _par, _guidePage);
         }
-        if(_pageType == 7 && funEvent != null)
+        if(_pageType == YKQDataGuideDef.PAGE_EVENT && funEvent != null)
         {
             return funEvent.GuideFunction(_key, _par, _guidePage);
         }
-        if(_pageType == 6 && funRoleInfo != null)
+        if(_pageType == YKQDataGuideDef.PAGE_ROLE_INFO && funRoleInfo != null)
         {
             return funRoleInfo.GuideFunction(_key, _par, _guidePage);
         }
-        if(_pageType == 2 && funSettlement != null)
+        if(_pageType == YKQDataGuideDef.PAGE_SETTLEMENT && funSettlement != null)
         {
             return funSettlement.GuideFunction(_key, _par, _guidePage);
         }
-        if(_pageType == 12 && funStroyDialogueContent != null)
+        if(_pageType == YKQDataGuideDef.PAGE_STROY_DIALOGUE_CONTENT && funStroyDialogueContent != null)
         {
             return funStroyDialogueContent.GuideFunction(_key, _par, _guidePage);
         }
-        if(_pageType == 5 && funStroySelectList != null)
+        if(_pageType == YKQDataGuideDef.PAGE_STROY_SELECT_LIST && funStroySelectList != null)
         {
             return funStroySelectList.GuideFunction(_key, _par, _guidePage);
         }
-        if(_pageType == 3 && funWardrobe != null)
+        if(_pageType == YKQDataGuideDef.PAGE_WARDROBE && funWardrobe != null)
         {
             return funWardrobe.GuideFunction(_key, _par, _guidePage);
         }
-        if(_pageType == 8 && funEquipUse != null)
+        if(_pageType == YKQDataGuideDef.PAGE_EQUIP_USE && funEquipUse != null)
         {
             return funEquipUse.GuideFunction(_key, _par, _guidePage);
         }
-        if(_pageType == 9 && funBag != null)
+        if(_pageType == YKQDataGuideDef.PAGE_BAG && funBag != null)
         {
             return funBag.GuideFunction(_key, _par, _guidePage);
         }
-        if(_pageType == 10 && funDaily != null)
+        if(_pageType == YKQDataGuideDef.PAGE_DAILY && funDaily != null)
         {
             return funDaily.GuideFunction(_key, _par, _guidePage);
         }
-        if(_pageType == 11 && funStroyLine != null)
+        if(_pageType == YKQDataGuideDef.PAGE_STROY_LINE && funStroyLine != null)
         {
             return funStroyLine.GuideFunction(_key, _par, _guidePage);
         }
