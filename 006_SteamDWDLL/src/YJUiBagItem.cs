@@ -61,13 +61,13 @@ public class YJUiBagItem : MonoBehaviour
 	/// </summary>
 	private void ItemClick()
 	{
-		if (this.equipItem.GetID() != 0 && this.equipItem.GetMode() == 2)
+		if (this.equipItem.GetID() != 0 && this.equipItem.GetMode() == YJDataEquipDef.MODE_USE)
 		{
-			if (this.equipItem.GetUseType() == 0)
+			if (this.equipItem.GetUseType() == YJDataEquipDef.USE_TYPE_NORMAL)
 			{
 				MyGirl.sceneMgr.yj.ui.bag.BagItemSelect(this);
 			}
-			else if (this.equipItem.GetUseType() == 1)
+			else if (this.equipItem.GetUseType() == YJDataEquipDef.USE_TYPE_WEIXIN)
 			{
 				MyGirl.sceneMgr.yj.ui.bag.BagWeiXinItemSelect(this);
 			}

@@ -213,7 +213,7 @@ public class YJUiCard : MonoBehaviour
             }
 
             // 品质
-            if (config.quality == 1)                     // 品质S
+            if (config.quality == YJDataCharacterDef.QUALITY_S)                     // 品质S
             {
                 frameImg.sprite = frameS;
                 frameImg.SetNativeSize();
@@ -231,7 +231,7 @@ public class YJUiCard : MonoBehaviour
 
                 pieceIcon.sprite = pieceS;
             }
-            else if (config.quality == 2)                 // 品质A
+            else if (config.quality == YJDataCharacterDef.QUALITY_A)                 // 品质A
             {
                 frameImg.sprite = frameA;
                 frameImg.SetNativeSize();
@@ -249,7 +249,7 @@ public class YJUiCard : MonoBehaviour
 
                 pieceIcon.sprite = pieceA;
             }
-            else if (config.quality == 3)             // 品质B
+            else if (config.quality == YJDataCharacterDef.QUALITY_B)             // 品质B
             {
                 frameImg.sprite = frameB;
                 frameImg.SetNativeSize();
@@ -267,7 +267,7 @@ public class YJUiCard : MonoBehaviour
 
                 pieceIcon.sprite = pieceB;
             }
-            else if (config.quality == 4)             // 品质C
+            else if (config.quality == YJDataCharacterDef.QUALITY_C)             // 品质C
             {
                 frameImg.sprite = frameC;
                 frameImg.SetNativeSize();

@@ -252,14 +252,14 @@ public class YJUiChapterAnimation : MonoBehaviour
 			parent = cardList [2].transform.parent;
 		}
 
-		if (quality == 1 && parent != null) {
+		if (quality == YJDataCharacterDef.QUALITY_S && parent != null) {
 			effect = cardEffectS;
 			effectQuality = cardEffectQualityS;
 			scale = new Vector3 (1.15f, 1.15f, 1.15f);
-		} else if (quality == 2 && parent != null) {
+		} else if (quality == YJDataCharacterDef.QUALITY_A && parent != null) {
 			effect = cardEffectA;
 			effectQuality = cardEffectQualityA;
-		} else if (quality == 3 && parent != null) {
+		} else if (quality == YJDataCharacterDef.QUALITY_B && parent != null) {
 			effect = cardEffectB;
 			effectQuality = null;
 		} else if (parent != null) {
@@ -332,13 +332,13 @@ public class YJUiChapterAnimation : MonoBehaviour
 
 	private void ShowCardScore(Text _text, int _quality)
 	{
-		if (_quality == 1) {
+		if (_quality == YJDataCharacterDef.QUALITY_S) {
 			_text.color = utilString.StringToColor ("fff9b6");
 			_text.gameObject.SetActive (true);
-		} else if (_quality == 2) {
+		} else if (_quality == YJDataCharacterDef.QUALITY_A) {
 			_text.color = utilString.StringToColor ("dddaff");
 			_text.gameObject.SetActive (true);
-		} else if (_quality == 3) {
+		} else if (_quality == YJDataCharacterDef.QUALITY_B) {
 			_text.color = utilString.StringToColor ("ffc7e5");
 			_text.gameObject.SetActive (true);
 		} else {

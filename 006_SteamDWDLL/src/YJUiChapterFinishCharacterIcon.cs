@@ -51,15 +51,15 @@ public class YJUiChapterFinishCharacterIcon : MonoBehaviour
 
             // Quality 1, 2 and 3 map to the S, A and B frames; any other value, including 0, gets
             // frame C.
-            if (_characterData.quality == 1)
+            if (_characterData.quality == YJDataCharacterDef.QUALITY_S)
             {
                 frame.sprite = MyGirl.sceneMgr.yj.ui.chapter.finish.frameS;
             }
-            else if (_characterData.quality == 2)
+            else if (_characterData.quality == YJDataCharacterDef.QUALITY_A)
             {
                 frame.sprite = MyGirl.sceneMgr.yj.ui.chapter.finish.frameA;
             }
-            else if (_characterData.quality == 3)
+            else if (_characterData.quality == YJDataCharacterDef.QUALITY_B)
             {
                 frame.sprite = MyGirl.sceneMgr.yj.ui.chapter.finish.frameB;
             }

@@ -107,19 +107,19 @@ public class YJUiChapterSelect : MonoBehaviour
                             // Qualities outside 1 to 4 count toward dataList but are never
                             // bucketed, so when more than three exist they can never be
                             // quick-picked.
-                            if(data.quality == 1)
+                            if(data.quality == YJDataCharacterDef.QUALITY_S)
                             {
                                 qualitySList.Add(data);
                             }
-                            else if(data.quality == 2)
+                            else if(data.quality == YJDataCharacterDef.QUALITY_A)
                             {
                                 qualityAList.Add(data);
                             }
-                            else if (data.quality == 3)
+                            else if (data.quality == YJDataCharacterDef.QUALITY_B)
                             {
                                 qualityBList.Add(data);
                             }
-                            else if (data.quality == 4)
+                            else if (data.quality == YJDataCharacterDef.QUALITY_C)
                             {
                                 qualityCList.Add(data);
                             }

@@ -155,7 +155,7 @@ public class YJUiCompanyCharacterWardrobeItem : MonoBehaviour
                     icon.SetNativeSize();
                     // Config type 2 marks a video skin, which changes both the badge and how
                     // ChangeSkin applies it.
-                    if (data.type == 2)
+                    if (data.type == YJDataCharacterWardrobeDef.TYPE_VIDEO)
                     {
                         videoIcon.gameObject.SetActive(true);
                         isVideoSkin = true;

@@ -135,19 +135,19 @@ public class YJUiGalleryBtnBarBtn : MonoBehaviour
         // if this tab was already selected.
         if( btnType == YJUiGalleryBtnBar.BtnType.HY )
         {
-            MyGirl.sceneMgr.yj.ui.gallery.videoList.Create(1);
+            MyGirl.sceneMgr.yj.ui.gallery.videoList.Create(YJDataVideoDef.TYPE_HY);
         }
         else if (btnType == YJUiGalleryBtnBar.BtnType.DH)
         {
-            MyGirl.sceneMgr.yj.ui.gallery.videoList.Create(6);
+            MyGirl.sceneMgr.yj.ui.gallery.videoList.Create(YJDataVideoDef.TYPE_DH);
         }
         else if (btnType == YJUiGalleryBtnBar.BtnType.FL)
         {
-            MyGirl.sceneMgr.yj.ui.gallery.videoList.Create(2);
+            MyGirl.sceneMgr.yj.ui.gallery.videoList.Create(YJDataVideoDef.TYPE_FL);
         }
         else if (btnType == YJUiGalleryBtnBar.BtnType.ZC)
         {
-            MyGirl.sceneMgr.yj.ui.gallery.videoList.Create(4);
+            MyGirl.sceneMgr.yj.ui.gallery.videoList.Create(YJDataVideoDef.TYPE_ZC);
         }
     }
 

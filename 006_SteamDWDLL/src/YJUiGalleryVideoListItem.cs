@@ -109,7 +109,7 @@ public class YJUiGalleryVideoListItem : MonoBehaviour
 
 		// Only type 4 videos can be bought with currency; diamonds take priority over gold. If
 		// both prices are zero the prompt text is empty.
-		if (data != null && data.videotype == 4)
+		if (data != null && data.videotype == YJDataVideoDef.TYPE_ZC)
         {
             string str = string.Empty;
             if( data.price > 0 )
@@ -137,7 +137,7 @@ public class YJUiGalleryVideoListItem : MonoBehaviour
         {
             // Item unlocks are offered for types 2 and 4; if the item config is missing, no prompt
             // opens.
-            if (data.videotype == 2 || data.videotype == 4 )
+            if (data.videotype == YJDataVideoDef.TYPE_FL || data.videotype == YJDataVideoDef.TYPE_ZC )
             {
                 ConfigDefYJ.YJEquip equipConf = MyGirl.configMgr.yj.GetEquip(data.itemid);
                 if (equipConf != null)
@@ -160,13 +160,13 @@ public class YJUiGalleryVideoListItem : MonoBehaviour
         {
             bool showTimeImg = false;
             // The time image is shown only for type 6 videos.
-            if (data.videotype == 6)
+            if (data.videotype == YJDataVideoDef.TYPE_DH)
             {
                 showTimeImg = true;
             }
 
 
-            if (data.videotype == 1)
+            if (data.videotype == YJDataVideoDef.TYPE_HY)
             {
                 bool isLockHY = false;
                 // Type 1 playback needs the replay feature; a flag of 1 means it is already
@@ -250,7 +250,7 @@ public class YJUiGalleryVideoListItem : MonoBehaviour
             playBtn.gameObject.SetActive(false);
 
             //初始化数据
-            if( data.videotype == 1 )
+            if( data.videotype == YJDataVideoDef.TYPE_HY )
             {
                 //隐藏按钮
                 buyBtn.gameObject.SetActive(false);
@@ -273,7 +273,7 @@ public class YJUiGalleryVideoListItem : MonoBehaviour
                     lockImg.gameObject.SetActive(true);
                 }
             }
-            else if (data.videotype == 2 || data.videotype == 6 )
+            else if (data.videotype == YJDataVideoDef.TYPE_FL || data.videotype == YJDataVideoDef.TYPE_DH )
             {
                 //初始化按钮
                 //初始化购买类型按钮
@@ -313,7 +313,7 @@ public class YJUiGalleryVideoListItem : MonoBehaviour
                     }
                 }
             }
-            else if (data.videotype == 4 )
+            else if (data.videotype == YJDataVideoDef.TYPE_ZC )
             {
                 //初始化名称
                 if (isHave)

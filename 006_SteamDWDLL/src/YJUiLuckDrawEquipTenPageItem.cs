@@ -76,7 +76,7 @@ public class YJUiLuckDrawEquipTenPageItem : MonoBehaviour
         if (_config != null)
         {
             // An equipment of type 6 points to a character's equipment through typevalue.
-            if (_config.type == 6)
+            if (_config.type == YJDataEquipDef.TYPE_EQUIP)
             {
                 girlEquipID = _config.typevalue;
             }

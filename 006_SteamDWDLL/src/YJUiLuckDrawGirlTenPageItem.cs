@@ -92,12 +92,12 @@ public class YJUiLuckDrawGirlTenPageItem : MonoBehaviour
         {
             // Types 4 and 5 both point to a character through typevalue; type 5 also shows a
             // count.
-            if (_config.type == 4 || _config.type == 5)
+            if (_config.type == YJDataEquipDef.TYPE_CARD || _config.type == YJDataEquipDef.TYPE_PIECE)
             {
                 girlID = _config.typevalue;
             }
             
-            if (_config.type == 5)
+            if (_config.type == YJDataEquipDef.TYPE_PIECE)
             {
                 pieceIcon.gameObject.SetActive(true);
                 pieceText.gameObject.SetActive(true);
@@ -125,28 +125,28 @@ public class YJUiLuckDrawGirlTenPageItem : MonoBehaviour
 
                 // Quality 1 to 4 picks frame and fragment icon S, A, B, C; any other quality hides
                 // the frame.
-                if (_girlConfig.quality == 1)
+                if (_girlConfig.quality == YJDataCharacterDef.QUALITY_S)
                 {
                     frameImg.gameObject.SetActive(true);
                     frameImg.sprite = MyGirl.sceneMgr.yj.ui.luckDraw.frameS;
 
                     pieceIcon.sprite = MyGirl.sceneMgr.yj.ui.luckDraw.pieceIconS;
                 }
-                else if (_girlConfig.quality == 2)
+                else if (_girlConfig.quality == YJDataCharacterDef.QUALITY_A)
                 {
                     frameImg.gameObject.SetActive(true);
                     frameImg.sprite = MyGirl.sceneMgr.yj.ui.luckDraw.frameA;
 
                     pieceIcon.sprite = MyGirl.sceneMgr.yj.ui.luckDraw.pieceIconA;
                 }
-                else if (_girlConfig.quality == 3)
+                else if (_girlConfig.quality == YJDataCharacterDef.QUALITY_B)
                 {
                     frameImg.gameObject.SetActive(true);
                     frameImg.sprite = MyGirl.sceneMgr.yj.ui.luckDraw.frameB;
 
                     pieceIcon.sprite = MyGirl.sceneMgr.yj.ui.luckDraw.pieceIconB;
                 }
-                else if (_girlConfig.quality == 4)
+                else if (_girlConfig.quality == YJDataCharacterDef.QUALITY_C)
                 {
                     frameImg.gameObject.SetActive(true);
                     frameImg.sprite = MyGirl.sceneMgr.yj.ui.luckDraw.frameC;

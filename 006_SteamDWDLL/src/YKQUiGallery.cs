@@ -544,9 +544,9 @@ public class YKQUiGallery : MonoBehaviour
             List<ConfigDefYKQ.YKQVideo> videoList = null;
                  // Config types are 1, 2 and 4 for the three categories; 3 is not used here and
                  // the bar uses the same numbers.
-                 if (galleryVideoType == GalleryVideoType.HY)   { videoList = MyGirl.configMgr.ykq.GetVideoList(1);   }   // 回憶影片
-            else if (galleryVideoType == GalleryVideoType.FL)   { videoList = MyGirl.configMgr.ykq.GetVideoList(2);   }   // 福利影片
-            else if (galleryVideoType == GalleryVideoType.ZC)   { videoList = MyGirl.configMgr.ykq.GetVideoList(4);   }   // 轉場影片
+                 if (galleryVideoType == GalleryVideoType.HY)   { videoList = MyGirl.configMgr.ykq.GetVideoList(YKQDataVideoDef.TYPE_HY);   }   // 回憶影片
+            else if (galleryVideoType == GalleryVideoType.FL)   { videoList = MyGirl.configMgr.ykq.GetVideoList(YKQDataVideoDef.TYPE_FL);   }   // 福利影片
+            else if (galleryVideoType == GalleryVideoType.ZC)   { videoList = MyGirl.configMgr.ykq.GetVideoList(YKQDataVideoDef.TYPE_ZC);   }   // 轉場影片
 
             if ((videoList != null) && (videoList.Count > 0))
             {

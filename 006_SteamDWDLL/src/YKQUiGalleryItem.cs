@@ -69,7 +69,7 @@ public class YKQUiGalleryItem: MonoBehaviour {
         MyGirl.sound.PlayBtnSound ();
         if (videoData != null)
         {
-            if (videoData.videotype == 1)
+            if (videoData.videotype == YKQDataVideoDef.TYPE_HY)
             {
                 if (MyGirl.sceneMgr.ykq.data.role.hyVideoLockState == 0)
                 {
@@ -95,7 +95,7 @@ public class YKQUiGalleryItem: MonoBehaviour {
         MyGirl.sound.PlayBtnSound ();
         if (videoData != null)
         {
-            if (videoData.videotype == 4)
+            if (videoData.videotype == YKQDataVideoDef.TYPE_ZC)
             {
                 // Stays empty when price and money are both 0, and the buy page is still shown
                 // with an empty description.
@@ -125,7 +125,7 @@ public class YKQUiGalleryItem: MonoBehaviour {
         MyGirl.sound.PlayBtnSound ();
         if (videoData != null)
         {
-            if (videoData.videotype == 2 || videoData.videotype == 4)
+            if (videoData.videotype == YKQDataVideoDef.TYPE_FL || videoData.videotype == YKQDataVideoDef.TYPE_ZC)
             {
                 ConfigDefYKQ.YKQEquip equipData = MyGirl.configMgr.ykq.GetEquip (videoData.itemid);
                 if (equipData != null)
@@ -272,7 +272,7 @@ public class YKQUiGalleryItem: MonoBehaviour {
             playBtn.gameObject.SetActive (false);
             unSelectBtn.gameObject.SetActive (false);
             // Type 1 has no buy or item path and is only locked or unlocked.
-            if (_data.videotype == 1)
+            if (_data.videotype == YKQDataVideoDef.TYPE_HY)
             {
                 buyBtn.gameObject.SetActive (false);
                 equipBtn.gameObject.SetActive (false);
@@ -291,7 +291,7 @@ public class YKQUiGalleryItem: MonoBehaviour {
                     nameText.gameObject.SetActive (false);
                     lockMask.gameObject.SetActive (true);
                 }
-            } else if (_data.videotype == 2)
+            } else if (_data.videotype == YKQDataVideoDef.TYPE_FL)
             {
                 buyBtn.gameObject.SetActive (false);
                 moneyImg.gameObject.SetActive (false);
@@ -324,7 +324,7 @@ public class YKQUiGalleryItem: MonoBehaviour {
                         equipText.gameObject.SetActive (false);
                     }
                 }
-            } else if (_data.videotype == 4)
+            } else if (_data.videotype == YKQDataVideoDef.TYPE_ZC)
             {
                 // Type 4 tries items first, then diamonds (price), then coins (money); the lock
                 // mask stays up only when none of these applies.
