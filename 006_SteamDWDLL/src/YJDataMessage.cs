@@ -95,7 +95,7 @@ public class YJDataMessage
         YJDataMessageWeiXin info = new YJDataMessageWeiXin();
         info.eventID = _eventID;
         info.stroyID = _stroyID;
-        info.state = 0;
+        info.state = YJDataMessageDef.WEIXIN_STATE_RUNING;
         info.stepList = new List<int>();
 
         if (_stepID != 0)

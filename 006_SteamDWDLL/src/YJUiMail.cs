@@ -76,7 +76,7 @@ public class YJUiMail : MonoBehaviour {
             {
                 // Only mails whose state is below 2 are claimed, so already-picked mail is left
                 // out; the request is still sent even if this leaves the ID list empty.
-                if (list[i].state < 2)
+                if (list[i].state < YJDataMailDef.STATE_GET)
                 {
                     mailIDList.Add(list[i].ID);
                 }

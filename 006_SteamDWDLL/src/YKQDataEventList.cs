@@ -154,7 +154,7 @@ public class YKQDataEventList
             for (int i = 0; i < eventList.Count; i++)
             {
                 // Type numbers match TYPE_MAIN through TYPE_DINNER in YKQDataEvenDef.
-                if (eventList[i].type == 1)
+                if (eventList[i].type == YKQDataEvenDef.TYPE_MAIN)
                 {
                     list.Add(Copy(eventList[i]));
                 }
@@ -171,7 +171,7 @@ public class YKQDataEventList
         {
             for (int i = 0; i < eventList.Count; i++)
             {
-                if (eventList[i].type == 2)
+                if (eventList[i].type == YKQDataEvenDef.TYPE_JOB)
                 {
                     list.Add(Copy(eventList[i]));
                 }
@@ -188,7 +188,7 @@ public class YKQDataEventList
         {
             for (int i = 0; i < eventList.Count; i++)
             {
-                if (eventList[i].type == 3)
+                if (eventList[i].type == YKQDataEvenDef.TYPE_LIFE)
                 {
                     list.Add(Copy(eventList[i]));
                 }
@@ -205,7 +205,7 @@ public class YKQDataEventList
         {
             for (int i = 0; i < eventList.Count; i++)
             {
-                if (eventList[i].type == 4)
+                if (eventList[i].type == YKQDataEvenDef.TYPE_LOVE)
                 {
                     list.Add(Copy(eventList[i]));
                 }
@@ -222,7 +222,7 @@ public class YKQDataEventList
         {
             for (int i = 0; i < eventList.Count; i++)
             {
-                if (eventList[i].type == 5)
+                if (eventList[i].type == YKQDataEvenDef.TYPE_BG)
                 {
                     list.Add(Copy(eventList[i]));
                 }
@@ -239,7 +239,7 @@ public class YKQDataEventList
         {
             for (int i = 0; i < eventList.Count; i++)
             {
-                if (eventList[i].type == 6)
+                if (eventList[i].type == YKQDataEvenDef.TYPE_BREAKFAST)
                 {
                     list.Add(Copy(eventList[i]));
                 }
@@ -256,7 +256,7 @@ public class YKQDataEventList
         {
             for (int i = 0; i < eventList.Count; i++)
             {
-                if (eventList[i].type == 7)
+                if (eventList[i].type == YKQDataEvenDef.TYPE_LUNCH)
                 {
                     list.Add(Copy(eventList[i]));
                 }
@@ -273,7 +273,7 @@ public class YKQDataEventList
         {
             for (int i = 0; i < eventList.Count; i++)
             {
-                if (eventList[i].type == 8)
+                if (eventList[i].type == YKQDataEvenDef.TYPE_DINNER)
                 {
                     list.Add(Copy(eventList[i]));
                 }

@@ -52,13 +52,13 @@ public class YKQUiCalendarEventBtn : MonoBehaviour {
 		if (info != null) {
 			nameText.text = info.tile;
 			nameTextWhite.text = info.tile;
-			if (info.type == 1) {
+			if (info.type == YKQDataEvenDef.TYPE_MAIN) {
 				mainImg.gameObject.SetActive (true);
 			}
 			// A lock shows only for non-removable events that are neither background events nor
 			// type 1.
 			if (info.isremove == 0) {
-				if (info.isbg == 1 || info.type == 1) {
+				if (info.isbg == 1 || info.type == YKQDataEvenDef.TYPE_MAIN) {
 					lockImg.gameObject.SetActive (false);
 				}else {
 					lockImg.gameObject.SetActive (true);
@@ -72,18 +72,18 @@ public class YKQUiCalendarEventBtn : MonoBehaviour {
 				videoImg.gameObject.SetActive (true);
 			}
 			// Types outside 1 to 4 hide the type icon and never show it again on this button.
-			if (info.type == 1 || info.type == 4) {
+			if (info.type == YKQDataEvenDef.TYPE_MAIN || info.type == YKQDataEvenDef.TYPE_LOVE) {
 				typeImg.sprite = loveEventTypeSprite;
-			}else if (info.type == 2) {
+			}else if (info.type == YKQDataEvenDef.TYPE_JOB) {
 				typeImg.sprite = jobEventTypeSprite;
-			}else if (info.type == 3) {
+			}else if (info.type == YKQDataEvenDef.TYPE_LIFE) {
 				typeImg.sprite = lifeEventTypeSprite;
 			}else {
 				typeImg.gameObject.SetActive (false);
 			}
 			// Types 6 to 8 take priority over the background flag when choosing the sprite and
 			// which name text shows.
-			if (info.type == 6 || info.type == 7 || info.type == 8) {
+			if (info.type == YKQDataEvenDef.TYPE_BREAKFAST || info.type == YKQDataEvenDef.TYPE_LUNCH || info.type == YKQDataEvenDef.TYPE_DINNER) {
 				btnImg.sprite = foodEventSprite;
 				nameText.gameObject.SetActive (true);
 				nameTextWhite.gameObject.SetActive (false);

@@ -147,11 +147,11 @@ public class YKQUiDaily : MonoBehaviour
         MyGirl.sound.PlayBtnSound();
         // dailyRunType picks the command: 0 runs the activity directly, 1 starts a timed run; any
         // other value sends nothing.
-        if (MyGirl.configMgr.ykq.GetYKQBase().dailyRunType == 0)
+        if (MyGirl.configMgr.ykq.GetYKQBase().dailyRunType == YKQDataEvenDef.DAILY_TYPE_NORMAL)
         {
             MyGirl.commandMgr.ykq.DailyRun(selectPage.GetDailyType());
         }
-        else if (MyGirl.configMgr.ykq.GetYKQBase().dailyRunType == 1)
+        else if (MyGirl.configMgr.ykq.GetYKQBase().dailyRunType == YKQDataEvenDef.DAILY_TYPE_FAST)
         {
             MyGirl.commandMgr.ykq.DailyFastRun(selectPage.GetDailyType());
         }
@@ -218,7 +218,7 @@ public class YKQUiDaily : MonoBehaviour
         {
             // The buy-fast button appears only when the fast unlock has not been bought (lock
             // state 0) and runs are timed (type 1).
-            if (MyGirl.sceneMgr.ykq.data.role.dailyLockState == 0 && MyGirl.configMgr.ykq.GetYKQBase().dailyRunType == 1)//没买买快功能
+            if (MyGirl.sceneMgr.ykq.data.role.dailyLockState == 0 && MyGirl.configMgr.ykq.GetYKQBase().dailyRunType == YKQDataEvenDef.DAILY_TYPE_FAST)//没买买快功能
             {
                 buyFastBtn.gameObject.SetActive(true);
             }

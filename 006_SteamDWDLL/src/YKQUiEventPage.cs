@@ -101,7 +101,7 @@ public class YKQUiEventPage : MonoBehaviour
     /// </summary>
     public void CheckSelectBtnState(int _state)
     {
-        if(_state == 2)
+        if(_state == YKQDataEvenDef.STATE_FINISH)
         {
             this.desc.Hide();
             this.list.Hide();

@@ -84,7 +84,7 @@ public class YKQUiEventPageDesc : MonoBehaviour
 
             // Type 1, unopened and in-progress slots cannot be arranged; the tip explains instead
             // of sending a request.
-            if (eventInfo.type == 1 || selectEvent.GetEventData().state == YKQEventState.YKQ_EVENT_STATE_UNOPENED || selectEvent.GetEventData().state == YKQEventState.YKQ_EVENT_STATE_DOING)
+            if (eventInfo.type == YKQDataEvenDef.TYPE_MAIN || selectEvent.GetEventData().state == YKQEventState.YKQ_EVENT_STATE_UNOPENED || selectEvent.GetEventData().state == YKQEventState.YKQ_EVENT_STATE_DOING)
             {
                 MyGirl.sceneMgr.tip.OpenTip(MyGirl.language.ykq.Event(1),true);
             }
@@ -105,7 +105,7 @@ public class YKQUiEventPageDesc : MonoBehaviour
 
             // Adds the isbg check, so those events can be arranged only where the other rules
             // allow, but never cancelled from here.
-            if (eventInfo.isbg == 1 || eventInfo.type == 1 || selectEvent.GetEventData().state == YKQEventState.YKQ_EVENT_STATE_UNOPENED || selectEvent.GetEventData().state == YKQEventState.YKQ_EVENT_STATE_DOING)
+            if (eventInfo.isbg == 1 || eventInfo.type == YKQDataEvenDef.TYPE_MAIN || selectEvent.GetEventData().state == YKQEventState.YKQ_EVENT_STATE_UNOPENED || selectEvent.GetEventData().state == YKQEventState.YKQ_EVENT_STATE_DOING)
             {
                 MyGirl.sceneMgr.tip.OpenTip(MyGirl.language.ykq.Event(2), true);
             }

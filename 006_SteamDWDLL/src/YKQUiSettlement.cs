@@ -107,11 +107,11 @@ public class YKQUiSettlement : MonoBehaviour
             loveImg.gameObject.SetActive(false);
             // Event types map to one of three icons; any type not listed leaves all three icons
             // hidden.
-            if (info.type == 2 || info.type == 5) {
+            if (info.type == YKQDataEvenDef.TYPE_JOB || info.type == YKQDataEvenDef.TYPE_BG) {
                 jobImg.gameObject.SetActive(true);
-            } else if (info.type == 3 || info.type == 7 || info.type == 6 || info.type == 8) {
+            } else if (info.type == YKQDataEvenDef.TYPE_LIFE || info.type == YKQDataEvenDef.TYPE_LUNCH || info.type == YKQDataEvenDef.TYPE_BREAKFAST || info.type == YKQDataEvenDef.TYPE_DINNER) {
                 lifeImg.gameObject.SetActive(true);
-            } else if (info.type == 4 || info.type == 1) {
+            } else if (info.type == YKQDataEvenDef.TYPE_LOVE || info.type == YKQDataEvenDef.TYPE_MAIN) {
                 loveImg.gameObject.SetActive(true);
             }
             nameText.text = info.tile;

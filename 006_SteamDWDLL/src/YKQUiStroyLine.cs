@@ -220,7 +220,7 @@ public class YKQUiStroyLine : MonoBehaviour {
 
   private void LoveBtnClick() {
     // isEnd == -2 blocks running any event and shows a message instead.
-    if (MyGirl.sceneMgr.ykq.data.role.isEnd == -2) {
+    if (MyGirl.sceneMgr.ykq.data.role.isEnd == YKQDataRoleDef.END_TYPE_STROY_END) {
       MyGirl.sceneMgr.tip.OpenTip(MyGirl.language.ykq.StroyLine(5), true);
     }
     else {
