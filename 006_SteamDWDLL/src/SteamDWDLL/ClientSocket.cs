@@ -313,7 +313,8 @@ namespace SteamDWDLL
                     }
                     else
                     {
-                        // The server closed the connection: reported as the dropped link NetMgr.Run handles.
+                        // The server closed the connection: it is reported as the dropped link that
+                        // NetMgr.Run handles.
                         if (isListening)
                             NetService.SocketError = "Read failure";
                         Stop = true;
