@@ -111,7 +111,6 @@ public class YKQUiShopBuyPageItem : MonoBehaviour
             // Clearing first wipes the previous texts and digit images, so an entry reused for
             // another ID shows nothing stale.
             Clear();
-            gameObject.SetActive(true);
             // Shop state is read before the config, so isFirst and buyCount are fresh even when
             // the config lookup fails.
             buyItemData.isFirst = MyGirl.sceneMgr.ykq.data.shop.IsFirst(buyItemData.ID);
@@ -119,6 +118,7 @@ public class YKQUiShopBuyPageItem : MonoBehaviour
             var data = MyGirl.configMgr.ykq.GetShopItem(buyItemData.ID);
             if (data != null)
             {
+                gameObject.SetActive(true);
                 buyItemData.payID = data.payid;
                 buyItemData.googlePayID = data.googlepayid;
                 buyItemData.money = data.gold;
